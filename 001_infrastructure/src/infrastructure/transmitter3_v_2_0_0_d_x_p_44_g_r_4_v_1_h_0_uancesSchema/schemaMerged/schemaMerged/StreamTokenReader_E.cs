@@ -1,0 +1,17 @@
+internal sealed partial class StreamTokenReader
+{
+    public enum ReaderState
+    {
+        Init,
+
+        InBodyStart,
+
+        InBody,
+
+        InBodyElement,
+
+        AfterBodyElement,
+
+        Closed
+    }
+}

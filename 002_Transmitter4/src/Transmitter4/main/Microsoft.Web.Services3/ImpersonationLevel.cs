@@ -1,0 +1,9 @@
+namespace Microsoft.Web.Services3.Security.Tokens
+{
+    public enum PasswordOption
+    {
+        SendNone,
+        SendHashed,
+        SendPlainText
+    }
+}

@@ -1,0 +1,9 @@
+namespace Microsoft.Web.Services3.Security.Tokens
+{
+    public interface IMutableSecurityToken
+    {
+        void Mutate();
+
+        IMutableSecurityToken Clone();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Microsoft.Web.Services3.Security.Configuration
+{
+    public enum VerificationMode
+    {
+        TrustedPeopleOnly,
+        ChainOnly,
+        TrustedPeopleOrChain
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Configuration;
+using Microsoft.Web.Services3.Security.X509;
+
+namespace Microsoft.Web.Services3.Security.Configuration
+{
+	/// <summary>
+	/// This class validates the verificationMode element of X509 configuration.
+	/// </summary>
+	public class VerificationModeValidation : ConfigurationValidatorBase
+	{
+
+		/// <summary>
+		/// Gets the validity of the configuration value.
+		/// </summary>
+		/// <param name="value">Configuration value.</param>
+		public override void Validate(object value)
+		{
+			string checkVerification = value as string;
+
+			if ((checkVerification != ResourceStrings.GetString(862056034)) && (checkVerification != ResourceStrings.GetString(862056007)) && (checkVerification != ResourceStrings.GetString(862054831)))
+			{
+				throw new ConfigurationErrorsException(MessageFormatter.GetString(ResourceStrings.GetString(862054847), new object[] { checkVerification }));
+			}
+		}
+
+		/// <summary>
+		/// Determines whether the configuration value can be validated.
+		/// </summary>
+		/// <param name="type">Type to be validated for configuration.</param>
+		/// <returns>Returns whether the type given by type is of string type.</returns>
+		public override bool CanValidate(Type type)
+		{
+			return type == typeof(string);
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using Microsoft.Web.Services3.Design;
+
+internal static class ProtectionOrderChecks
+{
+	public static bool IsSignBeforeEncrypt(MessageProtectionOrder order)
+	{
+		switch (order)
+		{
+		case MessageProtectionOrder.SignBeforeEncrypt:
+		case MessageProtectionOrder.SignBeforeEncryptAndEncryptSignature:
+			return true;
+		}
+		return order == MessageProtectionOrder.EncryptBeforeSign;
+	}
+}

@@ -1,0 +1,8 @@
+using System.CodeDom.Compiler;
+
+namespace BrimeTra.BrireLioSvc
+{
+	/// <remarks/>
+	[GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+	public delegate void DeclareMonthTotalCompletedEventHandler(object sender, DeclareMonthTotalCompletedEventArgs e);
+}

@@ -1,0 +1,87 @@
+using Microsoft.Web.Services3;
+using Microsoft.Web.Services3.Design;
+
+sealed class FilterPolicy : Policy
+{
+    sealed class DefaultFilterAssertion : PolicyAssertion
+    {
+        static DefaultFilterAssertion _instance;
+
+        public static DefaultFilterAssertion GetInstance()
+        {
+            if (_instance == null) _instance = new DefaultFilterAssertion();
+            return _instance;
+        }
+
+        public override SoapFilter CreateClientInputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new BasicInputProcessor());
+        }
+        public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new BasicOutputProcessor());
+        }
+        public override SoapFilter CreateServiceInputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new BasicInputProcessor());
+        }
+        public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new BasicOutputProcessor());
+        }
+    }
+
+    sealed class SoapFilterAdapter : SoapFilter
+    {
+        private SoapInputProcessor _input;
+        private SoapOutputProcessor _output;
+
+        public SoapFilterAdapter(SoapOutputProcessor handler)
+        {
+            _output = handler;
+        }
+
+        public SoapFilterAdapter(SoapInputProcessor handler)
+        {
+            _input = handler;
+        }
+
+        public override SoapFilterResult ProcessMessage(SoapEnvelope envelope)
+        {
+            if (_input != null)
+                _input.Process(envelope);
+            else
+                _output.Process(envelope);
+
+            return SoapFilterResult.Continue;
+        }
+    }
+
+    sealed class AlternateFilterAssertion : PolicyAssertion
+    {
+        static AlternateFilterAssertion _instance;
+
+        public static AlternateFilterAssertion GetInstance()
+        {
+            if (_instance == null) _instance = new AlternateFilterAssertion();
+            return _instance;
+        }
+
+        public override SoapFilter CreateClientInputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new SecureInputProcessor());
+        }
+        public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new SecurityHeaderFilter());
+        }
+        public override SoapFilter CreateServiceInputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new SecureInputProcessor());
+        }
+        public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)
+        {
+            return new SoapFilterAdapter(new SecurityHeaderFilter());
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
+[MarkerAttribute2]
+internal sealed class ModuleTagAttribute : Attribute
+{
+	public readonly int Code;
+
+	public ModuleTagAttribute(int a)
+	{
+		this.Code = a;
+	}
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace BrimeTra.BrireLioSvc
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9032.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-TotalsConsumerType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSTotalsType))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSMonthTotalType))]
+    public class AHVAVSTotalsConsumerType {
+        
+        private decimal totalAHVAVSIncomesField;
+        private decimal totalAHVAVSOpenField;
+        private decimal totalALVACIncomesField;
+        private decimal totalALVZACSIncomesField;
+        private decimal totalALVACOpenField;
+        private decimal totalFLGLFAIncomesField;
+        private bool totalFLGLFAIncomesFieldSpecified;
+        private decimal totalFLGLFAFamilyIncomeSupplementField;
+        private bool totalFLGLFAFamilyIncomeSupplementFieldSpecified;
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-AHV-AVS-Incomes")]
+        public decimal TotalAHVAVSIncomes {
+            get {
+                return this.totalAHVAVSIncomesField;
+            }
+            set {
+                this.totalAHVAVSIncomesField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-AHV-AVS-Open")]
+        public decimal TotalAHVAVSOpen {
+            get {
+                return this.totalAHVAVSOpenField;
+            }
+            set {
+                this.totalAHVAVSOpenField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-ALV-AC-Incomes")]
+        public decimal TotalALVACIncomes {
+            get {
+                return this.totalALVACIncomesField;
+            }
+            set {
+                this.totalALVACIncomesField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-ALVZ-ACS-Incomes")]
+        public decimal TotalALVZACSIncomes {
+            get {
+                return this.totalALVZACSIncomesField;
+            }
+            set {
+                this.totalALVZACSIncomesField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-ALV-AC-Open")]
+        public decimal TotalALVACOpen {
+            get {
+                return this.totalALVACOpenField;
+            }
+            set {
+                this.totalALVACOpenField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-FLG-LFA-Incomes")]
+        public decimal TotalFLGLFAIncomes {
+            get {
+                return this.totalFLGLFAIncomesField;
+            }
+            set {
+                this.totalFLGLFAIncomesField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TotalFLGLFAIncomesSpecified {
+            get {
+                return this.totalFLGLFAIncomesFieldSpecified;
+            }
+            set {
+                this.totalFLGLFAIncomesFieldSpecified = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("Total-FLG-LFA-FamilyIncome-Supplement")]
+        public decimal TotalFLGLFAFamilyIncomeSupplement {
+            get {
+                return this.totalFLGLFAFamilyIncomeSupplementField;
+            }
+            set {
+                this.totalFLGLFAFamilyIncomeSupplementField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TotalFLGLFAFamilyIncomeSupplementSpecified {
+            get {
+                return this.totalFLGLFAFamilyIncomeSupplementFieldSpecified;
+            }
+            set {
+                this.totalFLGLFAFamilyIncomeSupplementFieldSpecified = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9032.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-TotalsType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSMonthTotalType))]
+    public class AHVAVSTotalsType : AHVAVSTotalsConsumerType {
+        
+        private string institutionIDRefField;
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string institutionIDRef {
+            get {
+                return this.institutionIDRefField;
+            }
+            set {
+                this.institutionIDRefField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method | AttributeTargets.Interface | AttributeTargets.Delegate, AllowMultiple = false, Inherited = false), MarkerAttribute2]
+internal sealed class ScalarAttribute : Attribute
+{
+	public readonly byte Value;
+	public ScalarAttribute(byte value)
+	{
+		this.Value = value;
+	}
+}

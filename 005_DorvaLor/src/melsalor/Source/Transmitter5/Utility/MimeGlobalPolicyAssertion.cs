@@ -1,0 +1,29 @@
+using Microsoft.Web.Services3;
+using Microsoft.Web.Services3.Design;
+
+internal sealed class ClientOutputAssertion : PolicyAssertion
+{
+	public override SoapFilter CreateServiceInputFilter (
+		FilterCreationContext context)
+	{
+		return null; //no filter here
+	}
+
+	public override SoapFilter CreateClientInputFilter (
+		FilterCreationContext context)
+	{
+		return null; //no filter here
+	}
+
+	public override SoapFilter CreateClientOutputFilter(
+		FilterCreationContext context)
+	{
+		return new PlainOutputFilter ();
+	}
+
+	public override SoapFilter CreateServiceOutputFilter (
+		FilterCreationContext context)
+	{
+		return null; //no filter here
+	}
+}
