@@ -70,6 +70,13 @@ public sealed class PlaceholderTextBox : TextBox
 
 	private void UpdatePrompt()
 	{
-		SendMessage(base.Handle, EM_SETCUEBANNER, IntPtr.Zero, promptText);
+		try
+		{
+			SendMessage(base.Handle, EM_SETCUEBANNER, IntPtr.Zero, promptText);
+		}
+		catch (EntryPointNotFoundException)
+		{
+			// Mono has no user32 SendMessage: the prompt is kept but not drawn.
+		}
 	}
 }
