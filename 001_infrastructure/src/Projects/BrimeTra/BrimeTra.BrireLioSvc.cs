@@ -17,9 +17,6 @@ namespace BrimeTra.BrireLioSvc
         NOT_valid = 2
     }
 
-    [GeneratedCode("System.Web.Services", "2.0.50727.4927")]
-    public delegate void CheckInteroperabilityCompletedEventHandler(object sender, CheckInteroperabilityCompletedEventArgs e);
-
     [Serializable, GeneratedCode("System.Xml", "2.0.50727.4927"),
      XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
     public enum CantonType
@@ -54,57 +51,7 @@ namespace BrimeTra.BrireLioSvc
     }
 
     [GeneratedCode("System.Web.Services", "2.0.50727.4927")]
-    public delegate void DeclareSalaryCompletedEventHandler(object sender, DeclareSalaryCompletedEventArgs e);
-
-    [GeneratedCode("System.Web.Services", "2.0.50727.4927")]
     public delegate void DeclareSalaryDeferredCompletedEventHandler(object sender, DeclareSalaryDeferredCompletedEventArgs e);
-
-    [Serializable, GeneratedCode("System.Xml", "2.0.50727.4927"),
-     XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
-    public enum CivilStatusType
-    {
-        divorced = 4,
-        married = 2,
-        partnershipDissolvedByDeath = 8,
-        partnershipDissolvedByDeclarationOfLost = 9,
-        partnershipDissolvedByLaw = 7,
-        registeredPartnership = 6,
-        separated = 5,
-        single = 1,
-        unknown = 0,
-        widowed = 3
-    }
-
-    [Serializable, GeneratedCode("System.Xml", "2.0.50727.4927"),
-     XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
-    public enum DegreeOfRelationshipType
-    {
-        unknown = 0,
-        unrelated = 1,
-        OwnerWife = 2,
-        OwnerHusband = 3,
-        OwnerBloodRelation = 4,
-        OwnerSiblings = 5,
-        OwnerAdoptedChild = 6,
-        OwnerFosterChild = 7
-    }
-
-    [Serializable, XmlType(
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration"),
-     GeneratedCode("System.Xml", "2.0.50727.4927")]
-    public enum EducationType
-    {
-        doctorate = 8,
-        enterpriseEducation = 6,
-        higherEducation = 1,
-        higherVocEducation = 2,
-        mandatorySchoolOnly = 7,
-        other = 9,
-        teacherCertificate = 3,
-        university = 0,
-        universityEntranceCertificate = 4,
-        vocEducationCompl = 5
-    }
 
     [Serializable, XmlType(
         Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration"),

@@ -4,9 +4,6 @@ namespace BrimeTra.BrireLioSvc {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.17929")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Web.Services.WebServiceBindingAttribute(Name="SalaryDeclarationSOAPBinding", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationService")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CustomerIdentificationBaseType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaxAtSourceCorrectionBaseType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(TaxAtSourceTotalsBaseType))]
@@ -15,79 +12,13 @@ namespace BrimeTra.BrireLioSvc {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(FAKCAFCustomerIdentificationBaseType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(StateSuccessBaseType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSCustomerIdentificationBaseType))]
-    public class SalaryDeclarationService : Microsoft.Web.Services3.WebServicesClientProtocol {
-        
-        private System.Threading.SendOrPostCallback DeclareSalaryOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetStatusFromDeclareSalaryOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback GetResultFromDeclareSalaryOperationCompleted;
+    public partial class SalaryDeclarationService : Microsoft.Web.Services3.WebServicesClientProtocol {
         
         private System.Threading.SendOrPostCallback SynchronizeContractOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetStatusFromSynchronizeContractOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetResultFromSynchronizeContractOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback PingOperationCompleted;
-        
-        private System.Threading.SendOrPostCallback CheckInteroperabilityOperationCompleted;
-        
-        private bool useDefaultCredentialsSetExplicitly;
-        
-        /// <remarks/>
-        public SalaryDeclarationService() {
-            this.Url = global::BrimeTra.Properties.Settings.Default.BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService;
-            if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
-                this.UseDefaultCredentials = true;
-                this.useDefaultCredentialsSetExplicitly = false;
-            }
-            else {
-                this.useDefaultCredentialsSetExplicitly = true;
-            }
-        }
-        
-        protected override System.Net.WebRequest GetWebRequest(System.Uri uri) {
-System.Net.HttpWebRequest webRequest = ((System.Net.HttpWebRequest)(base.GetWebRequest(uri)));
-webRequest.KeepAlive = false;
-webRequest.ProtocolVersion = System.Net.HttpVersion.Version10;
-return webRequest;
-        }
-        
-        /// <remarks/>
-        public new string Url {
-            get {
-                return base.Url;
-            }
-            set {
-                if ((((this.IsLocalFileSystemWebService(base.Url) == true) 
-                            && (this.useDefaultCredentialsSetExplicitly == false)) 
-                            && (this.IsLocalFileSystemWebService(value) == false))) {
-                    base.UseDefaultCredentials = false;
-                }
-                base.Url = value;
-            }
-        }
-        
-        /// <remarks/>
-        public new bool UseDefaultCredentials {
-            get {
-                return base.UseDefaultCredentials;
-            }
-            set {
-                base.UseDefaultCredentials = value;
-                this.useDefaultCredentialsSetExplicitly = true;
-            }
-        }
-        
-        /// <remarks/>
-        public event DeclareSalaryCompletedEventHandler DeclareSalaryCompleted;
-        
-        /// <remarks/>
-        public event GetStatusFromDeclareSalaryCompletedEventHandler GetStatusFromDeclareSalaryCompleted;
-        
-        /// <remarks/>
-        public event GetResultFromDeclareSalaryCompletedEventHandler GetResultFromDeclareSalaryCompleted;
         
         /// <remarks/>
         public event SynchronizeContractCompletedEventHandler SynchronizeContractCompleted;
@@ -97,116 +28,6 @@ return webRequest;
         
         /// <remarks/>
         public event GetResultFromSynchronizeContractCompletedEventHandler GetResultFromSynchronizeContractCompleted;
-        
-        /// <remarks/>
-        public event PingCompletedEventHandler PingCompleted;
-        
-        /// <remarks/>
-        public event CheckInteroperabilityCompletedEventHandler CheckInteroperabilityCompleted;
-        
-        /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        [return: System.Xml.Serialization.XmlElementAttribute("ResponseContext", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
-        public ResponseContextType DeclareSalary([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] RequestContextType RequestContext, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] JobType Job, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] SubstitutionType Substitution, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] SalaryDeclarationType SalaryDeclaration, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] out string JobKey) {
-            object[] results = this.Invoke("DeclareSalary", new object[] {
-                        RequestContext,
-                        Job,
-                        Substitution,
-                        SalaryDeclaration});
-            JobKey = ((string)(results[1]));
-            return ((ResponseContextType)(results[0]));
-        }
-        
-        /// <remarks/>
-        public void DeclareSalaryAsync(RequestContextType RequestContext, JobType Job, SubstitutionType Substitution, SalaryDeclarationType SalaryDeclaration) {
-            this.DeclareSalaryAsync(RequestContext, Job, Substitution, SalaryDeclaration, null);
-        }
-        
-        /// <remarks/>
-        public void DeclareSalaryAsync(RequestContextType RequestContext, JobType Job, SubstitutionType Substitution, SalaryDeclarationType SalaryDeclaration, object userState) {
-            if ((this.DeclareSalaryOperationCompleted == null)) {
-                this.DeclareSalaryOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDeclareSalaryOperationCompleted);
-            }
-            this.InvokeAsync("DeclareSalary", new object[] {
-                        RequestContext,
-                        Job,
-                        Substitution,
-                        SalaryDeclaration}, this.DeclareSalaryOperationCompleted, userState);
-        }
-        
-        private void OnDeclareSalaryOperationCompleted(object arg) {
-            if ((this.DeclareSalaryCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.DeclareSalaryCompleted(this, new DeclareSalaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
-        }
-        
-        /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        [return: System.Xml.Serialization.XmlElementAttribute("ResponseContext", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
-        public ResponseContextType GetStatusFromDeclareSalary([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] RequestContextType RequestContext, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] string JobKey, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] out PlausibilityStateType PlausibilityState, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] out bool JobFinished) {
-            object[] results = this.Invoke("GetStatusFromDeclareSalary", new object[] {
-                        RequestContext,
-                        JobKey});
-            PlausibilityState = ((PlausibilityStateType)(results[1]));
-            JobFinished = ((bool)(results[2]));
-            return ((ResponseContextType)(results[0]));
-        }
-        
-        /// <remarks/>
-        public void GetStatusFromDeclareSalaryAsync(RequestContextType RequestContext, string JobKey) {
-            this.GetStatusFromDeclareSalaryAsync(RequestContext, JobKey, null);
-        }
-        
-        /// <remarks/>
-        public void GetStatusFromDeclareSalaryAsync(RequestContextType RequestContext, string JobKey, object userState) {
-            if ((this.GetStatusFromDeclareSalaryOperationCompleted == null)) {
-                this.GetStatusFromDeclareSalaryOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetStatusFromDeclareSalaryOperationCompleted);
-            }
-            this.InvokeAsync("GetStatusFromDeclareSalary", new object[] {
-                        RequestContext,
-                        JobKey}, this.GetStatusFromDeclareSalaryOperationCompleted, userState);
-        }
-        
-        private void OnGetStatusFromDeclareSalaryOperationCompleted(object arg) {
-            if ((this.GetStatusFromDeclareSalaryCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetStatusFromDeclareSalaryCompleted(this, new GetStatusFromDeclareSalaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
-        }
-        
-        /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        [return: System.Xml.Serialization.XmlElementAttribute("ResponseContext", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
-        public ResponseContextType GetResultFromDeclareSalary([System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] RequestContextType RequestContext, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] DomainIdentificationType Domain, [System.Xml.Serialization.XmlElementAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")] out SalaryResultType SalaryResult) {
-            object[] results = this.Invoke("GetResultFromDeclareSalary", new object[] {
-                        RequestContext,
-                        Domain});
-            SalaryResult = ((SalaryResultType)(results[1]));
-            return ((ResponseContextType)(results[0]));
-        }
-        
-        /// <remarks/>
-        public void GetResultFromDeclareSalaryAsync(RequestContextType RequestContext, DomainIdentificationType Domain) {
-            this.GetResultFromDeclareSalaryAsync(RequestContext, Domain, null);
-        }
-        
-        /// <remarks/>
-        public void GetResultFromDeclareSalaryAsync(RequestContextType RequestContext, DomainIdentificationType Domain, object userState) {
-            if ((this.GetResultFromDeclareSalaryOperationCompleted == null)) {
-                this.GetResultFromDeclareSalaryOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetResultFromDeclareSalaryOperationCompleted);
-            }
-            this.InvokeAsync("GetResultFromDeclareSalary", new object[] {
-                        RequestContext,
-                        Domain}, this.GetResultFromDeclareSalaryOperationCompleted, userState);
-        }
-        
-        private void OnGetResultFromDeclareSalaryOperationCompleted(object arg) {
-            if ((this.GetResultFromDeclareSalaryCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetResultFromDeclareSalaryCompleted(this, new GetResultFromDeclareSalaryCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
-        }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
@@ -313,9 +134,10 @@ return webRequest;
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.WebMethodAttribute(MessageName="Ping1")]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="Ping", ResponseElementName="PingResponse", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void Ping(ref System.DateTime SystemDateTime) {
-            object[] results = this.Invoke("Ping", new object[] {
+            object[] results = this.Invoke("Ping1", new object[] {
                         SystemDateTime});
             SystemDateTime = ((System.DateTime)(results[0]));
         }
@@ -330,22 +152,16 @@ return webRequest;
             if ((this.PingOperationCompleted == null)) {
                 this.PingOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPingOperationCompleted);
             }
-            this.InvokeAsync("Ping", new object[] {
+            this.InvokeAsync("Ping1", new object[] {
                         SystemDateTime}, this.PingOperationCompleted, userState);
         }
         
-        private void OnPingOperationCompleted(object arg) {
-            if ((this.PingCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.PingCompleted(this, new PingCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
-        }
-        
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.WebMethodAttribute(MessageName="CheckInteroperability1")]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("", RequestElementName="CheckInteroperability", ResponseElementName="CheckInteroperabilityResponse", RequestNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", ResponseNamespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationServiceTypes", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute("UmlautStringIsCorrect")]
         public bool CheckInteroperability(ref string UmlautString, decimal FirstOperand, decimal SecondOperand, ref System.DateTime SystemDateTime, string MonitoringID, out bool FirstOperandIsCorrect, out decimal AdditionResult, out decimal SubtractionResult) {
-            object[] results = this.Invoke("CheckInteroperability", new object[] {
+            object[] results = this.Invoke("CheckInteroperability1", new object[] {
                         UmlautString,
                         FirstOperand,
                         SecondOperand,
@@ -369,7 +185,7 @@ return webRequest;
             if ((this.CheckInteroperabilityOperationCompleted == null)) {
                 this.CheckInteroperabilityOperationCompleted = new System.Threading.SendOrPostCallback(this.OnCheckInteroperabilityOperationCompleted);
             }
-            this.InvokeAsync("CheckInteroperability", new object[] {
+            this.InvokeAsync("CheckInteroperability1", new object[] {
                         UmlautString,
                         FirstOperand,
                         SecondOperand,
@@ -377,29 +193,5 @@ return webRequest;
                         MonitoringID}, this.CheckInteroperabilityOperationCompleted, userState);
         }
         
-        private void OnCheckInteroperabilityOperationCompleted(object arg) {
-            if ((this.CheckInteroperabilityCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.CheckInteroperabilityCompleted(this, new CheckInteroperabilityCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
-        }
-        
-        /// <remarks/>
-        public new void CancelAsync(object userState) {
-            base.CancelAsync(userState);
-        }
-        
-        private bool IsLocalFileSystemWebService(string url) {
-            if (((url == null) 
-                        || (url == string.Empty))) {
-                return false;
-            }
-            System.Uri wsUri = new System.Uri(url);
-            if (((wsUri.Port >= 1024) 
-                        && (string.Compare(wsUri.Host, "localHost", System.StringComparison.OrdinalIgnoreCase) == 0))) {
-                return true;
-            }
-            return false;
-        }
     }
 }

@@ -5,8 +5,8 @@ namespace BrimeTra.BrireLioSvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
-    [System.Xml.Serialization.XmlRootAttribute("SalaryDeclaration", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlRootAttribute("SalaryDeclaration", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer", IsNullable=false)]
     public partial class SalaryDeclarationType {
         
         private CompanyType companyField;
@@ -436,41 +436,6 @@ namespace BrimeTra.BrireLioSvc {
             }
         }
     }
-
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
-    public partial class StatisticProcessingType : ResultStateBaseType {
-        
-        private System.DateTime expectedAvailabilityField;
-        
-        private bool expectedAvailabilityFieldSpecified;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(DataType="date")]
-        public System.DateTime ExpectedAvailability {
-            get {
-                return this.expectedAvailabilityField;
-            }
-            set {
-                this.expectedAvailabilityField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool ExpectedAvailabilitySpecified {
-            get {
-                return this.expectedAvailabilityFieldSpecified;
-            }
-            set {
-                this.expectedAvailabilityFieldSpecified = value;
-            }
-        }
-    }
-
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
     [System.SerializableAttribute()]
@@ -488,57 +453,6 @@ namespace BrimeTra.BrireLioSvc {
             }
             set {
                 this.numberOfPersonTagsField = value;
-            }
-        }
-    }
-
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(StatisticReducedSalaryResultType))]
-    public partial class StatisticSalaryResultType {
-        
-        private NotificationType1[] warningField;
-        
-        private NotificationType1[] infoField;
-        
-        private object itemField;
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlArrayItemAttribute("Notification", IsNullable=false)]
-        public NotificationType1[] Warning {
-            get {
-                return this.warningField;
-            }
-            set {
-                this.warningField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlArrayItemAttribute("Notification", IsNullable=false)]
-        public NotificationType1[] Info {
-            get {
-                return this.infoField;
-            }
-            set {
-                this.infoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("CompletionReleaseIsMissing", typeof(ResultStateBaseType))]
-        [System.Xml.Serialization.XmlElementAttribute("Error", typeof(ErrorResponseType))]
-        [System.Xml.Serialization.XmlElementAttribute("Processing", typeof(StatisticProcessingType))]
-        [System.Xml.Serialization.XmlElementAttribute("Success", typeof(StatisticSuccessType))]
-        public object Item {
-            get {
-                return this.itemField;
-            }
-            set {
-                this.itemField = value;
             }
         }
     }

@@ -23,7 +23,7 @@ namespace BrimeTra.BrireLioSvc {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeclarationCategoryGeneralType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParticularsBaseType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddressWorkplaceType))]
-    public class SalaryDeclarationService : Microsoft.Web.Services3.WebServicesClientProtocol {
+    public partial class SalaryDeclarationService : Microsoft.Web.Services3.WebServicesClientProtocol {
         
         private System.Threading.SendOrPostCallback DeclareSalaryOperationCompleted;
         
