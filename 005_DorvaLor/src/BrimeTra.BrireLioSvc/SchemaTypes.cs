@@ -22,8 +22,18 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSIdentificationType {
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-IdentificationType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class AHVAVSIdentificationType : RequestIdentificationBaseType {
+        private AHVAVSCustomerIdentificationConsumerType institutionField;
+        
+        public AHVAVSCustomerIdentificationConsumerType Institution {
+            get {
+                return this.institutionField;
+            }
+            set {
+                this.institutionField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -83,7 +93,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class BaseCustomerIdentificationMultiConsumerType {
+    public partial class BaseCustomerIdentificationMultiConsumerType : BaseCustomerIdentificationMultiType {
     }
 
     [System.SerializableAttribute()]
@@ -186,8 +196,27 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
     public partial class DeclareMonthTotalDomainIdentificationType {
+        private RequestIdentificationBaseType itemField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("StatisticIdentification", typeof(RequestIdentificationBaseType))]
+        [System.Xml.Serialization.XmlElementAttribute("AHV-AVS-Identification", typeof(AHVAVSIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("BVG-LPP-Identification", typeof(BVGLPPIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("FAK-CAF-Identification", typeof(FAKCAFIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("KTG-AMC-Identification", typeof(KTGAMCIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("TaxIdentification", typeof(TaxIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("TaxAtSourceIdentification", typeof(TaxAtSourceIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("UVG-LAA-Identification", typeof(UVGLAAIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("UVGZ-LAAC-Identification", typeof(UVGZLAACIdentificationType))]
+        public RequestIdentificationBaseType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -218,8 +247,42 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
     public partial class DomainIdentificationType {
+        private RequestIdentificationBaseType itemField;
+        private ItemChoiceType11 itemElementNameField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("StatisticIdentification", typeof(RequestIdentificationBaseType))]
+        [System.Xml.Serialization.XmlElementAttribute("AHV-AVS-Identification", typeof(AHVAVSIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("BVG-LPP-Identification", typeof(BVGLPPIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("FAK-CAF-Identification", typeof(FAKCAFIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("KTG-AMC-Identification", typeof(KTGAMCIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("TaxIdentification", typeof(TaxIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("TaxSettlementIdentification", typeof(TaxIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("TaxAtSourceIdentification", typeof(TaxAtSourceIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("TaxCrossborderIdentification", typeof(TaxAtSourceIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("UVG-LAA-Identification", typeof(UVGLAAIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("UVG-LAA-ExtendedIdentification", typeof(UVGLAAIdentificationType))]
+        [System.Xml.Serialization.XmlElementAttribute("UVGZ-LAAC-Identification", typeof(UVGZLAACIdentificationType))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public RequestIdentificationBaseType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType11 ItemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -238,8 +301,8 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class FAKCAFCustomerIdentificationConsumerType {
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="FAK-CAF-CustomerIdentificationConsumerType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class FAKCAFCustomerIdentificationConsumerType : FAKCAFCustomerIdentificationBaseType {
     }
 
     [System.SerializableAttribute()]
@@ -417,8 +480,18 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class KTGAMCIdentificationType {
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="KTG-AMC-IdentificationType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class KTGAMCIdentificationType : RequestIdentificationBaseType {
+        private BaseCustomerIdentificationMultiConsumerType institutionField;
+        
+        public BaseCustomerIdentificationMultiConsumerType Institution {
+            get {
+                return this.institutionField;
+            }
+            set {
+                this.institutionField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -553,7 +626,17 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceIdentificationType {
+    public partial class TaxAtSourceIdentificationType : RequestIdentificationBaseType {
+        private TaxAtSourceCustomerIdentificationConsumerType institutionField;
+        
+        public TaxAtSourceCustomerIdentificationConsumerType Institution {
+            get {
+                return this.institutionField;
+            }
+            set {
+                this.institutionField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -658,6 +741,84 @@ namespace BrimeTra.BrireLioSvc {
         private object[] results;
         internal GetStatusFromDeclareSalaryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
+        }
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer", IncludeInSchema=false)]
+    public enum ItemChoiceType11 {
+        StatisticIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("AHV-AVS-Identification")]
+        AHVAVSIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("BVG-LPP-Identification")]
+        BVGLPPIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("FAK-CAF-Identification")]
+        FAKCAFIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("KTG-AMC-Identification")]
+        KTGAMCIdentification,
+        TaxIdentification,
+        TaxSettlementIdentification,
+        TaxAtSourceIdentification,
+        TaxCrossborderIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("UVG-LAA-Identification")]
+        UVGLAAIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("UVG-LAA-ExtendedIdentification")]
+        UVGLAAExtendedIdentification,
+        [System.Xml.Serialization.XmlEnumAttribute("UVGZ-LAAC-Identification")]
+        UVGZLAACIdentification,
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-CustomerIdentificationConsumerType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class AHVAVSCustomerIdentificationConsumerType : AHVAVSCustomerIdentificationType {
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class TaxAtSourceCustomerIdentificationConsumerType : TaxAtSourceCustomerIdentificationBaseType {
+        private CantonAddressType cantonIDField;
+        private string customerIdentityField;
+        private string payrollUnitField;
+        
+        public CantonAddressType CantonID {
+            get {
+                return this.cantonIDField;
+            }
+            set {
+                this.cantonIDField = value;
+            }
+        }
+        
+        public string CustomerIdentity {
+            get {
+                return this.customerIdentityField;
+            }
+            set {
+                this.customerIdentityField = value;
+            }
+        }
+        
+        public string PayrollUnit {
+            get {
+                return this.payrollUnitField;
+            }
+            set {
+                this.payrollUnitField = value;
+            }
+        }
+    }
+
+    public partial class UserAgentType {
+        
+        private decimal standardVersionField;
+        
+        public decimal StandardVersion {
+            get {
+                return this.standardVersionField;
+            }
+            set {
+                this.standardVersionField = value;
+            }
         }
     }
 }

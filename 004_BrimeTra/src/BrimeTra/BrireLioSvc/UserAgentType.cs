@@ -3,7 +3,7 @@ namespace BrimeTra.BrireLioSvc {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20051002/SalaryDeclarationContainer")]
-    public class UserAgentType {
+    public partial class UserAgentType {
         
         private string producerField;
         
