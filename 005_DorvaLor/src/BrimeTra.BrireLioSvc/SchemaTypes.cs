@@ -395,8 +395,13 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class ItemChoiceType16 {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer", IncludeInSchema=false)]
+    public enum ItemChoiceType16 {
+        CompletionReleaseIsMissing,
+        Error,
+        NotSupported,
+        Processing,
+        Success,
     }
 
     [System.SerializableAttribute()]
@@ -526,13 +531,11 @@ namespace BrimeTra.BrireLioSvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public enum Location2Type {
-
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public enum Location3Type {
-
     }
 
     [System.SerializableAttribute()]

@@ -101,7 +101,10 @@ namespace BrimeTra.BrireLioSvc
     public enum ItemChoiceType
     {
         ExpectMoreParts = 0,
-        LastPart = 1
+        LastPart = 1,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:WorkOrCompensatoryAndAnnuity")] WorkOrCompensatoryAndAnnuity = 2,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:Annuity")] Annuity = 3,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:WorkOrCompensatory")] WorkOrCompensatory = 4
     }
 
     [Serializable, XmlType(IncludeInSchema = false,
@@ -112,7 +115,10 @@ namespace BrimeTra.BrireLioSvc
         [XmlEnum("AHV-AVS-Number")] AHVAVSNumber = 0,
         [XmlEnum("SV-AS-AHV-AVS-Number")] SVASAHVAVSNumber = 1,
         [XmlEnum("SV-AS-Number")] SVASNumber = 2,
-        unknown = 3
+        unknown = 3,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:CategoryPredefined")] CategoryPredefined = 4,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:TaxAtSourceCode")] TaxAtSourceCode = 5,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:CategoryOpen")] CategoryOpen = 6
     }
 
     [Serializable, XmlType(IncludeInSchema = false,
@@ -138,6 +144,11 @@ namespace BrimeTra.BrireLioSvc
         NoContributionsAvailable = 3,
         ThirdPartyContribution = 4,
         Unknown = 5,
-        ValidAsOf = 6
+        ValidAsOf = 6,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:BVG-LPP-PeriodBasis")] BVGLPPPeriodBasis = 7,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:BVG-LPP-PeriodContributorySalary")] BVGLPPPeriodContributorySalary = 8,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:EmployeePeriodContribution")] EmployeePeriodContribution = 9,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:EmployerPeriodContribution")] EmployerPeriodContribution = 10,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:ThirdPartyPeriodContribution")] ThirdPartyPeriodContribution = 11
     }
 }

@@ -88,13 +88,15 @@ namespace BrimeTra.BrireLioSvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
     public enum LanguageCodeType1 {
-
+        de,
+        en,
+        fr,
+        it,
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
     public enum OperationOwnershipRightType {
-
     }
 
     [System.SerializableAttribute()]
@@ -115,7 +117,6 @@ namespace BrimeTra.BrireLioSvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
     public enum ResidenceCategoryType {
-
     }
 
     [System.SerializableAttribute()]
