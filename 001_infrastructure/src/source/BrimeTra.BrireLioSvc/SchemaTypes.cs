@@ -63,4 +63,13 @@ namespace BrimeTra.BrireLioSvc {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
     public partial class ReducedWorkingStateType {
     }
+
+    public delegate void SynchronizeContractDeferredCompletedEventHandler(object sender, SynchronizeContractDeferredCompletedEventArgs e);
+
+    public partial class SynchronizeContractDeferredCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal SynchronizeContractDeferredCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
 }
