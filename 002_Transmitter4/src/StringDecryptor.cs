@@ -392,6 +392,8 @@ internal static partial class StringDecryptor
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static string ResolveString(int id)
     {
+        if (texts.TryGetValue(id, out string found))
+            return found;
         int seed = -130352580;
         int mix = seed ^ 552670101;
 
