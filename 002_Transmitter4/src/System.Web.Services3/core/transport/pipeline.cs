@@ -289,7 +289,7 @@ namespace Microsoft.Web.Services3 {
             finally 
             {
                 if (WebServicesConfiguration.DiagnosticsConfiguration.TraceEnabled)
-                    TraceLogger.GetInstance().AppendEntries(correlationId, SoapContext.Current.GetHeaderElements());
+                    SoapDiagnosticsLog.GetInstance().AppendEntries(correlationId, SoapContext.Current.GetHeaderElements());
 
                 SoapContext.Current = previous;
             }

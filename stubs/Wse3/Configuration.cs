@@ -1,0 +1,36 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3.Configuration, .Diagnostics): the settings WSE read from <microsoft.web.services3>;
+// here they keep WSE's defaults and may be set in code.
+using System.Threading;
+using Microsoft.Web.Services3.Diagnostics;
+
+namespace Microsoft.Web.Services3.Configuration
+{
+    public sealed class WebServicesConfiguration
+    {
+        private static readonly DiagnosticsConfiguration diagnostics = new DiagnosticsConfiguration();
+        public static DiagnosticsConfiguration DiagnosticsConfiguration { get { return diagnostics; } }
+    }
+}
+
+namespace Microsoft.Web.Services3.Diagnostics
+{
+    public sealed class DiagnosticsConfiguration
+    {
+        private readonly ReaderWriterLock inputLock = new ReaderWriterLock();
+        /// <summary>Whether messages are traced; off unless set.</summary>
+        public bool TraceEnabled { get; set; }
+        /// <summary>The trace file; null for WSE's default name.</summary>
+        public string InputFileName { get; set; }
+        public ReaderWriterLock InputLock { get { return inputLock; } }
+    }
+}
+
+namespace Microsoft.Web.Services3.Diagnostics
+{
+    /// <summary>WSE's event log writer; the entries go to System.Diagnostics.Trace.</summary>
+    internal static class EventLog
+    {
+        public static void WriteWarning(string message) { System.Diagnostics.Trace.TraceWarning(message); }
+        public static void WriteError(string message) { System.Diagnostics.Trace.TraceError(message); }
+    }
+}

@@ -1,0 +1,65 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3): the small holders SoapContext keeps.
+using System;
+using System.Collections;
+using System.Text;
+
+namespace Microsoft.Web.Services3
+{
+    /// <summary>Name/value state kept for a message, an operation or a session.</summary>
+    public class StateManager
+    {
+        private readonly Hashtable items = new Hashtable();
+        public StateManager() { }
+        public StateManager(StateManager other) { if (other != null) foreach (DictionaryEntry e in other.items) items[e.Key] = e.Value; }
+        public object this[string key] { get { return items[key]; } set { items[key] = value; } }
+    }
+
+    /// <summary>Keeps the envelope a filter pipeline is working on.</summary>
+    internal sealed class SoapEnvelopeWrapper
+    {
+        private readonly SoapEnvelope envelope;
+        public SoapEnvelopeWrapper(SoapEnvelope envelope) { this.envelope = envelope; }
+        public SoapEnvelope Envelope { get { return envelope; } }
+    }
+
+    internal static class CharsetNames
+    {
+        /// <summary>Gives the content type a charset parameter when it has none.</summary>
+        public static string CheckContentTypeCharset(string contentType, Encoding encoding)
+        {
+            return contentType.IndexOf("charset", StringComparison.OrdinalIgnoreCase) >= 0 ? contentType : contentType + "; charset=" + encoding.WebName;
+        }
+    }
+}
+
+namespace Microsoft.Web.Services3.Messaging
+{
+    public interface ISoapChannel { }
+}
+
+namespace Microsoft.Web.Services3.Referral
+{
+    public class ReferralCollection : CollectionBase
+    {
+        public ReferralCollection Clone() { ReferralCollection c = new ReferralCollection(); foreach (object o in List) c.List.Add(o); return c; }
+    }
+}
+
+namespace Microsoft.Web.Services3.Security
+{
+    public class CredentialContext
+    {
+        private readonly SoapContext context;
+        internal CredentialContext(SoapContext context) { this.context = context; }
+    }
+
+    public partial class Security
+    {
+        public Security Clone()
+        {
+            Security s = new Security(Actor);
+            foreach (Tokens.SecurityToken t in Tokens) s.Tokens.Add(t);
+            return s;
+        }
+    }
+}

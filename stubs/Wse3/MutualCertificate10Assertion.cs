@@ -1,0 +1,118 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3.Design): the mutualCertificate10Security assertion. The client signs with its
+// certificate and encrypts for the service's; the service's response is read the same way back.
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using Microsoft.Web.Services3.Security;
+using Microsoft.Web.Services3.Security.Tokens;
+
+namespace Microsoft.Web.Services3.Design
+{
+    public class MutualCertificate10Assertion : SecurityPolicyAssertion
+    {
+        private EndpointProtectionRequirements protection = new EndpointProtectionRequirements();
+        public X509TokenProvider ClientX509TokenProvider { get; set; }
+        public X509TokenProvider ServiceX509TokenProvider { get; set; }
+        public EndpointProtectionRequirements Protection { get { return protection; } }
+        public bool EstablishSecurityContext { get; set; }
+        public bool RenewExpiredSecurityContext { get; set; }
+        public bool RequireSignatureConfirmation { get; set; }
+        public MessageProtectionOrder MessageProtectionOrder { get; set; }
+        public bool RequireDerivedKeys { get; set; }
+        public int TtlInSeconds { get; set; } = 300;
+
+        public override SoapFilter CreateClientOutputFilter(FilterCreationContext context) { return new ClientOutputFilter(this); }
+        public override SoapFilter CreateClientInputFilter(FilterCreationContext context) { return new ClientInputFilter(this); }
+        public override SoapFilter CreateServiceInputFilter(FilterCreationContext context) { return new ServiceInputFilter(this); }
+        public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context) { return null; }
+
+        private static X509SecurityToken Token(X509TokenProvider provider, string which)
+        {
+            X509SecurityToken token = provider != null ? provider.GetToken() : null;
+            if (token == null) throw new InvalidOperationException("No " + which + " certificate for mutualCertificate10Security.");
+            return token;
+        }
+
+        internal static void Secure(SoapEnvelope envelope, MessageProtectionRequirements req, X509SecurityToken signer, X509SecurityToken recipient,
+            MessageProtectionOrder order, int ttl, Security.Security security)
+        {
+            XmlElement header = WsSecurity.Header(envelope, true);
+            if ((req.SignatureOptions & SignatureOptions.IncludeTimestamp) != 0) WsSecurity.AddTimestamp(header, ttl);
+            WsSecurity.AddBinaryToken(header, signer);
+            security.Tokens.Add(signer);
+            bool encrypt = req.EncryptBody && envelope.Body != null && recipient != null;
+            X509SecurityTokenManager manager = (X509SecurityTokenManager)SecurityTokenManager.GetSecurityTokenManagerByTokenType(X509SecurityToken.X509v3);
+            if (encrypt && order == MessageProtectionOrder.EncryptBeforeSign)
+                WsSecurity.Encrypt(envelope, header, recipient, envelope.Body, manager.DefaultKeyAlgorithm, manager.DefaultSessionKeyAlgorithm);
+            List<XmlElement> parts = Parts(envelope, header, req.SignatureOptions);
+            if (parts.Count > 0) security.Elements.Add(WsSecurity.Sign(envelope, header, signer, parts));
+            if (encrypt && order != MessageProtectionOrder.EncryptBeforeSign)
+                WsSecurity.Encrypt(envelope, header, recipient, envelope.Body, manager.DefaultKeyAlgorithm, manager.DefaultSessionKeyAlgorithm);
+        }
+
+        private static List<XmlElement> Parts(SoapEnvelope envelope, XmlElement security, SignatureOptions options)
+        {
+            List<XmlElement> parts = new List<XmlElement>();
+            if ((options & SignatureOptions.IncludeTimestamp) != 0)
+                foreach (XmlNode n in security.ChildNodes) if (n.LocalName == "Timestamp") parts.Add((XmlElement)n);
+            string[] names = { "Action", "FaultTo", "From", "MessageID", "RelatesTo", "ReplyTo", "To" };
+            SignatureOptions[] flags = { SignatureOptions.IncludeAction, SignatureOptions.IncludeFaultTo, SignatureOptions.IncludeFrom,
+                SignatureOptions.IncludeMessageId, SignatureOptions.IncludeRelatesTo, SignatureOptions.IncludeReplyTo, SignatureOptions.IncludeTo };
+            foreach (XmlNode n in envelope.Header.ChildNodes)
+                if (n is XmlElement && n.NamespaceURI == WsSecurity.Wsa)
+                {
+                    int i = Array.IndexOf(names, n.LocalName);
+                    if (i >= 0 && (options & flags[i]) != 0) parts.Add((XmlElement)n);
+                }
+            if ((options & SignatureOptions.IncludeSoapBody) != 0 && envelope.Body != null) parts.Add(envelope.Body);
+            return parts;
+        }
+
+        internal static void Check(Security.Security security, MessageProtectionRequirements req, X509SecurityToken expectedSigner)
+        {
+            if (req.SignatureOptions == SignatureOptions.IncludeNone) return;
+            foreach (object e in security.Elements)
+            {
+                MessageSignature s = e as MessageSignature;
+                if (s != null && (expectedSigner == null || ((X509SecurityToken)s.SigningToken).Certificate.Thumbprint == expectedSigner.Certificate.Thumbprint)) return;
+            }
+            throw new System.Security.Cryptography.CryptographicException("The message is not signed by the expected certificate.");
+        }
+
+        private sealed class ClientOutputFilter : SendSecurityFilter
+        {
+            private readonly MutualCertificate10Assertion a;
+            public ClientOutputFilter(MutualCertificate10Assertion a) : base(string.Empty, true) { this.a = a; }
+            public override void SecureMessage(SoapEnvelope envelope, Security.Security security)
+            {
+                Secure(envelope, a.Protection.Request, Token(a.ClientX509TokenProvider, "client"), Token(a.ServiceX509TokenProvider, "service"),
+                    a.MessageProtectionOrder, a.TtlInSeconds, security);
+            }
+        }
+
+        private sealed class ClientInputFilter : ReceiveSecurityFilter
+        {
+            private readonly MutualCertificate10Assertion a;
+            public ClientInputFilter(MutualCertificate10Assertion a) : base(string.Empty, true) { this.a = a; }
+            public override IEnumerable<SecurityToken> GetDecryptionTokens() { return new SecurityToken[] { Token(a.ClientX509TokenProvider, "client") }; }
+            public override void ValidateMessageSecurity(SoapEnvelope envelope, Security.Security security)
+            {
+                Check(security, a.Protection.Response, Token(a.ServiceX509TokenProvider, "service"));
+            }
+        }
+
+        private sealed class ServiceInputFilter : ReceiveSecurityFilter
+        {
+            private readonly MutualCertificate10Assertion a;
+            public ServiceInputFilter(MutualCertificate10Assertion a) : base(string.Empty, false) { this.a = a; }
+            public override IEnumerable<SecurityToken> GetDecryptionTokens()
+            {
+                return a.ServiceX509TokenProvider != null ? new SecurityToken[] { a.ServiceX509TokenProvider.GetToken() } : new SecurityToken[0];
+            }
+            public override void ValidateMessageSecurity(SoapEnvelope envelope, Security.Security security)
+            {
+                Check(security, a.Protection.Request, null);
+            }
+        }
+    }
+}

@@ -1,0 +1,296 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3.Security): the WS-Security header, its signatures, and the filters that
+// write and read it, handing the work to System.Security.Cryptography.Xml (SignedXml, EncryptedXml).
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using X = System.Security.Cryptography.Xml;
+using System.Xml;
+using Microsoft.Web.Services3.Security.Tokens;
+
+namespace Microsoft.Web.Services3.Security
+{
+    public interface ISecurityElement
+    {
+        Security Container { get; set; }
+    }
+
+    public partial class Security
+    {
+        private readonly string actor;
+        private readonly SecurityElementCollection elements = new SecurityElementCollection();
+        private readonly SecurityTokenCollection tokens = new SecurityTokenCollection();
+
+        public Security() : this(string.Empty) { }
+        public Security(string actor) { this.actor = actor ?? string.Empty; elements.SetContainer(this); }
+        public string Actor { get { return actor; } }
+        public SecurityElementCollection Elements { get { return elements; } }
+        public SecurityTokenCollection Tokens { get { return tokens; } }
+    }
+
+    public class SignatureReference : X.Reference
+    {
+        private readonly XmlElement target;
+        public SignatureReference(string uri, XmlElement target) : base(uri) { this.target = target; }
+        public XmlElement TargetElement { get { return target; } }
+    }
+
+    public class MessageSignature : X.Signature, ISecurityElement
+    {
+        private readonly SecurityToken signingToken;
+        public MessageSignature(SecurityToken signingToken) { this.signingToken = signingToken; SignedInfo = new X.SignedInfo(); }
+        public SecurityToken SigningToken { get { return signingToken; } }
+        public Security Container { get; set; }
+    }
+
+    /// <summary>Writes the wsse:Security header of an outgoing message.</summary>
+    public abstract class SendSecurityFilter : SoapFilter
+    {
+        private readonly string actor;
+        private readonly bool clientSide;
+        protected SendSecurityFilter(string serviceActor, bool clientSide) { actor = serviceActor ?? string.Empty; this.clientSide = clientSide; }
+        public abstract void SecureMessage(SoapEnvelope envelope, Security security);
+
+        public override SoapFilterResult ProcessMessage(SoapEnvelope envelope)
+        {
+            Security security = new Security(actor);
+            SecureMessage(envelope, security);
+            envelope.Security = security;
+            envelope.Context.SetSecurity(security);
+            return SoapFilterResult.Continue;
+        }
+    }
+
+    /// <summary>Reads the wsse:Security header of an incoming message: decrypts, checks signatures, then lets the caller judge.</summary>
+    public abstract class ReceiveSecurityFilter : SoapFilter
+    {
+        private readonly string actor;
+        private readonly bool clientSide;
+        protected ReceiveSecurityFilter(string serviceActor, bool clientSide) { actor = serviceActor ?? string.Empty; this.clientSide = clientSide; }
+        public abstract void ValidateMessageSecurity(SoapEnvelope envelope, Security security);
+
+        /// <summary>Tokens whose private keys may decrypt the message; the stores are searched besides.</summary>
+        public virtual IEnumerable<SecurityToken> GetDecryptionTokens() { return new SecurityToken[0]; }
+
+        public override SoapFilterResult ProcessMessage(SoapEnvelope envelope)
+        {
+            Security security = WsSecurity.Read(envelope, actor, GetDecryptionTokens());
+            envelope.Security = security;
+            envelope.Context.SetSecurity(security);
+            ValidateMessageSecurity(envelope, security);
+            return SoapFilterResult.Continue;
+        }
+    }
+
+    internal static class WsSecurity
+    {
+        public const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
+        public const string Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
+        public const string Wsa = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
+        const string Base64 = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary";
+
+        private sealed class IdSignedXml : SignedXml
+        {
+            public IdSignedXml(XmlDocument doc) : base(doc) { }
+            public IdSignedXml(XmlElement e) : base(e) { }
+            public override XmlElement GetIdElement(XmlDocument doc, string id)
+            {
+                XmlElement e = base.GetIdElement(doc, id);
+                return e ?? FindById(doc, id);
+            }
+        }
+
+        public static XmlElement FindById(XmlDocument doc, string id)
+        {
+            foreach (XmlElement e in doc.SelectNodes("//*[@*[local-name()='Id']]"))
+                if (e.GetAttribute("Id", Wsu) == id || e.GetAttribute("Id") == id) return e;
+            return null;
+        }
+
+        public static string EnsureId(XmlElement e, string prefix)
+        {
+            string id = e.GetAttribute("Id", Wsu);
+            if (id.Length == 0) { id = prefix + "-" + Guid.NewGuid().ToString(); XmlAttribute a = e.OwnerDocument.CreateAttribute("wsu", "Id", Wsu); a.Value = id; e.Attributes.Append(a); }
+            return id;
+        }
+
+        public static XmlElement Header(SoapEnvelope envelope, bool create)
+        {
+            XmlElement header = create ? envelope.CreateHeader() : envelope.Header;
+            if (header == null) return null;
+            foreach (XmlNode n in header.ChildNodes)
+                if (n is XmlElement && n.LocalName == "Security" && n.NamespaceURI == Wsse) return (XmlElement)n;
+            if (!create) return null;
+            XmlElement s = envelope.CreateElement("wsse", "Security", Wsse);
+            s.SetAttribute("xmlns:wsu", Wsu);
+            XmlAttribute mu = envelope.CreateAttribute(envelope.Envelope.Prefix, "mustUnderstand", envelope.Envelope.NamespaceURI);
+            mu.Value = "1"; s.Attributes.Append(mu);
+            return (XmlElement)header.PrependChild(s);
+        }
+
+        public static void AddTimestamp(XmlElement security, int ttlSeconds)
+        {
+            XmlDocument d = security.OwnerDocument;
+            XmlElement ts = d.CreateElement("wsu", "Timestamp", Wsu);
+            DateTime now = DateTime.UtcNow;
+            ts.AppendChild(d.CreateElement("wsu", "Created", Wsu)).InnerText = XmlConvert.ToString(now, "yyyy-MM-ddTHH:mm:ss.fffZ");
+            ts.AppendChild(d.CreateElement("wsu", "Expires", Wsu)).InnerText = XmlConvert.ToString(now.AddSeconds(ttlSeconds), "yyyy-MM-ddTHH:mm:ss.fffZ");
+            EnsureId(ts, "Timestamp");
+            security.AppendChild(ts);
+        }
+
+        public static XmlElement AddBinaryToken(XmlElement security, X509SecurityToken token)
+        {
+            XmlDocument d = security.OwnerDocument;
+            XmlElement bst = d.CreateElement("wsse", "BinarySecurityToken", Wsse);
+            bst.SetAttribute("ValueType", X509SecurityToken.X509v3);
+            bst.SetAttribute("EncodingType", Base64);
+            XmlAttribute id = d.CreateAttribute("wsu", "Id", Wsu); id.Value = token.Id; bst.Attributes.Append(id);
+            bst.InnerText = Convert.ToBase64String(token.Certificate.RawData);
+            security.AppendChild(bst);
+            return bst;
+        }
+
+        /// <summary>Signs the given parts with the token's private key (exclusive c14n, RSA-SHA1 as WSE 3.0 does).</summary>
+        public static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, X509SecurityToken token, IList<XmlElement> parts)
+        {
+            RSA key = token.Certificate.GetRSAPrivateKey();
+            if (key == null) throw new CryptographicException("The signing certificate has no private key: " + token.Certificate.Subject);
+            IdSignedXml signed = new IdSignedXml(envelope);
+            signed.SigningKey = key;
+            signed.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NTransformUrl;
+            signed.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
+            MessageSignature result = new MessageSignature(token);
+            foreach (XmlElement part in parts)
+            {
+                SignatureReference r = new SignatureReference("#" + EnsureId(part, "Id"), part);
+                r.DigestMethod = SignedXml.XmlDsigSHA1Url;
+                r.AddTransform(new XmlDsigExcC14NTransform());
+                signed.AddReference(r);
+                result.SignedInfo.AddReference(r);
+            }
+            X.KeyInfo ki = new X.KeyInfo();
+            XmlElement str = envelope.CreateElement("wsse", "SecurityTokenReference", Wsse);
+            XmlElement re = (XmlElement)str.AppendChild(envelope.CreateElement("wsse", "Reference", Wsse));
+            re.SetAttribute("URI", "#" + token.Id); re.SetAttribute("ValueType", X509SecurityToken.X509v3);
+            ki.AddClause(new X.KeyInfoNode(str));
+            signed.KeyInfo = ki;
+            signed.ComputeSignature();
+            security.AppendChild(envelope.ImportNode(signed.GetXml(), true));
+            result.SignatureValue = signed.SignatureValue;
+            return result;
+        }
+
+        /// <summary>Encrypts the content of the element for the token's public key: session key wrapped in a wsse EncryptedKey.</summary>
+        public static void Encrypt(SoapEnvelope envelope, XmlElement security, X509SecurityToken token, XmlElement part, string keyAlgorithm, string sessionKeyAlgorithm)
+        {
+            SymmetricAlgorithm session; string sessionUrl;
+            switch (sessionKeyAlgorithm)
+            {
+                case "AES128": session = Aes.Create(); session.KeySize = 128; sessionUrl = EncryptedXml.XmlEncAES128Url; break;
+                case "AES192": session = Aes.Create(); session.KeySize = 192; sessionUrl = EncryptedXml.XmlEncAES192Url; break;
+                case "TripleDES": session = TripleDES.Create(); sessionUrl = EncryptedXml.XmlEncTripleDESUrl; break;
+                default: session = Aes.Create(); session.KeySize = 256; sessionUrl = EncryptedXml.XmlEncAES256Url; break;
+            }
+            bool oaep = keyAlgorithm != "RSA15";
+            string dataId = "EncryptedContent-" + Guid.NewGuid().ToString();
+            X.EncryptedData data = new X.EncryptedData();
+            data.Type = EncryptedXml.XmlEncElementContentUrl;
+            data.Id = dataId;
+            data.EncryptionMethod = new X.EncryptionMethod(sessionUrl);
+            data.CipherData.CipherValue = new EncryptedXml().EncryptData(part, session, true);
+
+            X.EncryptedKey ek = new X.EncryptedKey();
+            ek.EncryptionMethod = new X.EncryptionMethod(oaep ? EncryptedXml.XmlEncRSAOAEPUrl : EncryptedXml.XmlEncRSA15Url);
+            ek.CipherData.CipherValue = EncryptedXml.EncryptKey(session.Key, token.Certificate.GetRSAPublicKey(), oaep);
+            ek.AddReference(new X.DataReference("#" + dataId));
+            XmlElement str = envelope.CreateElement("wsse", "SecurityTokenReference", Wsse);
+            XmlElement kid = (XmlElement)str.AppendChild(envelope.CreateElement("wsse", "KeyIdentifier", Wsse));
+            kid.SetAttribute("ValueType", KeyIdentifier.SubjectKeyIdentifier); kid.SetAttribute("EncodingType", Base64);
+            kid.InnerText = Convert.ToBase64String(token.KeyIdentifier.Identifier);
+            ek.KeyInfo.AddClause(new X.KeyInfoNode(str));
+            security.AppendChild(envelope.ImportNode(ek.GetXml(), true));
+            EncryptedXml.ReplaceElement(part, data, true);
+        }
+
+        /// <summary>Decrypts and checks the wsse:Security header meant for the actor, and takes it off the envelope.</summary>
+        public static Security Read(SoapEnvelope envelope, string actor, IEnumerable<SecurityToken> decryptionTokens)
+        {
+            Security result = new Security(actor);
+            XmlElement header = Header(envelope, false);
+            if (header == null) return result;
+            XmlNamespaceManager ns = new XmlNamespaceManager(envelope.NameTable);
+            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl);
+            foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns))
+            {
+                X509SecurityToken t = new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(bst.InnerText.Trim())));
+                t.Id = bst.GetAttribute("Id", Wsu);
+                result.Tokens.Add(t);
+            }
+            foreach (XmlElement ekx in header.SelectNodes("xenc:EncryptedKey", ns))
+            {
+                X.EncryptedKey ek = new X.EncryptedKey(); ek.LoadXml(ekx);
+                XmlElement kid = (XmlElement)ekx.SelectSingleNode(".//wsse:KeyIdentifier", ns);
+                X509SecurityToken owner = kid == null ? null : FindPrivate(Convert.FromBase64String(kid.InnerText.Trim()), decryptionTokens);
+                if (owner == null) throw new CryptographicException("No certificate with a private key for the message's encrypted key.");
+                byte[] sessionKey = EncryptedXml.DecryptKey(ek.CipherData.CipherValue, owner.Certificate.GetRSAPrivateKey(), ek.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncRSAOAEPUrl);
+                foreach (X.EncryptedReference r in ek.ReferenceList)
+                {
+                    XmlElement edx = FindById(envelope, r.Uri.TrimStart('#'));
+                    if (edx == null) throw new CryptographicException("Encrypted data not found: " + r.Uri);
+                    X.EncryptedData ed = new X.EncryptedData(); ed.LoadXml(edx);
+                    SymmetricAlgorithm alg = ed.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncTripleDESUrl ? (SymmetricAlgorithm)TripleDES.Create() : Aes.Create();
+                    alg.Key = sessionKey;
+                    new EncryptedXml(envelope).ReplaceData(edx, new EncryptedXml().DecryptData(ed, alg));
+                }
+            }
+            foreach (XmlElement sx in header.SelectNodes("ds:Signature", ns))
+            {
+                IdSignedXml signed = new IdSignedXml(envelope);
+                signed.LoadXml(sx);
+                XmlElement re = (XmlElement)sx.SelectSingleNode("ds:KeyInfo/wsse:SecurityTokenReference/wsse:Reference", ns);
+                X509SecurityToken signer = null;
+                foreach (SecurityToken t in result.Tokens)
+                    if (re != null && "#" + t.Id == re.GetAttribute("URI")) signer = (X509SecurityToken)t;
+                if (signer == null) throw new CryptographicException("The signature's token is not in the message.");
+                if (!signed.CheckSignature(signer.Certificate.GetRSAPublicKey()))
+                    throw new CryptographicException("The message signature is not valid.");
+                MessageSignature ms = new MessageSignature(signer);
+                foreach (X.Reference r in signed.SignedInfo.References)
+                    ms.SignedInfo.AddReference(new SignatureReference(r.Uri, FindById(envelope, r.Uri.TrimStart('#'))));
+                ms.SignatureValue = signed.SignatureValue;
+                result.Elements.Add(ms);
+            }
+            header.ParentNode.RemoveChild(header);
+            return result;
+        }
+
+        private static X509SecurityToken FindPrivate(byte[] ski, IEnumerable<SecurityToken> tokens)
+        {
+            KeyIdentifier wanted = new KeyIdentifier(ski);
+            if (tokens != null)
+                foreach (SecurityToken t in tokens)
+                {
+                    X509SecurityToken x = t as X509SecurityToken;
+                    if (x != null && x.Certificate.HasPrivateKey && wanted.Equals(x.KeyIdentifier)) return x;
+                }
+            foreach (StoreLocation loc in new[] { StoreLocation.CurrentUser, StoreLocation.LocalMachine })
+            {
+                X509Store store = new X509Store(StoreName.My, loc);
+                try
+                {
+                    store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
+                    foreach (X509Certificate2 c in store.Certificates)
+                    {
+                        X509SecurityToken x = new X509SecurityToken(c);
+                        if (c.HasPrivateKey && wanted.Equals(x.KeyIdentifier)) return x;
+                    }
+                }
+                catch (CryptographicException) { }
+                finally { store.Close(); }
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3): SOAP version constants and helpers, on System.Web.Services.
+using System;
+using System.Web.Services.Protocols;
+using System.Xml;
+
+namespace Microsoft.Web.Services3
+{
+    public abstract class Soap
+    {
+        public abstract string NamespaceURI { get; }
+        public abstract string EncodingStyle { get; }
+        public abstract string Prefix { get; }
+        public abstract string ContentType { get; }
+        public abstract SoapProtocolVersion SoapVersion { get; }
+    }
+
+    public sealed class Soap11 : Soap
+    {
+        public override string NamespaceURI { get { return "http://schemas.xmlsoap.org/soap/envelope/"; } }
+        public override string EncodingStyle { get { return "http://schemas.xmlsoap.org/soap/encoding/"; } }
+        public override string Prefix { get { return "soap"; } }
+        public override string ContentType { get { return "text/xml"; } }
+        public override SoapProtocolVersion SoapVersion { get { return SoapProtocolVersion.Soap11; } }
+    }
+
+    public static class SoapHelper
+    {
+        public static readonly Soap Soap11 = new Soap11();
+        public static Soap DefaultSoap { get { return Soap11; } }
+        public static bool GetBooleanFromEncodedString(string value) { return value != null && (value.Trim() == "1" || value.Trim() == "true"); }
+        public static string GetEncodedStringFromBoolean(bool value) { return value ? "1" : "0"; }
+        public static bool IsMustUnderstandAttribute(XmlAttribute attribute)
+        {
+            return attribute.LocalName == "mustUnderstand" && attribute.NamespaceURI == Soap11.NamespaceURI;
+        }
+        public static void SetMustUnderstand(XmlDocument document, XmlElement element, bool value)
+        {
+            XmlAttribute a = document.CreateAttribute(Soap11.Prefix, "mustUnderstand", Soap11.NamespaceURI);
+            a.Value = GetEncodedStringFromBoolean(value);
+            element.Attributes.Append(a);
+        }
+    }
+}
+
+namespace Microsoft.Web.Services3.Addressing
+{
+    public static class WSAddressing
+    {
+        public const string NamespaceIdentifier = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
+        public const string Namespace = NamespaceIdentifier;
+        public const string Prefix = "wsa";
+        public static readonly Uri AnonymousRole = new Uri(NamespaceIdentifier + "/role/anonymous");
+        public static class Elements
+        {
+            public const string PrefixWsa = "wsa", MessageID = "MessageID", RelatesTo = "RelatesTo", ReferenceProperties = "ReferenceProperties",
+                ReferenceParameters = "ReferenceParameters", PortType = "PortType", RelationshipType = "RelationshipType", Action = "Action", To = "To";
+        }
+    }
+}
