@@ -39,11 +39,11 @@ namespace Microsoft.Web.Services3.Xml
         {
             foreach (XmlAttribute a in anyAttributes) element.Attributes.Append((XmlAttribute)document.ImportNode(a, true));
         }
-        protected void GetXmlElements(XmlDocument document, XmlElement element)
+        protected virtual void GetXmlElements(XmlDocument document, XmlElement element)
         {
             foreach (XmlElement e in anyElements) element.AppendChild(document.ImportNode(e, true));
         }
-        protected void LoadXmlElements(XmlElement element)
+        protected virtual void LoadXmlElements(XmlElement element)
         {
             foreach (XmlNode n in element.ChildNodes) if (n is XmlElement) anyElements.Add((XmlElement)n);
         }
@@ -55,7 +55,9 @@ namespace Microsoft.Web.Services3.Xml
         protected OpenAttributeUriElement() { }
         protected OpenAttributeUriElement(Uri value) { Value = value; }
         public Uri Value { get { return value; } set { if (value == null) throw new ArgumentNullException("value"); this.value = value; } }
-        protected void LoadValue(XmlElement element) { value = new Uri(element.InnerText.Trim(), UriKind.RelativeOrAbsolute); }
+        /// <summary>The content of such an element is its URI.</summary>
+        protected override void GetXmlElements(XmlDocument document, XmlElement element) { if (value != null) element.InnerText = value.ToString(); }
+        protected override void LoadXmlElements(XmlElement element) { value = new Uri(element.InnerText.Trim(), UriKind.RelativeOrAbsolute); }
     }
 }
 
@@ -70,7 +72,7 @@ namespace Microsoft.Web.Services3.Addressing
     {
         public MessageID() : this(new Uri("urn:uuid:" + Guid.NewGuid().ToString())) { }
         public MessageID(Uri value) : base(value) { }
-        public MessageID(XmlElement element) { LoadXml(element); LoadValue(element); }
+        public MessageID(XmlElement element) { LoadXml(element); }
     }
 
     /// <summary>A wsa header with a string value (Action, To).</summary>

@@ -155,7 +155,7 @@ namespace Microsoft.Web.Services3.Security
         /// <summary>Signs the given parts with the token's private key (exclusive c14n, RSA-SHA1 as WSE 3.0 does).</summary>
         public static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, X509SecurityToken token, IList<XmlElement> parts)
         {
-            RSA key = token.Certificate.GetRSAPrivateKey();
+            RSA key = PrivateKey(token.Certificate);
             if (key == null) throw new CryptographicException("The signing certificate has no private key: " + token.Certificate.Subject);
             IdSignedXml signed = new IdSignedXml(envelope);
             signed.SigningKey = key;
@@ -168,7 +168,6 @@ namespace Microsoft.Web.Services3.Security
                 r.DigestMethod = SignedXml.XmlDsigSHA1Url;
                 r.AddTransform(new XmlDsigExcC14NTransform());
                 signed.AddReference(r);
-                result.SignedInfo.AddReference(r);
             }
             X.KeyInfo ki = new X.KeyInfo();
             XmlElement str = envelope.CreateElement("wsse", "SecurityTokenReference", Wsse);
@@ -178,6 +177,7 @@ namespace Microsoft.Web.Services3.Security
             signed.KeyInfo = ki;
             signed.ComputeSignature();
             security.AppendChild(envelope.ImportNode(signed.GetXml(), true));
+            result.SignedInfo = signed.SignedInfo;
             result.SignatureValue = signed.SignatureValue;
             return result;
         }
@@ -210,7 +210,8 @@ namespace Microsoft.Web.Services3.Security
             kid.SetAttribute("ValueType", KeyIdentifier.SubjectKeyIdentifier); kid.SetAttribute("EncodingType", Base64);
             kid.InnerText = Convert.ToBase64String(token.KeyIdentifier.Identifier);
             ek.KeyInfo.AddClause(new X.KeyInfoNode(str));
-            security.AppendChild(envelope.ImportNode(ek.GetXml(), true));
+            XmlNode signature = security.SelectSingleNode("*[local-name()='Signature']");
+            security.InsertBefore(envelope.ImportNode(ek.GetXml(), true), signature);
             EncryptedXml.ReplaceElement(part, data, true);
         }
 
@@ -234,7 +235,7 @@ namespace Microsoft.Web.Services3.Security
                 XmlElement kid = (XmlElement)ekx.SelectSingleNode(".//wsse:KeyIdentifier", ns);
                 X509SecurityToken owner = kid == null ? null : FindPrivate(Convert.FromBase64String(kid.InnerText.Trim()), decryptionTokens);
                 if (owner == null) throw new CryptographicException("No certificate with a private key for the message's encrypted key.");
-                byte[] sessionKey = EncryptedXml.DecryptKey(ek.CipherData.CipherValue, owner.Certificate.GetRSAPrivateKey(), ek.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncRSAOAEPUrl);
+                byte[] sessionKey = EncryptedXml.DecryptKey(ek.CipherData.CipherValue, PrivateKey(owner.Certificate), ek.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncRSAOAEPUrl);
                 foreach (X.EncryptedReference r in ek.ReferenceList)
                 {
                     XmlElement edx = FindById(envelope, r.Uri.TrimStart('#'));
@@ -264,6 +265,13 @@ namespace Microsoft.Web.Services3.Security
             }
             header.ParentNode.RemoveChild(header);
             return result;
+        }
+
+        private static RSA PrivateKey(X509Certificate2 certificate)
+        {
+            RSA key = null;
+            try { key = certificate.GetRSAPrivateKey(); } catch (CryptographicException) { }
+            return key ?? (certificate.HasPrivateKey ? certificate.PrivateKey as RSA : null);
         }
 
         private static X509SecurityToken FindPrivate(byte[] ski, IEnumerable<SecurityToken> tokens)

@@ -55,7 +55,7 @@ namespace Microsoft.Web.Services3
             pipeline.ProcessOutputMessage(request);
 
             MemoryStream sent = new MemoryStream();
-            request.Save(sent);
+            using (System.Xml.XmlWriter w = System.Xml.XmlWriter.Create(sent, new System.Xml.XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false) })) request.Save(w);
             inner.ContentLength = sent.Length;
             using (Stream s = inner.GetRequestStream()) sent.WriteTo(s);
 
