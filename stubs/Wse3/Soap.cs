@@ -12,6 +12,8 @@ namespace Microsoft.Web.Services3
         public abstract string Prefix { get; }
         public abstract string ContentType { get; }
         public abstract SoapProtocolVersion SoapVersion { get; }
+        /// <summary>SOAP's own attributes, left out when headers are compared.</summary>
+        public abstract XmlQualifiedName[] ExcludedAttributesList { get; }
     }
 
     public sealed class Soap11 : Soap
@@ -21,6 +23,10 @@ namespace Microsoft.Web.Services3
         public override string Prefix { get { return "soap"; } }
         public override string ContentType { get { return "text/xml"; } }
         public override SoapProtocolVersion SoapVersion { get { return SoapProtocolVersion.Soap11; } }
+        public override XmlQualifiedName[] ExcludedAttributesList
+        {
+            get { return new[] { new XmlQualifiedName("mustUnderstand", NamespaceURI), new XmlQualifiedName("actor", NamespaceURI) }; }
+        }
     }
 
     public static class SoapHelper

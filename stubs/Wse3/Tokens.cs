@@ -55,6 +55,49 @@ namespace Microsoft.Web.Services3.Security.Tokens
     /// <summary>Key-wrapping and session-key choices by token type.</summary>
     public class SecurityTokenManager
     {
+        public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo) { return GetTokenFromKeyInfo(keyInfo, null); }
+
+        /// <summary>The token a KeyInfo points at: one of the message's tokens by reference, or an X.509 certificate of the stores by key identifier.</summary>
+        public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo, SoapContext context)
+        {
+            if (keyInfo == null) throw new ArgumentNullException("keyInfo");
+            foreach (object clause in keyInfo)
+            {
+                SecurityTokenReference str = clause as SecurityTokenReference;
+                if (str == null) continue;
+                if (str.Token != null) return str.Token;
+                if (str.Reference != null && context != null)
+                    foreach (SecurityToken t in context.Security.Tokens) if (t.Id == str.Reference) return t;
+                if (str.KeyIdentifier != null)
+                {
+                    X509SecurityToken t = FindCertificate(str.KeyIdentifier);
+                    if (t != null) return t;
+                }
+            }
+            return null;
+        }
+
+        internal static X509SecurityToken FindCertificate(KeyIdentifier id)
+        {
+            foreach (StoreLocation loc in new[] { StoreLocation.CurrentUser, StoreLocation.LocalMachine })
+                foreach (StoreName name in new[] { StoreName.My, StoreName.TrustedPeople, StoreName.AddressBook })
+                {
+                    X509Store store = new X509Store(name, loc);
+                    try
+                    {
+                        store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
+                        foreach (X509Certificate2 c in store.Certificates)
+                        {
+                            X509SecurityToken t = new X509SecurityToken(c);
+                            if (id.Equals(t.KeyIdentifier)) return t;
+                        }
+                    }
+                    catch (System.Security.Cryptography.CryptographicException) { }
+                    finally { store.Close(); }
+                }
+            return null;
+        }
+
         private static readonly Dictionary<string, SecurityTokenManager> managers = new Dictionary<string, SecurityTokenManager>();
 
         public static SecurityTokenManager GetSecurityTokenManagerByTokenType(string tokenType)
@@ -88,8 +131,24 @@ namespace Microsoft.Web.Services3.Security
     public class KeyIdentifier
     {
         public const string SubjectKeyIdentifier = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-x509-token-profile-1.0#X509SubjectKeyIdentifier";
+        private const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
         private readonly byte[] identifier;
+        private readonly string valueType = SubjectKeyIdentifier;
         public KeyIdentifier(byte[] identifier) { this.identifier = identifier; }
+        public KeyIdentifier(System.Xml.XmlElement element)
+        {
+            identifier = Convert.FromBase64String(element.InnerText.Trim());
+            if (element.HasAttribute("ValueType")) valueType = element.GetAttribute("ValueType");
+        }
+        public string ValueType { get { return valueType; } }
+        public System.Xml.XmlElement GetXml(System.Xml.XmlDocument document)
+        {
+            System.Xml.XmlElement e = document.CreateElement("wsse", "KeyIdentifier", Wsse);
+            e.SetAttribute("ValueType", valueType);
+            e.SetAttribute("EncodingType", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary");
+            e.InnerText = Convert.ToBase64String(identifier);
+            return e;
+        }
         public byte[] Identifier { get { return identifier; } }
         public override bool Equals(object obj)
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Microsoft.Web.Services3.Security {
     [Serializable]
-    public class SecurityFormatException : WseSoapHeaderException {
+    public partial class SecurityFormatException : WseSoapHeaderException {
         public static readonly string InvalidKeyGenerationAlgorithm             = MessageFormatter.Format(StringDecryptor.GetString(-1958916044));
         public static readonly string EitherGenerationOrOffset                  = MessageFormatter.Format(StringDecryptor.GetString(-1958916093));
         public static readonly string InvalidSecurityContextToken               = MessageFormatter.Format(StringDecryptor.GetString(-1958916082));
