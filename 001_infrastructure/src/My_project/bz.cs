@@ -74,12 +74,12 @@ internal sealed class SchemaValidationAssertion : PolicyAssertion
 
     public override SoapFilter CreateClientInputFilter(FilterCreationContext context)
     {
-        return new ValidatingClientInputFilter(schemaSet);
+        return new SchemaValidationFilter(schemaSet);
     }
 
     public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
     {
-        return new ValidatingClientInputFilter(schemaSet);
+        return new SchemaValidationFilter(schemaSet);
     }
 
     public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)

@@ -21,7 +21,7 @@ internal sealed class DocumentFilterAssertion : SecurityPolicyAssertion
 	public override SoapFilter CreateClientOutputFilter (
 		FilterCreationContext context)
 	{
-		return new DocumentFilter (this.policyDoc);
+		return new SoapBodyCaptureFilter (this.policyDoc);
 	}
 
 	public override SoapFilter CreateServiceInputFilter (
