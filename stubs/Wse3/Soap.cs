@@ -33,6 +33,14 @@ namespace Microsoft.Web.Services3
     {
         public static readonly Soap Soap11 = new Soap11();
         public static Soap DefaultSoap { get { return Soap11; } }
+        public const string MtomContentType = "application/xop+xml";
+        public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }
+        public static bool IsSoapContentType(string contentType)
+        {
+            if (contentType == null) return false;
+            string t = contentType.Split(';')[0].Trim().ToLowerInvariant();
+            return t == "text/xml" || t == "application/soap+xml";
+        }
         public static bool GetBooleanFromEncodedString(string value) { return value != null && (value.Trim() == "1" || value.Trim() == "true"); }
         public static string GetEncodedStringFromBoolean(bool value) { return value ? "1" : "0"; }
         public static bool IsMustUnderstandAttribute(XmlAttribute attribute)
