@@ -24,7 +24,7 @@ namespace Microsoft.Web.Services3.Design
         public override SoapFilter CreateClientOutputFilter(FilterCreationContext context) { return new ClientOutputFilter(this); }
         public override SoapFilter CreateClientInputFilter(FilterCreationContext context) { return new ClientInputFilter(this); }
         public override SoapFilter CreateServiceInputFilter(FilterCreationContext context) { return new ServiceInputFilter(this); }
-        public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context) { return null; }
+        public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context) { return new ServiceOutputFilter(this); }
 
         private static X509SecurityToken Token(X509TokenProvider provider, string which)
         {
@@ -68,14 +68,18 @@ namespace Microsoft.Web.Services3.Design
             return parts;
         }
 
-        internal static void Check(Security.Security security, MessageProtectionRequirements req, X509SecurityToken expectedSigner)
+        /// <summary>The operation state entry where the service keeps the request's signer, to encrypt the response for it.</summary>
+        private const string RequestSigner = "MutualCertificate10Assertion.RequestSigner";
+
+        internal static X509SecurityToken Check(Security.Security security, MessageProtectionRequirements req, X509SecurityToken expectedSigner)
         {
-            if (req.SignatureOptions == SignatureOptions.IncludeNone) return;
             foreach (object e in security.Elements)
             {
                 MessageSignature s = e as MessageSignature;
-                if (s != null && (expectedSigner == null || ((X509SecurityToken)s.SigningToken).Certificate.Thumbprint == expectedSigner.Certificate.Thumbprint)) return;
+                if (s != null && (expectedSigner == null || ((X509SecurityToken)s.SigningToken).Certificate.Thumbprint == expectedSigner.Certificate.Thumbprint))
+                    return (X509SecurityToken)s.SigningToken;
             }
+            if (req.SignatureOptions == SignatureOptions.IncludeNone) return null;
             throw new System.Security.Cryptography.CryptographicException("The message is not signed by the expected certificate.");
         }
 
@@ -111,7 +115,19 @@ namespace Microsoft.Web.Services3.Design
             }
             public override void ValidateMessageSecurity(SoapEnvelope envelope, Security.Security security)
             {
-                Check(security, a.Protection.Request, null);
+                envelope.Context.OperationState[RequestSigner] = Check(security, a.Protection.Request, null);
+            }
+        }
+
+        private sealed class ServiceOutputFilter : SendSecurityFilter
+        {
+            private readonly MutualCertificate10Assertion a;
+            public ServiceOutputFilter(MutualCertificate10Assertion a) : base(string.Empty, false) { this.a = a; }
+            public override void SecureMessage(SoapEnvelope envelope, Security.Security security)
+            {
+                bool fault = envelope.Body != null && envelope.Body.SelectSingleNode("*[local-name()='Fault']") != null;
+                Secure(envelope, fault ? a.Protection.Fault : a.Protection.Response, Token(a.ServiceX509TokenProvider, "service"),
+                    envelope.Context.OperationState[RequestSigner] as X509SecurityToken, a.MessageProtectionOrder, a.TtlInSeconds, security);
             }
         }
     }
