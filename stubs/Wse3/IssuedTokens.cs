@@ -7,6 +7,21 @@ using Microsoft.Web.Services3.Security.Tokens;
 
 namespace Microsoft.Web.Services3.Security.Tokens
 {
+    public class RequestedProofToken { }
+}
+
+namespace Microsoft.Web.Services3.Design
+{
+    public class AppliesTo { }
+}
+
+namespace Microsoft.Web.Services3.Addressing
+{
+    public class EndpointReference { }
+}
+
+namespace Microsoft.Web.Services3.Security
+{
     public class LifeTime
     {
         private const string Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
@@ -30,21 +45,7 @@ namespace Microsoft.Web.Services3.Security.Tokens
         }
     }
 
-    public class RequestedProofToken { }
-}
 
-namespace Microsoft.Web.Services3.Design
-{
-    public class AppliesTo { }
-}
-
-namespace Microsoft.Web.Services3.Addressing
-{
-    public class EndpointReference { }
-}
-
-namespace Microsoft.Web.Services3.Security
-{
     /// <summary>A token carried inside a SecurityTokenReference.</summary>
     public class Embedded
     {
