@@ -1,0 +1,160 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3.Security.Tokens): security tokens on X509Certificate2.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Security.Cryptography.X509Certificates;
+
+namespace Microsoft.Web.Services3.Security.Tokens
+{
+    public abstract class SecurityToken
+    {
+        private string id = "SecurityToken-" + Guid.NewGuid().ToString();
+        public string Id { get { return id; } set { id = value; } }
+        public abstract string TokenType { get; }
+        public virtual KeyIdentifier KeyIdentifier { get { return null; } }
+    }
+
+    public class X509SecurityToken : SecurityToken
+    {
+        public const string X509v3 = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-x509-token-profile-1.0#X509v3";
+        private readonly X509Certificate2 certificate;
+
+        public X509SecurityToken(X509Certificate2 certificate)
+        {
+            if (certificate == null) throw new ArgumentNullException("certificate");
+            this.certificate = certificate;
+        }
+
+        public X509Certificate2 Certificate { get { return certificate; } }
+        public override string TokenType { get { return X509v3; } }
+
+        public override KeyIdentifier KeyIdentifier
+        {
+            get
+            {
+                X509SubjectKeyIdentifierExtension ski = certificate.Extensions["2.5.29.14"] as X509SubjectKeyIdentifierExtension;
+                byte[] id = ski != null ? FromHex(ski.SubjectKeyIdentifier) : new System.Security.Cryptography.SHA1Managed().ComputeHash(certificate.GetPublicKey());
+                return new KeyIdentifier(id);
+            }
+        }
+
+        private static byte[] FromHex(string hex)
+        {
+            byte[] b = new byte[hex.Length / 2];
+            for (int i = 0; i < b.Length; i++) b[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            return b;
+        }
+    }
+
+    public class SecurityTokenCollection : Collection<SecurityToken>
+    {
+        public SecurityTokenCollection() { }
+        public SecurityTokenCollection(IEnumerable<SecurityToken> tokens) { if (tokens != null) foreach (SecurityToken t in tokens) Add(t); }
+    }
+
+    /// <summary>Key-wrapping and session-key choices by token type.</summary>
+    public class SecurityTokenManager
+    {
+        public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo) { return GetTokenFromKeyInfo(keyInfo, null); }
+
+        /// <summary>The token a KeyInfo points at: one of the message's tokens by reference, or an X.509 certificate of the stores by key identifier.</summary>
+        public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo, SoapContext context)
+        {
+            if (keyInfo == null) throw new ArgumentNullException("keyInfo");
+            foreach (object clause in keyInfo)
+            {
+                SecurityTokenReference str = clause as SecurityTokenReference;
+                if (str == null) continue;
+                if (str.Token != null) return str.Token;
+                if (str.Reference != null && context != null)
+                    foreach (SecurityToken t in context.Security.Tokens) if (t.Id == str.Reference) return t;
+                if (str.KeyIdentifier != null)
+                {
+                    X509SecurityToken t = FindCertificate(str.KeyIdentifier);
+                    if (t != null) return t;
+                }
+            }
+            return null;
+        }
+
+        internal static X509SecurityToken FindCertificate(KeyIdentifier id)
+        {
+            foreach (StoreLocation loc in new[] { StoreLocation.CurrentUser, StoreLocation.LocalMachine })
+                foreach (StoreName name in new[] { StoreName.My, StoreName.TrustedPeople, StoreName.AddressBook })
+                {
+                    X509Store store = new X509Store(name, loc);
+                    try
+                    {
+                        store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
+                        foreach (X509Certificate2 c in store.Certificates)
+                        {
+                            X509SecurityToken t = new X509SecurityToken(c);
+                            if (id.Equals(t.KeyIdentifier)) return t;
+                        }
+                    }
+                    catch (System.Security.Cryptography.CryptographicException) { }
+                    finally { store.Close(); }
+                }
+            return null;
+        }
+
+        private static readonly Dictionary<string, SecurityTokenManager> managers = new Dictionary<string, SecurityTokenManager>();
+
+        public static SecurityTokenManager GetSecurityTokenManagerByTokenType(string tokenType)
+        {
+            lock (managers)
+            {
+                SecurityTokenManager m;
+                if (!managers.TryGetValue(tokenType, out m))
+                {
+                    if (tokenType != X509SecurityToken.X509v3) return null;
+                    managers[tokenType] = m = new X509SecurityTokenManager();
+                }
+                return m;
+            }
+        }
+    }
+
+    public class X509SecurityTokenManager : SecurityTokenManager
+    {
+        private string keyAlgorithm = "RSAOAEP";
+        private string sessionKeyAlgorithm = "AES256";
+        /// <summary>Key wrapping: RSA15 or RSAOAEP.</summary>
+        public string DefaultKeyAlgorithm { get { return keyAlgorithm; } set { keyAlgorithm = value; } }
+        /// <summary>Content encryption: AES128, AES192, AES256 or TripleDES.</summary>
+        public string DefaultSessionKeyAlgorithm { get { return sessionKeyAlgorithm; } set { sessionKeyAlgorithm = value; } }
+    }
+}
+
+namespace Microsoft.Web.Services3.Security
+{
+    public class KeyIdentifier
+    {
+        public const string SubjectKeyIdentifier = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-x509-token-profile-1.0#X509SubjectKeyIdentifier";
+        private const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
+        private readonly byte[] identifier;
+        private readonly string valueType = SubjectKeyIdentifier;
+        public KeyIdentifier(byte[] identifier) { this.identifier = identifier; }
+        public KeyIdentifier(System.Xml.XmlElement element)
+        {
+            identifier = Convert.FromBase64String(element.InnerText.Trim());
+            if (element.HasAttribute("ValueType")) valueType = element.GetAttribute("ValueType");
+        }
+        public string ValueType { get { return valueType; } }
+        public System.Xml.XmlElement GetXml(System.Xml.XmlDocument document)
+        {
+            System.Xml.XmlElement e = document.CreateElement("wsse", "KeyIdentifier", Wsse);
+            e.SetAttribute("ValueType", valueType);
+            e.SetAttribute("EncodingType", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary");
+            e.InnerText = Convert.ToBase64String(identifier);
+            return e;
+        }
+        public byte[] Identifier { get { return identifier; } }
+        public override bool Equals(object obj)
+        {
+            KeyIdentifier o = obj as KeyIdentifier;
+            return o != null && Convert.ToBase64String(o.identifier) == Convert.ToBase64String(identifier);
+        }
+        public override int GetHashCode() { return Convert.ToBase64String(identifier).GetHashCode(); }
+    }
+}
