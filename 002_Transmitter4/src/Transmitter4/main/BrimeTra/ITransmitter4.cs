@@ -9,7 +9,7 @@ using Microsoft.Web.Services3.Messaging;
 using Microsoft.Web.Services3.Security; 
 using Microsoft.Web.Services3.Security.X509;
 using Microsoft.Web.Services3.Design;
-using BrimeTra.Transmitter;
+using BrimeTra;
 using BrimeTra.BrireLioSvc;
 using BrimeTra.Licensing;
 

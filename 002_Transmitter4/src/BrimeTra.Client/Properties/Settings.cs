@@ -1,0 +1,30 @@
+using System.Configuration;
+
+namespace BrimeTra.Properties
+{
+    // Application settings (overridable in the application's .config file).
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        private static readonly Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default => defaultInstance;
+
+        public static Settings GetInstance() => defaultInstance;
+
+        [ApplicationScopedSetting, DefaultSettingValue("RSAOAEP")]
+        public string DefaultKeyAlgorithm => (string)this["DefaultKeyAlgorithm"];
+
+        [ApplicationScopedSetting, DefaultSettingValue("AES256")]
+        public string DefaultSessionKeyAlgorithm => (string)this["DefaultSessionKeyAlgorithm"];
+
+        // no distributor address is built in: jobs set it with SetUrl
+        [ApplicationScopedSetting, DefaultSettingValue(""), SpecialSetting(SpecialSetting.WebServiceUrl)]
+        public string BrimeTra_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_BrireLioSvc_SalaryDeclarationService"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(""), SpecialSetting(SpecialSetting.WebServiceUrl)]
+        public string BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService"];
+
+        [ApplicationScopedSetting, DefaultSettingValue(""), SpecialSetting(SpecialSetting.WebServiceUrl)]
+        public string BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService"];
+    }
+}
