@@ -2277,11 +2277,11 @@ namespace BrimeTra
                     throw new IOException(String.Format(CultureInfo.CurrentCulture,
                         StringDecryptor.GetString(-1958932449), schemasPathName));
                 }
-                policy.Assertions.Add(new SchemaAssertion(schemasPathName));
+                policy.Assertions.Add(new SchemaValidationAssertion(schemasPathName));
             }
             else
             {
-                policy.Assertions.Add(new SchemaAssertion());
+                policy.Assertions.Add(new SchemaValidationAssertion());
             }
 			bool dumpPolicy = false;
 		    XmlDocument filterDocument = null;
@@ -2519,9 +2519,9 @@ namespace BrimeTra
 				policy.Assertions.Add ( new X509SecurityAssertion ( m_userCertificateProvider.GetToken(), true, protection.Response.EncryptBody ) );
 			}
 			if ( dumpPolicy )
-				policy.Assertions.Add ( new DumpAssertion ( filterDocument, outputDumpPath, outputDumpStream, outputDocument ) );
+				policy.Assertions.Add ( new ClientFilterAssertion ( filterDocument, outputDumpPath, outputDumpStream, outputDocument ) );
 			if ( cryptedOutputDocument != null )
-				policy.Assertions.Add ( new DumpAssertion ( null, null, null, cryptedOutputDocument ) );
+				policy.Assertions.Add ( new ClientFilterAssertion ( null, null, null, cryptedOutputDocument ) );
 
 			if ( !dumpOnly )
 			{

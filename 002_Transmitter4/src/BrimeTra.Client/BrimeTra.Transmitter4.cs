@@ -1239,7 +1239,7 @@ namespace BrimeTra
 			if (securityMode == SecurityMode.InteroperabilitySignature || 
                 securityMode == SecurityMode.InteroperabilitySignatureAndEncryption)
 		    {
-                policy.Assertions.Add(new MessageSecurityAssertion());
+                policy.Assertions.Add(new ClientOutputAssertion());
 			}
 
 			string schemaDir = this.schemasDir;
@@ -1252,11 +1252,11 @@ namespace BrimeTra
 														new object[] { schemaDir }));
 				}
 
-				policy.Assertions.Add(new SchemaPolicyAssertion(schemaDir));
+				policy.Assertions.Add(new SchemaValidationAssertion(schemaDir));
 			}
 			else
 			{
-				policy.Assertions.Add(new SchemaPolicyAssertion());
+				policy.Assertions.Add(new SchemaValidationAssertion());
 			}
 
 			bool isInputCaptured = false;
@@ -1509,7 +1509,7 @@ namespace BrimeTra
                 }
 
                 policy.Assertions.Add(securityAssertion);
-                policy.Assertions.Add(new X509EncryptionAssertion(clientX509TokenProvider.GetToken(), true, protection.Response.EncryptBody));
+                policy.Assertions.Add(new X509SecurityAssertion(clientX509TokenProvider.GetToken(), true, protection.Response.EncryptBody));
             }
 
             if (isInputCaptured)
@@ -1526,7 +1526,7 @@ namespace BrimeTra
 			{
 				if (responseFileName != null || responseStream != null || responseDocument != null)
 				{
-					policy.Assertions.Add(new StreamDumpAssertion(responseFileName, responseStream, responseDocument));
+					policy.Assertions.Add(new SoapCaptureAssertion(responseFileName, responseStream, responseDocument));
 				}
 			}
 
