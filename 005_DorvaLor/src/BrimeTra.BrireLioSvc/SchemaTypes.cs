@@ -446,6 +446,16 @@ namespace BrimeTra.BrireLioSvc {
     public enum ItemChoiceType4 {
         MarketValueAtEndOfPeriod,
         MarketValueFormula,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:CompletionReleaseIsMissing")]
+        CompletionReleaseIsMissing,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Error")]
+        Error,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:NotSupported")]
+        NotSupported,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Processing")]
+        Processing,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Success")]
+        Success,
     }
 
     [System.SerializableAttribute()]

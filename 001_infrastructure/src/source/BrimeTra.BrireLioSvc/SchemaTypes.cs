@@ -49,9 +49,58 @@ namespace BrimeTra.BrireLioSvc {
         }
     }
 
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]
     [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20090803/SalaryDeclarationContainer")]
     public partial class PartialDeclarationType {
+        
+        private string protocolVersionField;
+        
+        private string packetIDField;
+        
+        private string declarationIDField;
+        
+        private object itemField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="integer")]
+        public string ProtocolVersion {
+            get {
+                return this.protocolVersionField;
+            }
+            set {
+                this.protocolVersionField = value;
+            }
+        }
+        
+        public string PacketID {
+            get {
+                return this.packetIDField;
+            }
+            set {
+                this.packetIDField = value;
+            }
+        }
+        
+        public string DeclarationID {
+            get {
+                return this.declarationIDField;
+            }
+            set {
+                this.declarationIDField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("Explicit", typeof(PartialDeclarationTypeExplicit))]
+        [System.Xml.Serialization.XmlElementAttribute("Implicit", typeof(PartialDeclarationTypeImplicit))]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -70,6 +119,70 @@ namespace BrimeTra.BrireLioSvc {
         private object[] results;
         internal SynchronizeContractDeferredCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20090803/SalaryDeclarationContainer", AnonymousType=true)]
+    public partial class PartialDeclarationTypeExplicit {
+        
+        private string actualPartField;
+        
+        private string numberOfPartsField;
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="positiveInteger")]
+        public string ActualPart {
+            get {
+                return this.actualPartField;
+            }
+            set {
+                this.actualPartField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(DataType="positiveInteger")]
+        public string NumberOfParts {
+            get {
+                return this.numberOfPartsField;
+            }
+            set {
+                this.numberOfPartsField = value;
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20090803/SalaryDeclarationContainer", AnonymousType=true)]
+    public partial class PartialDeclarationTypeImplicit {
+        
+        private EmptyType itemField;
+        
+        private ItemChoiceType itemElementNameField;
+        
+        [System.Xml.Serialization.XmlElementAttribute("ExpectMoreParts", typeof(EmptyType))]
+        [System.Xml.Serialization.XmlElementAttribute("LastPart", typeof(EmptyType))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public EmptyType Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType ItemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
         }
     }
 }

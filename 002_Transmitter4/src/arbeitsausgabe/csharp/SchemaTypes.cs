@@ -1,9 +1,65 @@
 // Schema types the generated classes of this version use and no file held; only what the files use.
 namespace BrimeTra.BrireLioSvc {
 
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
-    public partial class AHVAVSSalaryResultType {
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSReducedSalaryResultType))]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-SalaryResultType", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
+    public class AHVAVSSalaryResultType {
+        
+        private NotificationType1[] warningField;
+        
+        private NotificationType1[] infoField;
+        
+        private object itemField;
+        
+        private ItemChoiceType4 itemElementNameField;
+        
+        [System.Xml.Serialization.XmlArrayItemAttribute("Notification", IsNullable=false)]
+        public NotificationType1[] Warning {
+            get {
+                return this.warningField;
+            }
+            set {
+                this.warningField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlArrayItemAttribute("Notification", IsNullable=false)]
+        public NotificationType1[] Info {
+            get {
+                return this.infoField;
+            }
+            set {
+                this.infoField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("CompletionReleaseIsMissing", typeof(AHVAVSMinimalResultStateType))]
+        [System.Xml.Serialization.XmlElementAttribute("Error", typeof(ErrorResponseType))]
+        [System.Xml.Serialization.XmlElementAttribute("NotSupported", typeof(AHVAVSMinimalResultStateType))]
+        [System.Xml.Serialization.XmlElementAttribute("Processing", typeof(AHVAVSProcessingType))]
+        [System.Xml.Serialization.XmlElementAttribute("Success", typeof(AHVAVSSuccessType))]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType4 ItemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
+        }
     }
 
     [System.SerializableAttribute()]
@@ -201,5 +257,10 @@ namespace BrimeTra.BrireLioSvc {
         internal GetStatusFromSynchronizeContractCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
             this.results = results;
         }
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-ReducedSalaryResultType", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
+    public partial class AHVAVSReducedSalaryResultType : AHVAVSSalaryResultType {
     }
 }

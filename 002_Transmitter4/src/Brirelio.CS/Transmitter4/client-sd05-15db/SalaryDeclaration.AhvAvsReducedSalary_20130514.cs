@@ -3,67 +3,6 @@ namespace BrimeTra.BrireLioSvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSReducedSalaryResultType))]
-    [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-SalaryResultType", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer")]
-    public class AHVAVSSalaryResultType {
-        
-        private NotificationType1[] warningField;
-        
-        private NotificationType1[] infoField;
-        
-        private object itemField;
-        
-        private ItemChoiceType4 itemElementNameField;
-        
-        [System.Xml.Serialization.XmlArrayItemAttribute("Notification", IsNullable=false)]
-        public NotificationType1[] Warning {
-            get {
-                return this.warningField;
-            }
-            set {
-                this.warningField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlArrayItemAttribute("Notification", IsNullable=false)]
-        public NotificationType1[] Info {
-            get {
-                return this.infoField;
-            }
-            set {
-                this.infoField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute("CompletionReleaseIsMissing", typeof(AHVAVSMinimalResultStateType))]
-        [System.Xml.Serialization.XmlElementAttribute("Error", typeof(ErrorResponseType))]
-        [System.Xml.Serialization.XmlElementAttribute("NotSupported", typeof(AHVAVSMinimalResultStateType))]
-        [System.Xml.Serialization.XmlElementAttribute("Processing", typeof(AHVAVSProcessingType))]
-        [System.Xml.Serialization.XmlElementAttribute("Success", typeof(AHVAVSSuccessType))]
-        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
-        public object Item {
-            get {
-                return this.itemField;
-            }
-            set {
-                this.itemField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public ItemChoiceType4 ItemElementName {
-            get {
-                return this.itemElementNameField;
-            }
-            set {
-                this.itemElementNameField = value;
-            }
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18060")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AHVAVSTotalsType))]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="AHV-AVS-TotalsConsumerType", Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
     public class AHVAVSTotalsConsumerType {

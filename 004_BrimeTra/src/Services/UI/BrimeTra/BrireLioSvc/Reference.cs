@@ -539,60 +539,6 @@ namespace BrimeTra.BrireLioSvc {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.3053")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20051002/SalaryDeclaration")]
-    public class SuvaCustomerIdentityType {
-        
-        private string suvaCustomerNumberField;
-        
-        private string suvaSubNumberField;
-        
-        private NoteType noteField;
-        
-        private string institutionIDField;
-        
-        [System.Xml.Serialization.XmlElementAttribute(DataType="NMTOKEN")]
-        public string SuvaCustomerNumber {
-            get {
-                return this.suvaCustomerNumberField;
-            }
-            set {
-                this.suvaCustomerNumberField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(DataType="NMTOKEN")]
-        public string SuvaSubNumber {
-            get {
-                return this.suvaSubNumberField;
-            }
-            set {
-                this.suvaSubNumberField = value;
-            }
-        }
-        
-        public NoteType Note {
-            get {
-                return this.noteField;
-            }
-            set {
-                this.noteField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string institutionID {
-            get {
-                return this.institutionIDField;
-            }
-            set {
-                this.institutionIDField = value;
-            }
-        }
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.3053")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="SV-AS-AHV-AVS-NumberType", Namespace="http://www.brirelio.ch/schema/sd/20051002/SalaryDeclaration")]
     public class SVASAHVAVSNumberType {
         
