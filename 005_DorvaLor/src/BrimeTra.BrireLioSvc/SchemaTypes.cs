@@ -251,6 +251,7 @@ namespace BrimeTra.BrireLioSvc {
     public partial class DomainIdentificationType {
         private RequestIdentificationBaseType itemField;
         private ItemChoiceType11 itemElementNameField;
+        private bool itemElementNameFieldSet;
         
         [System.Xml.Serialization.XmlElementAttribute("StatisticIdentification", typeof(RequestIdentificationBaseType))]
         [System.Xml.Serialization.XmlElementAttribute("AHV-AVS-Identification", typeof(AHVAVSIdentificationType))]
@@ -277,10 +278,17 @@ namespace BrimeTra.BrireLioSvc {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType11 ItemElementName {
             get {
+                if (this.itemElementNameFieldSet || this.itemField == null)
+                    return this.itemElementNameField;
+                // callers that give only the item (Transmitter4): its type names the element
+                foreach (System.Xml.Serialization.XmlElementAttribute a in typeof(DomainIdentificationType).GetProperty("Item").GetCustomAttributes(typeof(System.Xml.Serialization.XmlElementAttribute), false))
+                    if (a.Type == this.itemField.GetType())
+                        return (ItemChoiceType11)System.Enum.Parse(typeof(ItemChoiceType11), a.ElementName.Replace("-", ""));
                 return this.itemElementNameField;
             }
             set {
                 this.itemElementNameField = value;
+                this.itemElementNameFieldSet = true;
             }
         }
     }
