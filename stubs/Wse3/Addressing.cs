@@ -63,11 +63,6 @@ namespace Microsoft.Web.Services3.Xml
 
 namespace Microsoft.Web.Services3.Addressing
 {
-    internal static class Resources
-    {
-        public const string XmlElementMismatchException = "Expected element {0}, got {1} in namespace {2}.";
-    }
-
     public partial class MessageID
     {
         public MessageID() : this(new Uri("urn:uuid:" + Guid.NewGuid().ToString())) { }

@@ -32,5 +32,6 @@ namespace Microsoft.Web.Services3.Diagnostics
     {
         public static void WriteWarning(string message) { System.Diagnostics.Trace.TraceWarning(message); }
         public static void WriteError(string message) { System.Diagnostics.Trace.TraceError(message); }
+        public static void WriteLog(System.Exception exception) { System.Diagnostics.Trace.TraceError(exception.ToString()); }
     }
 }

@@ -14,6 +14,14 @@ namespace Microsoft.Web.Services3
         public abstract SoapProtocolVersion SoapVersion { get; }
         /// <summary>SOAP's own attributes, left out when headers are compared.</summary>
         public abstract XmlQualifiedName[] ExcludedAttributesList { get; }
+        public abstract string ActorNext { get; }
+        public abstract Uri ActorNextUri { get; }
+        public abstract string AttributeNameActor { get; }
+        /// <summary>The exception a SOAP fault element stands for.</summary>
+        public abstract Exception FromFaultXml(XmlElement element);
+        /// <summary>The SOAP fault element for an exception.</summary>
+        public abstract XmlElement GetFaultXml(XmlDocument document, Exception ex, string actor);
+        protected abstract string GetEncodedStringFromBoolean(bool value);
     }
 
     public sealed class Soap11 : Soap
@@ -23,6 +31,46 @@ namespace Microsoft.Web.Services3
         public override string Prefix { get { return "soap"; } }
         public override string ContentType { get { return "text/xml"; } }
         public override SoapProtocolVersion SoapVersion { get { return SoapProtocolVersion.Soap11; } }
+        public override string ActorNext { get { return "http://schemas.xmlsoap.org/soap/actor/next"; } }
+        public override Uri ActorNextUri { get { return new Uri(ActorNext); } }
+        public override string AttributeNameActor { get { return "actor"; } }
+        protected override string GetEncodedStringFromBoolean(bool value) { return value ? "1" : "0"; }
+
+        public override Exception FromFaultXml(XmlElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            XmlQualifiedName code = SoapException.ServerFaultCode;
+            string text = string.Empty, actor = string.Empty;
+            XmlNode detail = null;
+            foreach (XmlNode n in element.ChildNodes)
+            {
+                if (!(n is XmlElement)) continue;
+                switch (n.LocalName)
+                {
+                    case "faultcode": code = Xml.QualifiedName.FromXmlElement((XmlElement)n); break;
+                    case "faultstring": text = n.InnerText; break;
+                    case "faultactor": actor = n.InnerText; break;
+                    case "detail": detail = n; break;
+                }
+            }
+            return new SoapException(text, code, actor, detail);
+        }
+
+        public override XmlElement GetFaultXml(XmlDocument document, Exception ex, string actor)
+        {
+            if (document == null) throw new ArgumentNullException("document");
+            if (ex == null) throw new ArgumentNullException("ex");
+            SoapException se = ex as SoapException;
+            XmlElement fault = document.CreateElement(Prefix, "Fault", NamespaceURI);
+            XmlElement code = (XmlElement)fault.AppendChild(document.CreateElement("faultcode"));
+            new Xml.QualifiedName(se != null ? se.Code : SoapException.ServerFaultCode).GetInnerXml(document, code);
+            fault.AppendChild(document.CreateElement("faultstring")).InnerText = ex.Message;
+            string a = se != null && !string.IsNullOrEmpty(se.Actor) ? se.Actor : actor;
+            if (!string.IsNullOrEmpty(a)) fault.AppendChild(document.CreateElement("faultactor")).InnerText = a;
+            if (se != null && se.Detail != null) fault.AppendChild(document.ImportNode(se.Detail, true));
+            return fault;
+        }
+
         public override XmlQualifiedName[] ExcludedAttributesList
         {
             get { return new[] { new XmlQualifiedName("mustUnderstand", NamespaceURI), new XmlQualifiedName("actor", NamespaceURI) }; }
