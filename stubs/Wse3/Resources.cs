@@ -11,6 +11,12 @@ namespace Microsoft.Web.Services3
         public const string XmlElementMismatchException = "Expected element {0}, got {1} in namespace {2}.";
         public const string SuppliedMessageNotSoapMessage = "The supplied message is not a SOAP message.";
         public const string ServerFaultMessage = "The server could not process the request.";
+        public const string ArgumentNullNode = "The node is null.", InvalidArgumentDocument = "The document is not valid.";
+        public const string WrongXmlElement = "Unexpected element {0} in namespace {1}.", AlgorithmIdentifierMissing = "The Algorithm attribute is missing.";
+        public const string InvalidArgumentValue = "The value is not valid.", InvalidValueOneOfItems = "The value must be one of: {0}, {1}.";
+        public const string InvalidArgumentIndex = "The index is out of range.", InvalidArgumentSizeInBytes = "The size in bytes is not valid.";
+        public const string LongLength = "The value is too long.", TokenRequired = "A token is required.";
+        public const string EncryptedKeyIDRequired = "The encrypted key needs an Id.", EncryptedKeyReferenceRequired = "The encrypted key needs a key reference.";
     }
 }
 
@@ -41,5 +47,27 @@ internal static class ElementReader
     public static bool IsValidPathRoot(string root)
     {
         return !string.IsNullOrEmpty(root) && Array.IndexOf(Directory.GetLogicalDrives(), root) >= 0;
+    }
+}
+
+namespace Microsoft.Web.Services3
+{
+    /// <summary>Looks up a message by its name in Resources; the name is the text.</summary>
+    internal static class Resource
+    {
+        public static string GetString(string name, params object[] args) { return MessageFormatter.Format(name, args); }
+    }
+
+    /// <summary>Names of the XML Encryption, XML Signature and WS-Security utility elements.</summary>
+    internal static class SoapSecurityNames
+    {
+        public const string EncryptionNamespace = "xenc", EncryptionNamespaceUri = "http://www.w3.org/2001/04/xmlenc#";
+        public const string XmlSigNamespaceUri = "http://www.w3.org/2000/09/xmldsig#";
+        public const string WsuPreFixProposed = "wsu", WsuNamespaceProposed = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
+        public const string WsuIdNode = "wsu:Id";
+        public const string EncryptedElementTypeUri = EncryptionNamespaceUri + "Element", EncryptedDataTypeUri = EncryptionNamespaceUri + "Content";
+        public const string EncryptedKeyNode = "EncryptedKey", EncryptionMethodNode = "EncryptionMethod", EncryptionMethodAlg = "Algorithm";
+        public const string CipherDataNode = "CipherData", ReferencedListNode = "ReferenceList", CarriedKeyName = "CarriedKeyName";
+        public const string DsigKeyInfoNode = "KeyInfo", BinarySecretNode = "BinarySecret", EntropyNode = "Entropy";
     }
 }

@@ -7,7 +7,7 @@ namespace Microsoft.Web.Services3.Security
     /// <summary>
     /// Used to specify a reference to an encrypted element
     /// </summary>
-    public class EncryptionReference
+    public partial class EncryptionReference
     {
         private string type = null;
         private string reference = null;
