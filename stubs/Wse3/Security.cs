@@ -267,14 +267,14 @@ namespace Microsoft.Web.Services3.Security
             return result;
         }
 
-        private static RSA PrivateKey(X509Certificate2 certificate)
+        internal static RSA PrivateKey(X509Certificate2 certificate)
         {
             RSA key = null;
             try { key = certificate.GetRSAPrivateKey(); } catch (CryptographicException) { }
             return key ?? (certificate.HasPrivateKey ? certificate.PrivateKey as RSA : null);
         }
 
-        private static X509SecurityToken FindPrivate(byte[] ski, IEnumerable<SecurityToken> tokens)
+        internal static X509SecurityToken FindPrivate(byte[] ski, IEnumerable<SecurityToken> tokens)
         {
             KeyIdentifier wanted = new KeyIdentifier(ski);
             if (tokens != null)

@@ -158,3 +158,47 @@ namespace Microsoft.Web.Services3.Security
         public override int GetHashCode() { return Convert.ToBase64String(identifier).GetHashCode(); }
     }
 }
+
+namespace Microsoft.Web.Services3.Security.Tokens
+{
+    /// <summary>The session key an xenc:EncryptedKey element carries, wrapped for an X.509 certificate.</summary>
+    public class EncryptedKeyToken : SecurityToken
+    {
+        public const string EncryptedKeyTokenType = "http://docs.oasis-open.org/wss/oasis-wss-soap-message-security-1.1#EncryptedKey";
+        private readonly System.Security.Cryptography.Xml.EncryptedKey encryptedKey = new System.Security.Cryptography.Xml.EncryptedKey();
+        private byte[] keyBytes;
+
+        public EncryptedKeyToken(System.Xml.XmlElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            encryptedKey.LoadXml(element);
+            if (element.HasAttribute("Id")) Id = element.GetAttribute("Id");
+        }
+
+        public override string TokenType { get { return EncryptedKeyTokenType; } }
+        public System.Security.Cryptography.Xml.EncryptedKey EncryptedKey { get { return encryptedKey; } }
+        /// <summary>The unwrapped session key, once the token is verified.</summary>
+        public byte[] KeyBytes { get { return keyBytes; } internal set { keyBytes = value; } }
+    }
+
+    public class EncryptedKeyTokenManager
+    {
+        /// <summary>Unwraps the session key with the private key of the certificate the EncryptedKey names; fails when there is none.</summary>
+        public void VerifyToken(SecurityToken token)
+        {
+            EncryptedKeyToken ek = token as EncryptedKeyToken;
+            if (ek == null) throw new ArgumentException("Not an EncryptedKeyToken.", "token");
+            byte[] ski = null;
+            foreach (object clause in ek.EncryptedKey.KeyInfo)
+            {
+                System.Security.Cryptography.Xml.KeyInfoNode node = clause as System.Security.Cryptography.Xml.KeyInfoNode;
+                System.Xml.XmlNode kid = node == null ? null : node.Value.SelectSingleNode(".//*[local-name()='KeyIdentifier']");
+                if (kid != null) ski = Convert.FromBase64String(kid.InnerText.Trim());
+            }
+            X509SecurityToken owner = ski == null ? null : WsSecurity.FindPrivate(ski, null);
+            if (owner == null) throw new System.Security.Cryptography.CryptographicException("No certificate with a private key for the encrypted key.");
+            ek.KeyBytes = System.Security.Cryptography.Xml.EncryptedXml.DecryptKey(ek.EncryptedKey.CipherData.CipherValue, WsSecurity.PrivateKey(owner.Certificate),
+                ek.EncryptedKey.EncryptionMethod.KeyAlgorithm == System.Security.Cryptography.Xml.EncryptedXml.XmlEncRSAOAEPUrl);
+        }
+    }
+}
