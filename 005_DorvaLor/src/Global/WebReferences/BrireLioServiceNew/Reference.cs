@@ -23,7 +23,7 @@ namespace BrimeTra.BrireLioSvc {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(DeclarationCategoryGeneralType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ParticularsBaseType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AddressWorkplaceType))]
-    public class SalaryDeclarationService : Microsoft.Web.Services3.WebServicesClientProtocol {
+    public partial class SalaryDeclarationService : Microsoft.Web.Services3.WebServicesClientProtocol {
         
         private System.Threading.SendOrPostCallback DeclareSalaryOperationCompleted;
         
@@ -48,7 +48,7 @@ namespace BrimeTra.BrireLioSvc {
         private bool useDefaultCredentialsSetExplicitly;
         
         public SalaryDeclarationService() {
-            this.Url = global::BrimeTra.Transmitter5.Properties.Settings.Default.BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService;
+            this.Url = global::BrimeTra.Properties.Settings.Default.BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService;
 			if ((this.IsLocalFileSystemWebService(this.Url) == true))
 			{
                 this.UseDefaultCredentials = true;
