@@ -55,6 +55,15 @@ namespace Microsoft.Web.Services3.Security.Tokens
     /// <summary>Key-wrapping and session-key choices by token type.</summary>
     public class SecurityTokenManager
     {
+        private static readonly Dictionary<string, SecurityToken> cache = new Dictionary<string, SecurityToken>();
+
+        /// <summary>Keeps the token so that later references to its Id resolve to it.</summary>
+        public static void Cache(SecurityToken token)
+        {
+            if (token == null) throw new ArgumentNullException("token");
+            lock (cache) cache[token.Id] = token;
+        }
+
         public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo) { return GetTokenFromKeyInfo(keyInfo, null); }
 
         /// <summary>The token a KeyInfo points at: one of the message's tokens by reference, or an X.509 certificate of the stores by key identifier.</summary>
@@ -68,6 +77,8 @@ namespace Microsoft.Web.Services3.Security.Tokens
                 if (str.Token != null) return str.Token;
                 if (str.Reference != null && context != null)
                     foreach (SecurityToken t in context.Security.Tokens) if (t.Id == str.Reference) return t;
+                if (str.Reference != null)
+                    lock (cache) { SecurityToken t; if (cache.TryGetValue(str.Reference, out t)) return t; }
                 if (str.KeyIdentifier != null)
                 {
                     X509SecurityToken t = FindCertificate(str.KeyIdentifier);
