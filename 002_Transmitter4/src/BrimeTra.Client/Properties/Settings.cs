@@ -17,14 +17,14 @@ namespace BrimeTra.Properties
         [ApplicationScopedSetting, DefaultSettingValue("AES256")]
         public string DefaultSessionKeyAlgorithm => (string)this["DefaultSessionKeyAlgorithm"];
 
-        // no distributor address is built in: jobs set it with SetUrl
-        [ApplicationScopedSetting, DefaultSettingValue(""), SpecialSetting(SpecialSetting.WebServiceUrl)]
+        // the distributor address is set by the jobs with SetUrl; until then, this machine
+        [ApplicationScopedSetting, DefaultSettingValue("http://localhost/SalaryDeclarationService"), SpecialSetting(SpecialSetting.WebServiceUrl)]
         public string BrimeTra_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_BrireLioSvc_SalaryDeclarationService"];
 
-        [ApplicationScopedSetting, DefaultSettingValue(""), SpecialSetting(SpecialSetting.WebServiceUrl)]
+        [ApplicationScopedSetting, DefaultSettingValue("http://localhost/SalaryDeclarationService"), SpecialSetting(SpecialSetting.WebServiceUrl)]
         public string BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService"];
 
-        [ApplicationScopedSetting, DefaultSettingValue(""), SpecialSetting(SpecialSetting.WebServiceUrl)]
+        [ApplicationScopedSetting, DefaultSettingValue("http://localhost/SalaryDeclarationService"), SpecialSetting(SpecialSetting.WebServiceUrl)]
         public string BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService"];
     }
 }
