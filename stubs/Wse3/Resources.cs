@@ -1,0 +1,73 @@
+// Stands in for WSE 3.0's internal message texts and XML reading helpers.
+using System;
+using System.IO;
+using System.Text;
+using System.Xml;
+
+namespace Microsoft.Web.Services3
+{
+    internal static class Resources
+    {
+        public const string XmlElementMismatchException = "Expected element {0}, got {1} in namespace {2}.";
+        public const string SuppliedMessageNotSoapMessage = "The supplied message is not a SOAP message.";
+        public const string ServerFaultMessage = "The server could not process the request.";
+        public const string ArgumentNullNode = "The node is null.", InvalidArgumentDocument = "The document is not valid.";
+        public const string WrongXmlElement = "Unexpected element {0} in namespace {1}.", AlgorithmIdentifierMissing = "The Algorithm attribute is missing.";
+        public const string InvalidArgumentValue = "The value is not valid.", InvalidValueOneOfItems = "The value must be one of: {0}, {1}.";
+        public const string InvalidArgumentIndex = "The index is out of range.", InvalidArgumentSizeInBytes = "The size in bytes is not valid.";
+        public const string LongLength = "The value is too long.", TokenRequired = "A token is required.";
+        public const string EncryptedKeyIDRequired = "The encrypted key needs an Id.", EncryptedKeyReferenceRequired = "The encrypted key needs a key reference.";
+    }
+}
+
+internal static class ElementReader
+{
+    /// <summary>The text children of the element, joined; trimmed when asked.</summary>
+    public static string GetConcatenatedText(XmlElement element, bool trim)
+    {
+        StringBuilder b = new StringBuilder();
+        foreach (XmlNode n in element.ChildNodes)
+            if (n is XmlText || n is XmlCDataSection || n is XmlWhitespace || n is XmlSignificantWhitespace) b.Append(n.Value);
+        return trim ? b.ToString().Trim() : b.ToString();
+    }
+
+    public static string GetInnerText(XmlElement element, bool trim) { return trim ? element.InnerText.Trim() : element.InnerText; }
+
+    /// <summary>The exception's message, or its type's name when it has none.</summary>
+    public static string GetSafeExceptionMessage(Exception exception)
+    {
+        return string.IsNullOrEmpty(exception.Message) ? exception.GetType().FullName : exception.Message;
+    }
+
+    public static bool AreEqual(XmlQualifiedName a, XmlQualifiedName b)
+    {
+        return a == null || b == null ? a == b : a.Name == b.Name && a.Namespace == b.Namespace;
+    }
+
+    public static bool IsValidPathRoot(string root)
+    {
+        return !string.IsNullOrEmpty(root) && Array.IndexOf(Directory.GetLogicalDrives(), root) >= 0;
+    }
+}
+
+namespace Microsoft.Web.Services3
+{
+    /// <summary>Looks up a message by its name in Resources; the name is the text.</summary>
+    internal static class Resource
+    {
+        public static string GetString(string name, params object[] args) { return MessageFormatter.Format(name, args); }
+    }
+
+    /// <summary>Names of the XML Encryption, XML Signature and WS-Security utility elements.</summary>
+    internal static class SoapSecurityNames
+    {
+        public const string EncryptionNamespace = "xenc", EncryptionNamespaceUri = "http://www.w3.org/2001/04/xmlenc#";
+        public const string XmlSigNamespaceUri = "http://www.w3.org/2000/09/xmldsig#";
+        public const string WsuPreFixProposed = "wsu", WsuNamespaceProposed = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
+        public const string WsuIdNode = "wsu:Id";
+        public const string EncryptedElementTypeUri = EncryptionNamespaceUri + "Element", EncryptedDataTypeUri = EncryptionNamespaceUri + "Content";
+        public const string EncryptedKeyNode = "EncryptedKey", EncryptionMethodNode = "EncryptionMethod", EncryptionMethodAlg = "Algorithm";
+        public const string CipherDataNode = "CipherData", ReferencedListNode = "ReferenceList", CarriedKeyName = "CarriedKeyName";
+        public const string DsigKeyInfoNode = "KeyInfo", BinarySecretNode = "BinarySecret", EntropyNode = "Entropy";
+    }
+}
