@@ -73,7 +73,9 @@ namespace BrimeTra.BrireLioService
             foreach (MethodInfo m in proxy.GetMethods())
             {
                 SoapDocumentMethodAttribute a = (SoapDocumentMethodAttribute)Attribute.GetCustomAttribute(m, typeof(SoapDocumentMethodAttribute));
-                if (a != null) { Operation op = new Operation(m, a); operations[op.Request] = op; }
+                if (a == null) continue;
+                try { Operation op = new Operation(m, a); operations[op.Request] = op; }
+                catch (InvalidOperationException e) { Console.WriteLine("{0} not served: {1}", m.Name, Innermost(e).Message); }
             }
         }
 
@@ -108,7 +110,7 @@ namespace BrimeTra.BrireLioService
                     throw new SoapException("No operation " + (call == null ? "in the body" : "{" + call.NamespaceURI + "}" + call.LocalName), SoapException.ClientFaultCode);
                 Dictionary<string, object> input;
                 try { input = op.Read(call); }
-                catch (InvalidOperationException e) { throw new SoapException("The request cannot be read: " + (e.InnerException ?? e).Message, SoapException.ClientFaultCode); }
+                catch (InvalidOperationException e) { throw new SoapException("The request cannot be read: " + Innermost(e).Message, SoapException.ClientFaultCode); }
                 lock (jobs) response = op.Write(Answer(op, input));
                 action = request.Context.Addressing.Action == null ? null : (string)request.Context.Addressing.Action + "Response";
                 Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : "");
@@ -220,6 +222,7 @@ namespace BrimeTra.BrireLioService
             Set(context, "DeclarationID", job.Key);
         }
 
+        private static Exception Innermost(Exception e) { while (e.InnerException != null) e = e.InnerException; return e; }
         private static object Get(object o, string name) { PropertyInfo p = o.GetType().GetProperty(name); return p == null ? null : p.GetValue(o, null); }
         private static void Set(object o, string name, object value) { PropertyInfo p = o.GetType().GetProperty(name); if (p != null && p.CanWrite) p.SetValue(o, value, null); }
 
