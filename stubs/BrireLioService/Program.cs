@@ -80,14 +80,12 @@ namespace BrimeTra.BrireLioService
         }
 
         /// <summary>The service side of the transmitters' mutualCertificate10 policy: signed requests; responses signed, and
-        /// encrypted for the request's signer when the request was encrypted; faults not secured.</summary>
+        /// encrypted for the request's signer when the request was encrypted; faults signed, not encrypted.</summary>
         private static Pipeline CreatePipeline(X509Certificate2 receiver, bool encrypt)
         {
             MutualCertificate10Assertion a = new MutualCertificate10Assertion { ServiceX509TokenProvider = new CertificateProvider(receiver) };
             a.MessageProtectionOrder = MessageProtectionOrder.SignBeforeEncrypt;
             a.Protection.Request.EncryptBody = a.Protection.Response.EncryptBody = encrypt;
-            a.Protection.Fault.SignatureOptions = SignatureOptions.IncludeNone;
-            a.Protection.Fault.EncryptBody = false;
             return new Pipeline(new[] { a.CreateServiceInputFilter(null) }, new[] { a.CreateServiceOutputFilter(null) });
         }
 
@@ -112,7 +110,8 @@ namespace BrimeTra.BrireLioService
                 try { input = op.Read(call); }
                 catch (InvalidOperationException e) { throw new SoapException("The request cannot be read: " + Innermost(e).Message, SoapException.ClientFaultCode); }
                 lock (jobs) response = op.Write(Answer(op, input));
-                action = request.Context.Addressing.Action == null ? null : (string)request.Context.Addressing.Action + "Response";
+                action = (string)request.Context.Addressing.Action;
+                action = string.IsNullOrEmpty(action) ? null : action + "Response";
                 Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : "");
             }
             catch (Exception e)
@@ -281,10 +280,8 @@ namespace BrimeTra.BrireLioService
             Request = new XmlQualifiedName(string.IsNullOrEmpty(a.RequestElementName) ? m.Name : a.RequestElementName, a.RequestNamespace);
             Response = new XmlQualifiedName(string.IsNullOrEmpty(a.ResponseElementName) ? m.Name + "Response" : a.ResponseElementName, a.ResponseNamespace);
             XmlReflectionImporter importer = new XmlReflectionImporter();
-            XmlSerializer[] s = XmlSerializer.FromMappings(new[] {
-                importer.ImportMembersMapping(Request.Name, Request.Namespace, inputs.ToArray(), true),
-                importer.ImportMembersMapping(Response.Name, Response.Namespace, outputs.ToArray(), true) });
-            reader = s[0]; writer = s[1];
+            reader = XmlSerializer.FromMappings(new[] { importer.ImportMembersMapping(Request.Name, Request.Namespace, inputs.ToArray(), true) })[0];
+            writer = XmlSerializer.FromMappings(new[] { importer.ImportMembersMapping(Response.Name, Response.Namespace, outputs.ToArray(), true) })[0];
             foreach (XmlReflectionMember x in inputs) Inputs.Add(x.MemberName);
             foreach (XmlReflectionMember x in outputs) Outputs.Add(x.MemberName);
         }
