@@ -34,7 +34,7 @@ namespace BrimeTra.BrireLioService
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            Console.WriteLine("BrireLio stand-in service listening on http://127.0.0.1:{0}/ as {1}", port, receiver.Subject);
+            Console.WriteLine("BrireLio stand-in service listening on http://127.0.0.1:{0}/ as {1}, {2} operations", port, receiver.Subject, service.Operations);
             while (listener.IsListening) service.Serve(listener.GetContext());
             return 0;
         }
@@ -63,6 +63,8 @@ namespace BrimeTra.BrireLioService
         private readonly Pipeline signing, encrypting;
         private readonly Dictionary<XmlQualifiedName, Operation> operations = new Dictionary<XmlQualifiedName, Operation>();
         private readonly Dictionary<string, Job> jobs = new Dictionary<string, Job>();
+
+        public int Operations { get { return operations.Count; } }
 
         public Service(X509Certificate2 receiver)
         {
