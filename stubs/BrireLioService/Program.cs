@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -158,8 +159,7 @@ namespace BrimeTra.BrireLioService
         private Dictionary<string, object> Answer(Operation op, Dictionary<string, object> input)
         {
             Dictionary<string, object> output = new Dictionary<string, object>();
-            foreach (string name in op.Outputs) if (input.ContainsKey(name)) output[name] = input[name];
-            output["SystemDateTime"] = DateTime.Now;
+            foreach (string name in op.Outputs) output[name] = op.Types[name] == typeof(DateTime) ? DateTime.Now : input.ContainsKey(name) ? input[name] : null;
             output["JobFinished"] = true;
             if (op.Name == "CheckInteroperability")
             {
@@ -173,7 +173,7 @@ namespace BrimeTra.BrireLioService
             if (op.Name == "Ping") return output;
             Job job;
             string domain = null;
-            if (op.Outputs.Contains("JobKey") && !input.ContainsKey("JobKey"))
+            if (!input.ContainsKey("JobKey") && !input.Keys.Any(k => k.StartsWith("Domain")))
             {
                 job = new Job { Key = Guid.NewGuid().ToString(), Operation = op.Name, Request = input };
                 jobs[job.Key] = job;
@@ -196,7 +196,7 @@ namespace BrimeTra.BrireLioService
             foreach (string name in op.Outputs)
             {
                 Type t = op.Types[name];
-                if (output.ContainsKey(name) || t == typeof(string) || !t.IsClass || t.IsArray) continue;
+                if (output[name] != null || t == typeof(string) || !t.IsClass || t.IsArray) continue;
                 object value = Activator.CreateInstance(t);
                 if (name == op.Result) FillResponseContext(value, input, job);
                 else Choose(value, domain ?? "Plausible");
