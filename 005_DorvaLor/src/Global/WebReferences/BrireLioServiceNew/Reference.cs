@@ -48,7 +48,7 @@ namespace BrimeTra.BrireLioSvc {
         private bool useDefaultCredentialsSetExplicitly;
         
         public SalaryDeclarationService() {
-            this.Url = global::BrimeTra.Transmitter5.Properties.Settings.Default.BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService;
+            this.Url = global::BrimeTra.Properties.Settings.Default.BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService;
 			if ((this.IsLocalFileSystemWebService(this.Url) == true))
 			{
                 this.UseDefaultCredentials = true;
