@@ -46,7 +46,7 @@ internal sealed class TimeComparisonFilter : FileFilter {
 
 	public override string ToString() {
 		StringBuilder stringBuilder = new StringBuilder();
-		stringBuilder.Append(this.TimeKind.ToString()).Append(' ').Append(EnumHelper.GetDescription(this.Operator)).Append(' ')
+		stringBuilder.Append(this.TimeKind.ToString()).Append(' ').Append(EnumDescriptionHelper.GetDescription(this.Operator)).Append(' ')
 			.Append(this.Threshold.ToString(StringDecryptor.GetString(-1958945010)));
 		return stringBuilder.ToString();
 	}
