@@ -120,7 +120,7 @@ internal sealed class MimePartWriter
         return bs;
     }
 
-    public void WriteHeader(NameValuePair contentTypeHeader)
+    public void WriteHeader(HeaderEntry contentTypeHeader)
     {
         if (contentTypeHeader == null)
             throw new ArgumentNullException("contentTypeHeader");
@@ -154,7 +154,7 @@ internal sealed class MimePartWriter
         if (headers == null)
             throw new ArgumentNullException(StringDecryptor.ResolveString(1891771057));
 
-        foreach (NameValuePair header in headers)
+        foreach (HeaderEntry header in headers)
         {
             WriteHeaderLine(header.GetName(), header.GetValue());
         }
