@@ -72,7 +72,7 @@ namespace BrimeTra.BrireLioService
             institution = receiver.GetNameInfo(X509NameType.SimpleName, false);
             signing = CreatePipeline(receiver, false);
             encrypting = CreatePipeline(receiver, true);
-            Type proxy = typeof(SoapEnvelope).Assembly.GetType("BrimeTra.BrireLioSvc.SalaryDeclarationService", true);
+            Type proxy = typeof(BrimeTra.BrireLioSvc.SalaryDeclarationService);
             foreach (MethodInfo m in proxy.GetMethods())
             {
                 SoapDocumentMethodAttribute a = (SoapDocumentMethodAttribute)Attribute.GetCustomAttribute(m, typeof(SoapDocumentMethodAttribute));
