@@ -8,7 +8,7 @@ namespace Microsoft.Web.Services3
         public const string Soap11Namespace = "http://schemas.xmlsoap.org/soap/envelope/";
         private bool processed;
 
-        public SoapEnvelope() { PreserveWhitespace = true; }
+        public SoapEnvelope() { PreserveWhitespace = true; AppendChild(CreateElement("soap", "Envelope", Soap11Namespace)); }
 
         /// <summary>The security header the last security filter wrote or read.</summary>
         public Microsoft.Web.Services3.Security.Security Security { get; set; }
@@ -30,6 +30,9 @@ namespace Microsoft.Web.Services3
             header = CreateElement(Envelope.Prefix, "Header", Envelope.NamespaceURI);
             return (XmlElement)Envelope.PrependChild(header);
         }
+
+        /// <summary>A new Body element in the envelope's namespace; the caller appends it.</summary>
+        public XmlElement CreateBody() { return CreateElement(Envelope.Prefix, "Body", Envelope.NamespaceURI); }
 
         private XmlElement Child(string name)
         {
