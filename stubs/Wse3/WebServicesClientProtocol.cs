@@ -3,7 +3,9 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text;
 using System.Web.Services.Protocols;
+using System.Xml;
 using Microsoft.Web.Services3.Addressing;
 using Microsoft.Web.Services3.Design;
 
@@ -14,6 +16,7 @@ namespace Microsoft.Web.Services3
         private Pipeline pipeline = new Pipeline(null, null);
         private SoapContext requestSoapContext = new SoapEnvelope().Context;
         private SoapContext responseSoapContext;
+        private WebRequest webRequest;
 
         public Pipeline Pipeline { get { return pipeline; } set { if (value == null) throw new ArgumentNullException("value"); pipeline = value; } }
         public SoapContext RequestSoapContext { get { return requestSoapContext; } }
@@ -27,113 +30,71 @@ namespace Microsoft.Web.Services3
 
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            return new FilteredWebRequest(this, base.GetWebRequest(uri));
+            return webRequest = base.GetWebRequest(uri);
         }
 
-        protected override WebResponse GetWebResponse(WebRequest request)
+        /// <summary>The serializer writes into a buffer; when it flushes the whole envelope, the output filters run over it and the result goes out.</summary>
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
         {
-            return ((FilteredWebRequest)request).Send(r => base.GetWebResponse(r));
+            Encoding encoding = RequestEncoding ?? new UTF8Encoding(false);
+            return new XmlTextWriter(new StreamWriter(new OutputStream(this, message, encoding), encoding, Math.Max(bufferSize, 512)));
         }
 
-        protected override WebResponse GetWebResponse(WebRequest request, IAsyncResult result)
+        /// <summary>Reads the response into a SoapEnvelope, runs the input filters over it, and hands the result to the deserializer.</summary>
+        protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
         {
-            return ((FilteredWebRequest)request).Send(r => base.GetWebResponse(r));
+            SoapEnvelope envelope = new SoapEnvelope();
+            envelope.Load(message.Stream);
+            envelope.Context.Addressing.Load(envelope);
+            envelope.Context.IsRequest = false;
+            responseSoapContext = envelope.Context;
+            try { pipeline.ProcessInputMessage(envelope); }
+            catch (Exception e) when (!(e is ResponseProcessingException))
+            {
+                throw new ResponseProcessingException("WSE910: An error happened during the processing of a response message, and you can find the error in the inner exception. You may also be able to find the response message in the Response property.", e, envelope);
+            }
+            MemoryStream m = new MemoryStream();
+            envelope.Save(m);
+            m.Position = 0;
+            XmlTextReader reader = new XmlTextReader(m);
+            reader.DtdProcessing = DtdProcessing.Prohibit;
+            reader.Normalization = true;
+            reader.XmlResolver = null;
+            return reader;
         }
 
-        /// <summary>Runs the output filters over the request, sends it, and runs the input filters over the response.</summary>
-        private WebResponse Exchange(WebRequest inner, byte[] body, Func<WebRequest, WebResponse> send)
+        /// <summary>Runs the output filters over the serialized request, with the method's SOAP action as wsa:Action, and writes it out.</summary>
+        private void Send(SoapClientMessage message, byte[] body, Encoding encoding)
         {
             SoapEnvelope request = new SoapEnvelope();
             request.Load(new MemoryStream(body));
             SoapContext context = request.Context;
-            string action = inner.Headers["SOAPAction"];
-            if (!string.IsNullOrEmpty(action)) context.Addressing.Action = new Addressing.Action(action.Trim('"'));
-            context.Addressing.To = inner.RequestUri;
+            context.Addressing.Action = new Addressing.Action(message.Action ?? string.Empty);
+            context.Addressing.To = new Uri(message.Url);
             context.Addressing.SetMessageID(new MessageID());
-            context.WebRequest = inner;
+            context.WebRequest = webRequest;
             requestSoapContext = context;
             pipeline.ProcessOutputMessage(request);
-
-            MemoryStream sent = new MemoryStream();
-            using (System.Xml.XmlWriter w = System.Xml.XmlWriter.Create(sent, new System.Xml.XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false) })) request.Save(w);
-            inner.ContentLength = sent.Length;
-            using (Stream s = inner.GetRequestStream()) sent.WriteTo(s);
-
-            WebResponse response;
-            try { response = send(inner); }
-            catch (WebException e)
-            {
-                if (e.Response == null) throw;
-                throw new WebException(e.Message, e, e.Status, Receive(e.Response));
-            }
-            return Receive(response);
+            using (XmlWriter w = XmlWriter.Create(message.Stream, new XmlWriterSettings { Encoding = encoding, CloseOutput = false })) request.Save(w);
         }
 
-        private WebResponse Receive(WebResponse response)
-        {
-            byte[] data;
-            using (Stream s = response.GetResponseStream()) { MemoryStream m = new MemoryStream(); s.CopyTo(m); data = m.ToArray(); }
-            string type = response.ContentType ?? string.Empty;
-            if (data.Length > 0 && (type.IndexOf("xml", StringComparison.OrdinalIgnoreCase) >= 0))
-            {
-                SoapEnvelope envelope = new SoapEnvelope();
-                envelope.Load(new MemoryStream(data));
-                envelope.Context.Addressing.Load(envelope);
-                envelope.Context.IsRequest = false;
-                responseSoapContext = envelope.Context;
-                pipeline.ProcessInputMessage(envelope);
-                MemoryStream m = new MemoryStream();
-                envelope.Save(m);
-                data = m.ToArray();
-            }
-            return new FilteredWebResponse(response, data);
-        }
-
-        private sealed class FilteredWebRequest : WebRequest
+        private sealed class OutputStream : MemoryStream
         {
             private readonly WebServicesClientProtocol owner;
-            private readonly WebRequest inner;
-            private MemoryStream body = new MemoryStream();
+            private readonly SoapClientMessage message;
+            private readonly Encoding encoding;
+            private bool sent;
 
-            public FilteredWebRequest(WebServicesClientProtocol owner, WebRequest inner) { this.owner = owner; this.inner = inner; }
+            public OutputStream(WebServicesClientProtocol owner, SoapClientMessage message, Encoding encoding) { this.owner = owner; this.message = message; this.encoding = encoding; }
 
-            public WebResponse Send(Func<WebRequest, WebResponse> send) { return owner.Exchange(inner, body.ToArray(), send); }
-
-            public override Stream GetRequestStream() { body = new MemoryStream(); return body; }
-            public override IAsyncResult BeginGetRequestStream(AsyncCallback callback, object state)
+            public override void Flush()
             {
-                body = new MemoryStream();
-                System.Threading.Tasks.Task<Stream> t = System.Threading.Tasks.Task.FromResult<Stream>(body);
-                if (callback != null) callback(t);
-                return t;
+                if (sent || Length == 0) return;
+                try { new XmlDocument().Load(new MemoryStream(GetBuffer(), 0, (int)Length)); }
+                catch (XmlException) { return; }
+                sent = true;
+                owner.Send(message, ToArray(), encoding);
             }
-            public override Stream EndGetRequestStream(IAsyncResult asyncResult) { return body; }
-            public override WebResponse GetResponse() { return Send(r => r.GetResponse()); }
-            public override Uri RequestUri { get { return inner.RequestUri; } }
-            public override string Method { get { return inner.Method; } set { inner.Method = value; } }
-            public override WebHeaderCollection Headers { get { return inner.Headers; } set { inner.Headers = value; } }
-            public override string ContentType { get { return inner.ContentType; } set { inner.ContentType = value; } }
-            public override long ContentLength { get { return inner.ContentLength; } set { } }
-            public override ICredentials Credentials { get { return inner.Credentials; } set { inner.Credentials = value; } }
-            public override bool UseDefaultCredentials { get { return inner.UseDefaultCredentials; } set { inner.UseDefaultCredentials = value; } }
-            public override IWebProxy Proxy { get { return inner.Proxy; } set { inner.Proxy = value; } }
-            public override int Timeout { get { return inner.Timeout; } set { inner.Timeout = value; } }
-            public override bool PreAuthenticate { get { return inner.PreAuthenticate; } set { inner.PreAuthenticate = value; } }
-            public override string ConnectionGroupName { get { return inner.ConnectionGroupName; } set { inner.ConnectionGroupName = value; } }
-            public override void Abort() { inner.Abort(); }
-        }
-
-        private sealed class FilteredWebResponse : WebResponse
-        {
-            private readonly WebResponse inner;
-            private readonly byte[] data;
-            public FilteredWebResponse(WebResponse inner, byte[] data) { this.inner = inner; this.data = data; }
-            public override Stream GetResponseStream() { return new MemoryStream(data, false); }
-            public override long ContentLength { get { return data.Length; } set { } }
-            public override string ContentType { get { return inner.ContentType; } set { } }
-            public override Uri ResponseUri { get { return inner.ResponseUri; } }
-            public override WebHeaderCollection Headers { get { return inner.Headers; } }
-            public override void Close() { inner.Close(); }
         }
     }
 }
