@@ -9,6 +9,12 @@ namespace Microsoft.Web.Services3.Configuration
     {
         private static readonly DiagnosticsConfiguration diagnostics = new DiagnosticsConfiguration();
         public static DiagnosticsConfiguration DiagnosticsConfiguration { get { return diagnostics; } }
+        private static readonly Microsoft.Web.Services3.Security.Configuration.SecurityConfiguration security = new Microsoft.Web.Services3.Security.Configuration.SecurityConfiguration();
+        /// <summary>The &lt;security&gt; settings; WSE's defaults, as no configuration file is read.</summary>
+        public static Microsoft.Web.Services3.Security.Configuration.SecurityConfiguration SecurityConfiguration { get { return security; } }
+        private static readonly Microsoft.Web.Services3.Messaging.Configuration.MessagingConfiguration messaging = new Microsoft.Web.Services3.Messaging.Configuration.MessagingConfiguration();
+        /// <summary>The &lt;messaging&gt; settings, WSE's defaults.</summary>
+        public static Microsoft.Web.Services3.Messaging.Configuration.MessagingConfiguration MessagingConfiguration { get { return messaging; } }
     }
 }
 
@@ -21,6 +27,8 @@ namespace Microsoft.Web.Services3.Diagnostics
         public bool TraceEnabled { get; set; }
         /// <summary>The trace file; null for WSE's default name.</summary>
         public string InputFileName { get; set; }
+        /// <summary>Whether faults carry the whole exception; off unless set.</summary>
+        public bool SendDetailedErrors { get; set; }
         public ReaderWriterLock InputLock { get { return inputLock; } }
     }
 }

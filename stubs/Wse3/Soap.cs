@@ -95,6 +95,12 @@ namespace Microsoft.Web.Services3
         {
             return attribute.LocalName == "mustUnderstand" && attribute.NamespaceURI == Soap11.NamespaceURI;
         }
+        public static bool IsEnvelopeElement(XmlElement element) { return IsSoapElement(element, "Envelope"); }
+        public static bool IsBodyElement(XmlElement element) { return IsSoapElement(element, "Body"); }
+        private static bool IsSoapElement(XmlElement e, string name)
+        {
+            return e != null && e.LocalName == name && (e.NamespaceURI == Soap11.NamespaceURI || e.NamespaceURI == "http://www.w3.org/2003/05/soap-envelope");
+        }
         public static void SetMustUnderstand(XmlDocument document, XmlElement element, bool value)
         {
             XmlAttribute a = document.CreateAttribute(Soap11.Prefix, "mustUnderstand", Soap11.NamespaceURI);

@@ -12,6 +12,22 @@ namespace Microsoft.Web.Services3.Security.Tokens
         public string Id { get { return id; } set { id = value; } }
         public abstract string TokenType { get; }
         public virtual KeyIdentifier KeyIdentifier { get { return null; } }
+        /// <summary>A reference to the token by its Id, for a token in the same message.</summary>
+        public virtual SecurityTokenReference AttachedReference { get { return new SecurityTokenReference(this, SecurityTokenReference.SerializationOptions.Reference); } }
+        /// <summary>A reference to the token by its key identifier, for a token outside the message.</summary>
+        public virtual SecurityTokenReference UnattachedReference { get { return new SecurityTokenReference(this, SecurityTokenReference.SerializationOptions.KeyIdentifier); } }
+    }
+
+    /// <summary>A key derived from a parent token (WS-SecureConversation); this program makes none.</summary>
+    public class DerivedKeyToken : SecurityToken
+    {
+        public const string DerivedKeyTokenType = "http://schemas.xmlsoap.org/ws/2005/02/sc/dk";
+        private readonly IDerivableToken parent;
+        public DerivedKeyToken(IDerivableToken parent) { if (parent == null) throw new ArgumentNullException("parent"); this.parent = parent; }
+        public override string TokenType { get { return DerivedKeyTokenType; } }
+        public IDerivableToken Parent { get { return parent; } }
+        /// <summary>The first token up the chain of parents that is not a derived key.</summary>
+        public SecurityToken Root { get { DerivedKeyToken d = parent as DerivedKeyToken; return d != null ? d.Root : parent as SecurityToken; } }
     }
 
     public class X509SecurityToken : SecurityToken

@@ -58,7 +58,7 @@ namespace Microsoft.Web.Services3.Security.Configuration
             {
                 foreach (BinarySecurityTokenManagerElement element in this.GetBinaryTokenManagers())
                 {
-                    dictionary[element.GetValueType()] = element.GetTokenManager();
+                    dictionary[element.GetName()] = element.GetTokenManager();
                 }
             }
             if (this.GetTokenManagers() != null)
@@ -196,7 +196,7 @@ namespace Microsoft.Web.Services3.Security.Configuration
             ((X509Configuration) base[this.cX509Configuration]).GetAllowSelfSigned();
 
         public int DefaultTtlInSeconds =>
-            ((DefaultTtlConfigElement) base[this.cDefaultTtlInSeconds]).GetDefaultTtlInSeconds();
+            ((DefaultTtlConfigElement) base[this.cDefaultTtlInSeconds]).GetTtl();
 
         public TimeSpan TimeToleranceInSeconds =>
             TimeSpan.FromSeconds((double) ((TimeToleranceConfigElement) base[this.cTimeToleranceInSeconds]).GetToleranceSeconds());

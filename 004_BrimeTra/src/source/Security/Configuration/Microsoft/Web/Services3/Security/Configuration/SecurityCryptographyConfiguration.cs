@@ -9,7 +9,7 @@ namespace Microsoft.Web.Services3.Security.Configuration
     using System.Reflection;
     using System.Xml;
 
-    public class SecurityCryptographyConfiguration : ConfigurationElement
+    public partial class SecurityCryptographyConfiguration : ConfigurationElement
     {
         private ConfigurationProperty cFormatters = new ConfigurationProperty(ResourceStrings.GetString(862055864), typeof(EncryptionFormatterCollection), null, ConfigurationPropertyOptions.None);
         private ConfigurationProperty cKeyAlgorithms = new ConfigurationProperty(ResourceStrings.GetString(862053595), typeof(KeyAlgorithmCollection), null, ConfigurationPropertyOptions.None);
