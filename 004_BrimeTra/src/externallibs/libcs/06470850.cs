@@ -1,4 +1,4 @@
-internal sealed class PrependedByteStream : StreamWrapper {
+internal sealed class PrependedByteStream : StreamWrapperBase {
     private byte[] prefix;
     public PrependedByteStream(System.IO.Stream stream, byte[] prefix) : base(stream) {
         this.prefix = prefix;

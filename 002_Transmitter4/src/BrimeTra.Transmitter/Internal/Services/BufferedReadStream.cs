@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-internal sealed class BufferedReadStream : PassThroughStream
+internal sealed class BufferedReadStream : StreamWrapperBase
 {
 
 	private byte[] readAheadBuffer;

@@ -6,7 +6,7 @@ using System.Security.Principal;
 using System.Web.Security;
 using System.Xml.Serialization;
 
-internal sealed class PushbackStream: StreamWrapper
+internal sealed class PushbackStream: StreamWrapperBase
 {
     private byte[] _pushedBack;
 
