@@ -82,13 +82,14 @@ namespace BrimeTra.BrireLioService
             }
         }
 
-        /// <summary>The service side of the transmitters' mutualCertificate10 policy: signed requests; responses signed, and
-        /// encrypted for the request's signer when the request was encrypted; faults signed, not encrypted.</summary>
+        /// <summary>The service side of the transmitters' mutualCertificate10 policy: signed requests; responses signed with a key
+        /// wrapped for the request's signer and with the receiver certificate, and encrypted when the request was; faults neither.</summary>
         private static Pipeline CreatePipeline(X509Certificate2 receiver, bool encrypt)
         {
             MutualCertificate10Assertion a = new MutualCertificate10Assertion { ServiceX509TokenProvider = new CertificateProvider(receiver) };
             a.MessageProtectionOrder = MessageProtectionOrder.SignBeforeEncrypt;
             a.Protection.Request.EncryptBody = a.Protection.Response.EncryptBody = encrypt;
+            a.Protection.Fault.SignatureOptions = SignatureOptions.IncludeNone;
             return new Pipeline(new[] { a.CreateServiceInputFilter(null) }, new[] { a.CreateServiceOutputFilter(null) });
         }
 
@@ -151,7 +152,7 @@ namespace BrimeTra.BrireLioService
             SoapEnvelope f = new SoapEnvelope();
             f.LoadXml("<soap:Envelope xmlns:soap='" + SoapEnvelope.Soap11Namespace + "'><soap:Body><soap:Fault><faultcode/><faultstring/></soap:Fault></soap:Body></soap:Envelope>");
             f.SelectSingleNode("//faultcode").InnerText = "soap:" + (s != null ? s.Code.Name : "Client");
-            f.SelectSingleNode("//faultstring").InnerText = e.Message;
+            f.SelectSingleNode("//faultstring").InnerText = new string(e.Message.Where(XmlConvert.IsXmlChar).ToArray());
             return f;
         }
 

@@ -33,21 +33,29 @@ namespace Microsoft.Web.Services3.Design
             return token;
         }
 
+        /// <summary>Writes the security header. With keyedForRecipient (the service's responses) a session key is wrapped for the
+        /// recipient in any case and signs first (HMAC-SHA1, the signature the transmitters' SignatureVerifyingFilter reads by the
+        /// recipient's key identifier), the sender's certificate signs the same parts besides, and the body is encrypted with that key.</summary>
         internal static void Secure(SoapEnvelope envelope, MessageProtectionRequirements req, X509SecurityToken signer, X509SecurityToken recipient,
-            MessageProtectionOrder order, int ttl, Security.Security security)
+            MessageProtectionOrder order, int ttl, Security.Security security, bool keyedForRecipient)
         {
             XmlElement header = WsSecurity.Header(envelope, true);
             if ((req.SignatureOptions & SignatureOptions.IncludeTimestamp) != 0) WsSecurity.AddTimestamp(header, ttl);
             WsSecurity.AddBinaryToken(header, signer);
             security.Tokens.Add(signer);
             bool encrypt = req.EncryptBody && envelope.Body != null && recipient != null;
-            X509SecurityTokenManager manager = (X509SecurityTokenManager)SecurityTokenManager.GetSecurityTokenManagerByTokenType(X509SecurityToken.X509v3);
-            if (encrypt && order == MessageProtectionOrder.EncryptBeforeSign)
-                WsSecurity.Encrypt(envelope, header, recipient, envelope.Body, manager.DefaultKeyAlgorithm, manager.DefaultSessionKeyAlgorithm);
             List<XmlElement> parts = Parts(envelope, header, req.SignatureOptions);
+            bool keyed = keyedForRecipient && recipient != null && parts.Count > 0;
+            XmlElement[] encrypted = encrypt ? new[] { envelope.Body } : new XmlElement[0];
+            X509SecurityTokenManager manager = (X509SecurityTokenManager)SecurityTokenManager.GetSecurityTokenManagerByTokenType(X509SecurityToken.X509v3);
+            string url, keyId = "EncryptedKey-" + Guid.NewGuid().ToString();
+            System.Security.Cryptography.SymmetricAlgorithm session = WsSecurity.SessionKey(manager.DefaultSessionKeyAlgorithm, out url);
+            if ((encrypt || keyed) && order == MessageProtectionOrder.EncryptBeforeSign)
+                WsSecurity.Encrypt(envelope, header, recipient, session, url, manager.DefaultKeyAlgorithm, keyId, encrypted);
+            if (keyed) security.Elements.Add(WsSecurity.Sign(envelope, header, session.Key, keyId, parts));
             if (parts.Count > 0) security.Elements.Add(WsSecurity.Sign(envelope, header, signer, parts));
-            if (encrypt && order != MessageProtectionOrder.EncryptBeforeSign)
-                WsSecurity.Encrypt(envelope, header, recipient, envelope.Body, manager.DefaultKeyAlgorithm, manager.DefaultSessionKeyAlgorithm);
+            if ((encrypt || keyed) && order != MessageProtectionOrder.EncryptBeforeSign)
+                WsSecurity.Encrypt(envelope, header, recipient, session, url, manager.DefaultKeyAlgorithm, keyId, encrypted);
         }
 
         private static List<XmlElement> Parts(SoapEnvelope envelope, XmlElement security, SignatureOptions options)
@@ -76,11 +84,16 @@ namespace Microsoft.Web.Services3.Design
             foreach (object e in security.Elements)
             {
                 MessageSignature s = e as MessageSignature;
-                if (s != null && (expectedSigner == null || ((X509SecurityToken)s.SigningToken).Certificate.Thumbprint == expectedSigner.Certificate.Thumbprint))
-                    return (X509SecurityToken)s.SigningToken;
+                X509SecurityToken t = s == null ? null : s.SigningToken as X509SecurityToken;
+                if (t != null && (expectedSigner == null || t.Certificate.Thumbprint == expectedSigner.Certificate.Thumbprint)) return t;
             }
             if (req.SignatureOptions == SignatureOptions.IncludeNone) return null;
             throw new System.Security.Cryptography.CryptographicException("The message is not signed by the expected certificate.");
+        }
+
+        private static bool IsFault(SoapEnvelope envelope)
+        {
+            return envelope.Body != null && envelope.Body.SelectSingleNode("*[local-name()='Fault' and namespace-uri()='" + SoapEnvelope.Soap11Namespace + "']") != null;
         }
 
         private sealed class ClientOutputFilter : SendSecurityFilter
@@ -90,7 +103,7 @@ namespace Microsoft.Web.Services3.Design
             public override void SecureMessage(SoapEnvelope envelope, Security.Security security)
             {
                 Secure(envelope, a.Protection.Request, Token(a.ClientX509TokenProvider, "client"), Token(a.ServiceX509TokenProvider, "service"),
-                    a.MessageProtectionOrder, a.TtlInSeconds, security);
+                    a.MessageProtectionOrder, a.TtlInSeconds, security, false);
             }
         }
 
@@ -101,7 +114,7 @@ namespace Microsoft.Web.Services3.Design
             public override IEnumerable<SecurityToken> GetDecryptionTokens() { return new SecurityToken[] { Token(a.ClientX509TokenProvider, "client") }; }
             public override void ValidateMessageSecurity(SoapEnvelope envelope, Security.Security security)
             {
-                Check(security, a.Protection.Response, Token(a.ServiceX509TokenProvider, "service"));
+                Check(security, IsFault(envelope) ? a.Protection.Fault : a.Protection.Response, Token(a.ServiceX509TokenProvider, "service"));
             }
         }
 
@@ -125,9 +138,8 @@ namespace Microsoft.Web.Services3.Design
             public ServiceOutputFilter(MutualCertificate10Assertion a) : base(string.Empty, false) { this.a = a; }
             public override void SecureMessage(SoapEnvelope envelope, Security.Security security)
             {
-                bool fault = envelope.Body != null && envelope.Body.SelectSingleNode("*[local-name()='Fault']") != null;
-                Secure(envelope, fault ? a.Protection.Fault : a.Protection.Response, Token(a.ServiceX509TokenProvider, "service"),
-                    envelope.Context.OperationState[RequestSigner] as X509SecurityToken, a.MessageProtectionOrder, a.TtlInSeconds, security);
+                Secure(envelope, IsFault(envelope) ? a.Protection.Fault : a.Protection.Response, Token(a.ServiceX509TokenProvider, "service"),
+                    envelope.Context.OperationState[RequestSigner] as X509SecurityToken, a.MessageProtectionOrder, a.TtlInSeconds, security, true);
             }
         }
     }

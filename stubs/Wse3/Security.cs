@@ -75,7 +75,8 @@ namespace Microsoft.Web.Services3.Security
 
         public override SoapFilterResult ProcessMessage(SoapEnvelope envelope)
         {
-            Security security = WsSecurity.Read(envelope, actor, GetDecryptionTokens());
+            bool readBefore = envelope.Security != null && WsSecurity.Header(envelope, false) == null;
+            Security security = readBefore ? envelope.Security : WsSecurity.Read(envelope, actor, GetDecryptionTokens());
             envelope.Security = security;
             envelope.Context.SetSecurity(security);
             ValidateMessageSecurity(envelope, security);
@@ -157,10 +158,21 @@ namespace Microsoft.Web.Services3.Security
         {
             RSA key = PrivateKey(token.Certificate);
             if (key == null) throw new CryptographicException("The signing certificate has no private key: " + token.Certificate.Subject);
+            return Sign(envelope, security, token, parts, key, null, token.Id, X509SecurityToken.X509v3);
+        }
+
+        /// <summary>Signs the given parts with the session key of the xenc:EncryptedKey of the given Id (HMAC-SHA1), referring to it.</summary>
+        public static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, byte[] sessionKey, string encryptedKeyId, IList<XmlElement> parts)
+        {
+            return Sign(envelope, security, null, parts, null, new HMACSHA1(sessionKey), encryptedKeyId, EncryptedKeyToken.EncryptedKeyTokenType);
+        }
+
+        private static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, SecurityToken token, IList<XmlElement> parts, RSA key, KeyedHashAlgorithm mac, string tokenId, string valueType)
+        {
             IdSignedXml signed = new IdSignedXml(envelope);
             signed.SigningKey = key;
             signed.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NTransformUrl;
-            signed.SignedInfo.SignatureMethod = SignedXml.XmlDsigRSASHA1Url;
+            signed.SignedInfo.SignatureMethod = mac != null ? SignedXml.XmlDsigHMACSHA1Url : SignedXml.XmlDsigRSASHA1Url;
             MessageSignature result = new MessageSignature(token);
             foreach (XmlElement part in parts)
             {
@@ -172,39 +184,51 @@ namespace Microsoft.Web.Services3.Security
             X.KeyInfo ki = new X.KeyInfo();
             XmlElement str = envelope.CreateElement("wsse", "SecurityTokenReference", Wsse);
             XmlElement re = (XmlElement)str.AppendChild(envelope.CreateElement("wsse", "Reference", Wsse));
-            re.SetAttribute("URI", "#" + token.Id); re.SetAttribute("ValueType", X509SecurityToken.X509v3);
+            re.SetAttribute("URI", "#" + tokenId); re.SetAttribute("ValueType", valueType);
             ki.AddClause(new X.KeyInfoNode(str));
             signed.KeyInfo = ki;
-            signed.ComputeSignature();
+            if (mac != null) signed.ComputeSignature(mac); else signed.ComputeSignature();
             security.AppendChild(envelope.ImportNode(signed.GetXml(), true));
             result.SignedInfo = signed.SignedInfo;
             result.SignatureValue = signed.SignatureValue;
             return result;
         }
 
-        /// <summary>Encrypts the content of the element for the token's public key: session key wrapped in a wsse EncryptedKey.</summary>
-        public static void Encrypt(SoapEnvelope envelope, XmlElement security, X509SecurityToken token, XmlElement part, string keyAlgorithm, string sessionKeyAlgorithm)
+        /// <summary>A new session key of the algorithm named (AES128, AES192, AES256 or TripleDES) and its URL.</summary>
+        public static SymmetricAlgorithm SessionKey(string sessionKeyAlgorithm, out string url)
         {
-            SymmetricAlgorithm session; string sessionUrl;
+            SymmetricAlgorithm session;
             switch (sessionKeyAlgorithm)
             {
-                case "AES128": session = Aes.Create(); session.KeySize = 128; sessionUrl = EncryptedXml.XmlEncAES128Url; break;
-                case "AES192": session = Aes.Create(); session.KeySize = 192; sessionUrl = EncryptedXml.XmlEncAES192Url; break;
-                case "TripleDES": session = TripleDES.Create(); sessionUrl = EncryptedXml.XmlEncTripleDESUrl; break;
-                default: session = Aes.Create(); session.KeySize = 256; sessionUrl = EncryptedXml.XmlEncAES256Url; break;
+                case "AES128": session = Aes.Create(); session.KeySize = 128; url = EncryptedXml.XmlEncAES128Url; break;
+                case "AES192": session = Aes.Create(); session.KeySize = 192; url = EncryptedXml.XmlEncAES192Url; break;
+                case "TripleDES": session = TripleDES.Create(); url = EncryptedXml.XmlEncTripleDESUrl; break;
+                default: session = Aes.Create(); session.KeySize = 256; url = EncryptedXml.XmlEncAES256Url; break;
             }
-            bool oaep = keyAlgorithm != "RSA15";
-            string dataId = "EncryptedContent-" + Guid.NewGuid().ToString();
-            X.EncryptedData data = new X.EncryptedData();
-            data.Type = EncryptedXml.XmlEncElementContentUrl;
-            data.Id = dataId;
-            data.EncryptionMethod = new X.EncryptionMethod(sessionUrl);
-            data.CipherData.CipherValue = new EncryptedXml().EncryptData(part, session, true);
+            return session;
+        }
 
+        /// <summary>Wraps the session key for the token's public key in a wsse EncryptedKey of the given Id, placed before the
+        /// signatures, and encrypts the content of each part with it.</summary>
+        public static void Encrypt(SoapEnvelope envelope, XmlElement security, X509SecurityToken token, SymmetricAlgorithm session, string sessionUrl,
+            string keyAlgorithm, string encryptedKeyId, IList<XmlElement> parts)
+        {
+            bool oaep = keyAlgorithm != "RSA15";
             X.EncryptedKey ek = new X.EncryptedKey();
+            ek.Id = encryptedKeyId;
             ek.EncryptionMethod = new X.EncryptionMethod(oaep ? EncryptedXml.XmlEncRSAOAEPUrl : EncryptedXml.XmlEncRSA15Url);
             ek.CipherData.CipherValue = EncryptedXml.EncryptKey(session.Key, token.Certificate.GetRSAPublicKey(), oaep);
-            ek.AddReference(new X.DataReference("#" + dataId));
+            List<X.EncryptedData> data = new List<X.EncryptedData>();
+            foreach (XmlElement part in parts)
+            {
+                X.EncryptedData d = new X.EncryptedData();
+                d.Type = EncryptedXml.XmlEncElementContentUrl;
+                d.Id = "EncryptedContent-" + Guid.NewGuid().ToString();
+                d.EncryptionMethod = new X.EncryptionMethod(sessionUrl);
+                d.CipherData.CipherValue = new EncryptedXml().EncryptData(part, session, true);
+                ek.AddReference(new X.DataReference("#" + d.Id));
+                data.Add(d);
+            }
             XmlElement str = envelope.CreateElement("wsse", "SecurityTokenReference", Wsse);
             XmlElement kid = (XmlElement)str.AppendChild(envelope.CreateElement("wsse", "KeyIdentifier", Wsse));
             kid.SetAttribute("ValueType", KeyIdentifier.SubjectKeyIdentifier); kid.SetAttribute("EncodingType", Base64);
@@ -212,7 +236,7 @@ namespace Microsoft.Web.Services3.Security
             ek.KeyInfo.AddClause(new X.KeyInfoNode(str));
             XmlNode signature = security.SelectSingleNode("*[local-name()='Signature']");
             security.InsertBefore(envelope.ImportNode(ek.GetXml(), true), signature);
-            EncryptedXml.ReplaceElement(part, data, true);
+            for (int i = 0; i < parts.Count; i++) EncryptedXml.ReplaceElement(parts[i], data[i], true);
         }
 
         /// <summary>Decrypts and checks the wsse:Security header meant for the actor, and takes it off the envelope.</summary>
@@ -229,13 +253,18 @@ namespace Microsoft.Web.Services3.Security
                 t.Id = bst.GetAttribute("Id", Wsu);
                 result.Tokens.Add(t);
             }
+            Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor = new Dictionary<EncryptedKeyToken, KeyIdentifier>();
             foreach (XmlElement ekx in header.SelectNodes("xenc:EncryptedKey", ns))
             {
-                X.EncryptedKey ek = new X.EncryptedKey(); ek.LoadXml(ekx);
+                EncryptedKeyToken ekt = new EncryptedKeyToken(ekx);
+                X.EncryptedKey ek = ekt.EncryptedKey;
                 XmlElement kid = (XmlElement)ekx.SelectSingleNode(".//wsse:KeyIdentifier", ns);
                 X509SecurityToken owner = kid == null ? null : FindPrivate(Convert.FromBase64String(kid.InnerText.Trim()), decryptionTokens);
                 if (owner == null) throw new CryptographicException("No certificate with a private key for the message's encrypted key.");
                 byte[] sessionKey = EncryptedXml.DecryptKey(ek.CipherData.CipherValue, PrivateKey(owner.Certificate), ek.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncRSAOAEPUrl);
+                ekt.KeyBytes = sessionKey;
+                wrappedFor[ekt] = owner.KeyIdentifier;
+                result.Tokens.Add(ekt);
                 foreach (X.EncryptedReference r in ek.ReferenceList)
                 {
                     XmlElement edx = FindById(envelope, r.Uri.TrimStart('#'));
@@ -250,12 +279,10 @@ namespace Microsoft.Web.Services3.Security
             {
                 IdSignedXml signed = new IdSignedXml(envelope);
                 signed.LoadXml(sx);
-                XmlElement re = (XmlElement)sx.SelectSingleNode("ds:KeyInfo/wsse:SecurityTokenReference/wsse:Reference", ns);
-                X509SecurityToken signer = null;
-                foreach (SecurityToken t in result.Tokens)
-                    if (re != null && "#" + t.Id == re.GetAttribute("URI")) signer = (X509SecurityToken)t;
+                SecurityToken signer = SigningToken((XmlElement)sx.SelectSingleNode("ds:KeyInfo/wsse:SecurityTokenReference", ns), result.Tokens, wrappedFor);
                 if (signer == null) throw new CryptographicException("The signature's token is not in the message.");
-                if (!signed.CheckSignature(signer.Certificate.GetRSAPublicKey()))
+                EncryptedKeyToken session = signer as EncryptedKeyToken;
+                if (!(session != null ? signed.CheckSignature(new HMACSHA1(session.KeyBytes)) : signed.CheckSignature(((X509SecurityToken)signer).Certificate.GetRSAPublicKey())))
                     throw new CryptographicException("The message signature is not valid.");
                 MessageSignature ms = new MessageSignature(signer);
                 foreach (X.Reference r in signed.SignedInfo.References)
@@ -265,6 +292,25 @@ namespace Microsoft.Web.Services3.Security
             }
             header.ParentNode.RemoveChild(header);
             return result;
+        }
+
+        /// <summary>The token a signature's SecurityTokenReference names: by Id, a token of the message; by key identifier, a certificate
+        /// of the message or the session key wrapped in it for that certificate, else a certificate of the stores.</summary>
+        private static SecurityToken SigningToken(XmlElement str, IEnumerable<SecurityToken> tokens, Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor)
+        {
+            if (str == null) return null;
+            SecurityTokenReference reference = new SecurityTokenReference(str);
+            if (reference.KeyIdentifier == null)
+            {
+                foreach (SecurityToken t in tokens) if (reference.Reference != null && t.Id == reference.Reference) return t;
+                return null;
+            }
+            foreach (SecurityToken t in tokens)
+            {
+                EncryptedKeyToken ek = t as EncryptedKeyToken;
+                if (reference.KeyIdentifier.Equals(ek != null ? wrappedFor[ek] : t.KeyIdentifier)) return t;
+            }
+            return SecurityTokenManager.FindCertificate(reference.KeyIdentifier);
         }
 
         internal static RSA PrivateKey(X509Certificate2 certificate)
