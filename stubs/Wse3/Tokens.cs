@@ -127,8 +127,10 @@ namespace Microsoft.Web.Services3.Security.Tokens
 
         private static readonly Dictionary<string, SecurityTokenManager> managers = new Dictionary<string, SecurityTokenManager>();
 
+        /// <summary>The manager of a token type, named by its URI or by the URI's last part (X509v3), as the transmitters name it.</summary>
         public static SecurityTokenManager GetSecurityTokenManagerByTokenType(string tokenType)
         {
+            if (tokenType == "X509v3") tokenType = X509SecurityToken.X509v3;
             lock (managers)
             {
                 SecurityTokenManager m;
