@@ -222,7 +222,7 @@ internal sealed class SignatureVerifyingFilter : ReceiveSecurityFilter {
 	}
 }
 
-internal sealed class ByteBuffer {
+internal sealed partial class ByteBuffer {
 	private byte[] buffer;
 
 	private int position;
