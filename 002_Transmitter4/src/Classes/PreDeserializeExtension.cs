@@ -90,7 +90,7 @@ internal sealed class SoapMessageDumper : Microsoft.Web.Services3.SoapFilter
 
         if (dumpTarget != null)
         {
-            SoapDumper.sq(working, dumpTarget);
+            SoapDumper.SaveToFile(working, dumpTarget);
         }
 
         return Microsoft.Web.Services3.SoapFilterResult.Continue;

@@ -19,7 +19,7 @@ sealed class X509SecurityAssertion : SecurityPolicyAssertion
     {
         string actor = string.Empty;
         bool mustUnderstand = true;
-        return new SignatureVerifyingFilter(actor, mustUnderstand, _token, _requireSigning, _requireEncryption);
+        return new SecurityTokenValidationFilter(actor, mustUnderstand, _token, _requireSigning, _requireEncryption);
     }
     public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
     {
