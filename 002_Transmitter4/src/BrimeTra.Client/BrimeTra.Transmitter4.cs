@@ -1505,7 +1505,7 @@ namespace BrimeTra
                 // if encryption is requested, keep the plain SOAP body
                 if (protection.Request.EncryptBody & isInputCaptured)
                 {
-                    policy.Assertions.Add(new DocumentPolicyAssertion(inputDoc));
+                    policy.Assertions.Add(new DocumentFilterAssertion(inputDoc));
                 }
 
                 policy.Assertions.Add(securityAssertion);
