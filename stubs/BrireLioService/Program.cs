@@ -61,7 +61,7 @@ namespace BrimeTra.BrireLioService
     internal sealed class Service
     {
         private readonly string institution;
-        private readonly Pipeline signing, encrypting;
+        private readonly Pipeline signing, encrypting, plain = new Pipeline(null, null);
         private readonly Dictionary<XmlQualifiedName, Operation> operations = new Dictionary<XmlQualifiedName, Operation>();
         private readonly Dictionary<string, Job> jobs = new Dictionary<string, Job>();
 
@@ -104,19 +104,21 @@ namespace BrimeTra.BrireLioService
                 request.Load(http.Request.InputStream);
                 request.Context.Addressing.Load(request);
                 if (request.Header != null && request.Header.SelectSingleNode("*/*[local-name()='EncryptedKey']") != null) pipeline = encrypting;
+                else if (request.Header == null || request.Header.SelectSingleNode("*[local-name()='Security']") == null) pipeline = plain;
                 pipeline.ProcessInputMessage(request);
                 XmlElement call = null;
                 foreach (XmlNode n in request.Body.ChildNodes) if (n is XmlElement) { call = (XmlElement)n; break; }
                 Operation op;
                 if (call == null || !operations.TryGetValue(new XmlQualifiedName(call.LocalName, call.NamespaceURI), out op))
                     throw new SoapException("No operation " + (call == null ? "in the body" : "{" + call.NamespaceURI + "}" + call.LocalName), SoapException.ClientFaultCode);
+                if (pipeline == plain && op.Name != "Ping") throw new SoapException("The request is not signed.", SoapException.ClientFaultCode);
                 Dictionary<string, object> input;
                 try { input = op.Read(call); }
                 catch (InvalidOperationException e) { throw new SoapException("The request cannot be read: " + Innermost(e).Message, SoapException.ClientFaultCode); }
                 lock (jobs) response = op.Write(Answer(op, input));
                 action = (string)request.Context.Addressing.Action;
                 action = string.IsNullOrEmpty(action) ? null : action + "Response";
-                Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : "");
+                Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : pipeline == plain ? " (unsigned)" : "");
             }
             catch (Exception e)
             {
@@ -130,6 +132,7 @@ namespace BrimeTra.BrireLioService
                 response.Context.OperationState = request.Context.OperationState;
                 if (action != null) response.Context.Addressing.Action = new Microsoft.Web.Services3.Addressing.Action(action);
                 response.Context.Addressing.SetMessageID(new MessageID());
+                response.Context.Addressing.To = WSAddressing.AnonymousRole;
                 pipeline.ProcessOutputMessage(response);
                 data = Encoding.UTF8.GetBytes(response.OuterXml);
             }
