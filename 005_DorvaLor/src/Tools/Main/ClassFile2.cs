@@ -4,6 +4,7 @@ internal sealed class PlainOutputFilter : Microsoft.Web.Services3.SoapFilter
     {
         System.Xml.XmlNamespaceManager xmlNamespaceManager = new System.Xml.XmlNamespaceManager(envelope.NameTable);
         xmlNamespaceManager.AddNamespace("wsu", "http://schemas.xmlsoap.org/ws/2002/07/utility");
+        xmlNamespaceManager.AddNamespace("soap", "http://schemas.xmlsoap.org/soap/envelope/");
         FormatTimestamp("//soap:Envelope/soap:Header/wsu:Timestamp/wsu:Expires", envelope, xmlNamespaceManager);
         FormatTimestamp("//soap:Envelope/soap:Header/wsu:Timestamp/wsu:Created", envelope, xmlNamespaceManager);
         return Microsoft.Web.Services3.SoapFilterResult.Continue;
