@@ -47,6 +47,8 @@ namespace Microsoft.Web.Services3
             envelope.Load(message.Stream);
             envelope.Context.Addressing.Load(envelope);
             envelope.Context.IsRequest = false;
+            envelope.Context.OperationState = requestSoapContext.OperationState;
+            envelope.Context.SessionState = requestSoapContext.SessionState;
             responseSoapContext = envelope.Context;
             try { pipeline.ProcessInputMessage(envelope); }
             catch (Exception e) when (!(e is ResponseProcessingException))
@@ -63,12 +65,16 @@ namespace Microsoft.Web.Services3
             return reader;
         }
 
-        /// <summary>Runs the output filters over the serialized request, with the method's SOAP action as wsa:Action, and writes it out.</summary>
+        /// <summary>Runs the output filters over the serialized request, with the method's SOAP action as wsa:Action and the state set
+        /// on RequestSoapContext before the call, and writes it out.</summary>
         private void Send(SoapClientMessage message, byte[] body, Encoding encoding)
         {
             SoapEnvelope request = new SoapEnvelope();
             request.Load(new MemoryStream(body));
             SoapContext context = request.Context;
+            context.MessageState = requestSoapContext.MessageState;
+            context.OperationState = requestSoapContext.OperationState;
+            context.SessionState = requestSoapContext.SessionState;
             context.Addressing.Action = new Addressing.Action(message.Action ?? string.Empty);
             context.Addressing.To = new Uri(message.Url);
             context.Addressing.SetMessageID(new MessageID());
