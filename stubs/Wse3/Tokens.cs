@@ -129,6 +129,7 @@ namespace Microsoft.Web.Services3.Security.Tokens
 
         public static SecurityTokenManager GetSecurityTokenManagerByTokenType(string tokenType)
         {
+            if (tokenType == "X509v3") tokenType = X509SecurityToken.X509v3; // the transmitters name the X.509 token type by its short name
             lock (managers)
             {
                 SecurityTokenManager m;
