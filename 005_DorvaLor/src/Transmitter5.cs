@@ -2379,6 +2379,7 @@ namespace BrimeTra
 							{
 								if ( e is TransmitterLicenseException )
 								{
+									m_userCertificateProvider = null; // refused: checked again on the next call
 									throw;
 								}
 								else
@@ -2468,6 +2469,7 @@ namespace BrimeTra
 							{
 								if ( e is TransmitterLicenseException )
 								{
+									m_servicePublicCertificateProvider = null; // refused: checked again on the next call
 									throw;
 								}
 								else

@@ -1369,6 +1369,7 @@ namespace BrimeTra
                             {
                                 if (ex is TransmitterLicenseException)
                                 {
+                                    clientX509TokenProvider = null; // refused: checked again on the next call
                                     throw;
                                 }
                                 throw new TransmitterException(string.Format(CultureInfo.CurrentCulture,
@@ -1451,6 +1452,7 @@ namespace BrimeTra
                             {
                                 if (ex is TransmitterLicenseException)
                                 {
+                                    serviceX509TokenProvider = null; // refused: checked again on the next call
                                     throw;
                                 }
                                 throw new TransmitterException(string.Format(CultureInfo.CurrentCulture,

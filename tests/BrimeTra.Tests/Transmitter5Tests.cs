@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml;
+using BrimeTra.BrireLioSvc;
+using Xunit;
+
+namespace BrimeTra.Tests
+{
+    [CollectionDefinition("service")]
+    public class ServiceCollection : ICollectionFixture<StandInService> { }
+
+    /// <summary>Transmitter5's jobs as a payroll program calls them, against the stand-in service.</summary>
+    [Collection("service")]
+    public class Transmitter5Tests
+    {
+        internal const string Container = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer";
+        private readonly StandInService service;
+        private readonly Transmitter5 transmitter = new Transmitter5();
+        private readonly string declarationFile;
+
+        public Transmitter5Tests(StandInService service)
+        {
+            this.service = service;
+            service.AddToStores();
+            transmitter.SetUrl(service.Url);
+            var transmitterCertificate = new X509Certificate2(service.File("transmitter.pfx"), StandInService.Password);
+            transmitter.SetTransmitterCertificate(transmitterCertificate.Thumbprint, Transmitter5.CertificateSearchMode.FindByThumbprint);
+            transmitter.SetReceiverCertificate(new X509Certificate2(service.File("receiver.cer")).Thumbprint, Transmitter5.CertificateSearchMode.FindByThumbprint);
+            declarationFile = service.File("declaration.xml");
+            File.WriteAllText(declarationFile, "<DeclareSalary xmlns:sdc='" + Container + "'><sdc:RequestContext><sdc:RequestID>test</sdc:RequestID></sdc:RequestContext></DeclareSalary>");
+        }
+
+        private XmlDocument Declaration()
+        {
+            var document = new XmlDocument();
+            document.Load(declarationFile);
+            return document;
+        }
+
+        private string Out(string name) { return service.File(name); }
+
+        [Fact]
+        public void SettingsRefuseWhatCannotBeUsed()
+        {
+            Assert.Throws<ArgumentNullException>(() => transmitter.SetUrl(null));
+            Assert.Throws<UriFormatException>(() => transmitter.SetUrl("not a url"));
+            Assert.Throws<ArgumentException>(() => transmitter.SetHttpProxy("proxy", 0));
+            Assert.Throws<ArgumentNullException>(() => transmitter.SetHttpProxyWithCredentials("proxy", 8080, null, "secret"));
+            Assert.Throws<IOException>(() => transmitter.LoadLicenseFile(Out("missing-licence.xml")));
+            Assert.Throws<IOException>(() => transmitter.SetSchemasLocation(Out("missing-folder")));
+            transmitter.SetCredentials("user", "password");
+            transmitter.SetSchemasLocation(service.CertificateFolder);
+        }
+
+        [Fact]
+        public void PingGivesTheServiceClock()
+        {
+            transmitter.Ping("test 1.0", "", out DateTime serverTime);
+            Assert.InRange(serverTime, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+            transmitter.PingString("test 1.0", "", out string text, 1033);
+            Assert.Equal(DateTime.Parse(text, new System.Globalization.CultureInfo(1033)).Date, DateTime.Now.Date);
+        }
+
+        [Fact]
+        public void CheckInteroperabilityRefusesAnEmptyMonitoringId()
+        {
+            Assert.Throws<ArgumentNullException>(() => transmitter.CheckInteroperability("test 1.0", " "));
+            string text = "x";
+            Assert.Throws<ArgumentNullException>(() => transmitter.CheckInteroperabilityWithStringOperands("test 1.0", "id", null, "1", out _, out _, ref text, out _, 0));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CheckInteroperabilityWithoutLicenceIsRefused(bool encrypt)
+        {
+            transmitter.SetEncryption(encrypt);
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperability("test 1.0", "id"));
+            string text = "x";
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithOperands("test 1.0", "id", 1, 2, out _, out _, ref text, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithStringOperands("test 1.0", "id", "1", "2", out _, out _, ref text, out _, 0));
+        }
+
+        [Fact]
+        public void DeclareSalaryWithoutLicenceIsRefused()
+        {
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.DeclareSalary(Declaration(), out _, out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalary(declarationFile, Out("r.xml"), Out("s.xml"), Out("m.xml"), out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringDeclareSalary(declarationFile, out _, out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalaryGW(0, declarationFile, Out("r.xml"), Out("s.xml"), Out("m.xml"), out _, out _));
+        }
+
+        [Fact]
+        public void DeclareSalaryLocalWithoutLicenceIsRefused()
+        {
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.DeclareSalaryLocal(Declaration(), out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalaryLocal(declarationFile, Out("r.xml"), Out("c.xml"), Out("m.xml"), out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringDeclareSalaryLocal(declarationFile, out _, out _, out _, out _));
+        }
+
+        [Fact]
+        public void GetStatusWithoutLicenceIsRefused()
+        {
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.GetStatusFromDeclareSalary(Declaration(), "job", out _, out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileGetStatusFromDeclareSalary(declarationFile, "job", Out("r.xml"), Out("s.xml"), Out("m.xml"), Out("p.xml"), out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringGetStatusFromDeclareSalary(declarationFile, "job", out _, out _, out _, out _, out _));
+        }
+
+        [Fact]
+        public void GetResultWithoutLicenceIsRefused()
+        {
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.GetResultFromDeclareSalary(Declaration(), Declaration(), "AHV-AVS", out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileGetResultFromDeclareSalary(declarationFile, declarationFile, "AHV-AVS", Out("r.xml"), Out("s.xml"), Out("m.xml"), Out("d.xml")));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringGetResultFromDeclareSalary(declarationFile, declarationFile, "AHV-AVS", out _, out _, out _, out _));
+        }
+
+        [Fact]
+        public void DialogsWithoutLicenceAreRefused()
+        {
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.GetDialog(Declaration(), Declaration(), "AHV-AVS", out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.ReplyDialog(Declaration(), Declaration(), "AHV-AVS", new DialogMessageType[0], out _, out _, out _, out _));
+            string messagesFile = Out("messages.xml");
+            File.WriteAllText(messagesFile, "<DialogMessages xmlns='http://brimetra.ch/v5/BrimeTra'><DialogMessage xmlns='http://www.brirelio.ch/schema/common/20200220/Common'/></DialogMessages>");
+            var messages = new XmlDocument();
+            messages.Load(messagesFile);
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.ReplyDialog(Declaration(), Declaration(), "AHV-AVS", messages, out _, out _, out _, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileGetDialog(declarationFile, declarationFile, "AHV-AVS", Out("r.xml"), Out("s.xml"), Out("m.xml"), Out("d.xml")));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringReplyDialog(declarationFile, declarationFile, "AHV-AVS", messagesFile, out _, out _, out _, out _));
+        }
+
+        [Fact]
+        public void RequestIdsAreMadeAndReset()
+        {
+            transmitter.CreateRequestId(out string first);
+            transmitter.CreateRequestId(out string second);
+            Assert.Matches("^[0-9a-f-]{17}$", first);
+            Assert.NotEqual(first, second);
+            transmitter.Ping("test 1.0", "", out _);
+            transmitter.GetLastRequestId(out string request);
+            transmitter.GetLastResponseId(out string response);
+            transmitter.GetLastDeclarationId(out string declaration);
+            Assert.Equal("", request + response + declaration);
+        }
+
+        [Fact]
+        public void InstallCertificatesTakesTheRootAndRefusesUnlicensedOthers()
+        {
+            transmitter.InstallCertificates(service.File("root.cer"), null, null, null, false);
+            var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            Assert.Single(store.Certificates.Find(X509FindType.FindByThumbprint, new X509Certificate2(service.File("root.cer")).Thumbprint, false));
+            store.Close();
+            Assert.Throws<TransmitterException>(() => transmitter.InstallCertificates(service.File("receiver.cer"), null, null, null, false));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.InstallCertificates(null, service.File("receiver.cer"), null, null, false));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.InstallCertificates(null, null, service.File("transmitter.pfx"), StandInService.Password, false));
+            Assert.Throws<ArgumentException>(() => transmitter.InstallCertificates(null, "", null, null, false));
+        }
+    }
+}
