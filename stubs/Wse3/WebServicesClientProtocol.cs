@@ -3,6 +3,8 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text;
+using System.Xml;
 using System.Web.Services.Protocols;
 using Microsoft.Web.Services3.Addressing;
 using Microsoft.Web.Services3.Design;
@@ -25,56 +27,43 @@ namespace Microsoft.Web.Services3
             Pipeline = policy.CreateClientPipeline(new PipelineCreationContext(GetType()));
         }
 
+        private WebRequest currentRequest;
+
+        /// <summary>The proxy's own HttpWebRequest; the filters work on the message written to it and read from its response.</summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            return new FilteredWebRequest(this, base.GetWebRequest(uri));
+            currentRequest = base.GetWebRequest(uri);
+            return currentRequest;
         }
 
-        protected override WebResponse GetWebResponse(WebRequest request)
+        /// <summary>The proxy writes the request into a buffer; when it has flushed the whole envelope, the output filters run and the result goes to the request stream.</summary>
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
         {
-            return ((FilteredWebRequest)request).Send(r => base.GetWebResponse(r));
+            return XmlWriter.Create(new OutputBuffer(this, message), new XmlWriterSettings { Encoding = new UTF8Encoding(false) });
         }
 
-        protected override WebResponse GetWebResponse(WebRequest request, IAsyncResult result)
-        {
-            return ((FilteredWebRequest)request).Send(r => base.GetWebResponse(r));
-        }
-
-        /// <summary>Runs the output filters over the request, sends it, and runs the input filters over the response.</summary>
-        private WebResponse Exchange(WebRequest inner, byte[] body, Func<WebRequest, WebResponse> send)
+        private void Send(SoapClientMessage message, byte[] body)
         {
             SoapEnvelope request = new SoapEnvelope();
             request.Load(new MemoryStream(body));
             SoapContext context = request.Context;
-            string action = inner.Headers["SOAPAction"];
-            if (!string.IsNullOrEmpty(action)) context.Addressing.Action = new Addressing.Action(action.Trim('"'));
-            context.Addressing.To = inner.RequestUri;
+            if (!string.IsNullOrEmpty(message.Action)) context.Addressing.Action = new Addressing.Action(message.Action.Trim('"'));
+            context.Addressing.To = new Uri(message.Url);
             context.Addressing.SetMessageID(new MessageID());
-            context.WebRequest = inner;
+            context.WebRequest = currentRequest;
             requestSoapContext = context;
             pipeline.ProcessOutputMessage(request);
-
-            MemoryStream sent = new MemoryStream();
-            using (System.Xml.XmlWriter w = System.Xml.XmlWriter.Create(sent, new System.Xml.XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false) })) request.Save(w);
-            inner.ContentLength = sent.Length;
-            using (Stream s = inner.GetRequestStream()) sent.WriteTo(s);
-
-            WebResponse response;
-            try { response = send(inner); }
-            catch (WebException e)
-            {
-                if (e.Response == null) throw;
-                throw new WebException(e.Message, e, e.Status, Receive(e.Response));
-            }
-            return Receive(response);
+            using (XmlWriter w = XmlWriter.Create(message.Stream, new XmlWriterSettings { Encoding = new UTF8Encoding(false), CloseOutput = false })) request.Save(w);
+            message.Stream.Flush();
         }
 
-        private WebResponse Receive(WebResponse response)
+        /// <summary>The response passes the input filters before the proxy reads it.</summary>
+        protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
         {
-            byte[] data;
-            using (Stream s = response.GetResponseStream()) { MemoryStream m = new MemoryStream(); s.CopyTo(m); data = m.ToArray(); }
-            string type = response.ContentType ?? string.Empty;
-            if (data.Length > 0 && (type.IndexOf("xml", StringComparison.OrdinalIgnoreCase) >= 0))
+            MemoryStream m = new MemoryStream();
+            message.Stream.CopyTo(m);
+            byte[] data = m.ToArray();
+            if (data.Length > 0 && (message.ContentType ?? string.Empty).IndexOf("xml", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 SoapEnvelope envelope = new SoapEnvelope();
                 envelope.Load(new MemoryStream(data));
@@ -82,58 +71,31 @@ namespace Microsoft.Web.Services3
                 envelope.Context.IsRequest = false;
                 responseSoapContext = envelope.Context;
                 pipeline.ProcessInputMessage(envelope);
-                MemoryStream m = new MemoryStream();
+                m = new MemoryStream();
                 envelope.Save(m);
                 data = m.ToArray();
             }
-            return new FilteredWebResponse(response, data);
+            return new XmlTextReader(new MemoryStream(data)) { DtdProcessing = DtdProcessing.Prohibit, Normalization = true, XmlResolver = null };
         }
 
-        private sealed class FilteredWebRequest : WebRequest
+        private sealed class OutputBuffer : MemoryStream
         {
             private readonly WebServicesClientProtocol owner;
-            private readonly WebRequest inner;
-            private MemoryStream body = new MemoryStream();
-
-            public FilteredWebRequest(WebServicesClientProtocol owner, WebRequest inner) { this.owner = owner; this.inner = inner; }
-
-            public WebResponse Send(Func<WebRequest, WebResponse> send) { return owner.Exchange(inner, body.ToArray(), send); }
-
-            public override Stream GetRequestStream() { body = new MemoryStream(); return body; }
-            public override IAsyncResult BeginGetRequestStream(AsyncCallback callback, object state)
+            private readonly SoapClientMessage message;
+            private bool sent;
+            public OutputBuffer(WebServicesClientProtocol owner, SoapClientMessage message) { this.owner = owner; this.message = message; }
+            /// <summary>Sends once the proxy has flushed the whole envelope (the body's serializer flushes before it is closed).</summary>
+            public override void Flush()
             {
-                body = new MemoryStream();
-                System.Threading.Tasks.Task<Stream> t = System.Threading.Tasks.Task.FromResult<Stream>(body);
-                if (callback != null) callback(t);
-                return t;
+                if (sent || Length == 0 || !Complete()) return;
+                sent = true;
+                owner.Send(message, ToArray());
             }
-            public override Stream EndGetRequestStream(IAsyncResult asyncResult) { return body; }
-            public override WebResponse GetResponse() { return Send(r => r.GetResponse()); }
-            public override Uri RequestUri { get { return inner.RequestUri; } }
-            public override string Method { get { return inner.Method; } set { inner.Method = value; } }
-            public override WebHeaderCollection Headers { get { return inner.Headers; } set { inner.Headers = value; } }
-            public override string ContentType { get { return inner.ContentType; } set { inner.ContentType = value; } }
-            public override long ContentLength { get { return inner.ContentLength; } set { } }
-            public override ICredentials Credentials { get { return inner.Credentials; } set { inner.Credentials = value; } }
-            public override bool UseDefaultCredentials { get { return inner.UseDefaultCredentials; } set { inner.UseDefaultCredentials = value; } }
-            public override IWebProxy Proxy { get { return inner.Proxy; } set { inner.Proxy = value; } }
-            public override int Timeout { get { return inner.Timeout; } set { inner.Timeout = value; } }
-            public override bool PreAuthenticate { get { return inner.PreAuthenticate; } set { inner.PreAuthenticate = value; } }
-            public override string ConnectionGroupName { get { return inner.ConnectionGroupName; } set { inner.ConnectionGroupName = value; } }
-            public override void Abort() { inner.Abort(); }
-        }
-
-        private sealed class FilteredWebResponse : WebResponse
-        {
-            private readonly WebResponse inner;
-            private readonly byte[] data;
-            public FilteredWebResponse(WebResponse inner, byte[] data) { this.inner = inner; this.data = data; }
-            public override Stream GetResponseStream() { return new MemoryStream(data, false); }
-            public override long ContentLength { get { return data.Length; } set { } }
-            public override string ContentType { get { return inner.ContentType; } set { } }
-            public override Uri ResponseUri { get { return inner.ResponseUri; } }
-            public override WebHeaderCollection Headers { get { return inner.Headers; } }
-            public override void Close() { inner.Close(); }
+            private bool Complete()
+            {
+                try { using (XmlReader r = XmlReader.Create(new MemoryStream(ToArray()))) while (r.Read()) { } return true; }
+                catch (XmlException) { return false; }
+            }
         }
     }
 }
