@@ -104,7 +104,7 @@ sealed class TypeNameConverter: TypeConverter
 		if (value.GetType() != typeof(string)) {
 			throw new ArgumentOutOfRangeException(StringDecoder.GetString(1539977243), LocalizedStrings.GetFormattedString(StringDecoder.GetString(1539977239), new object[] { value.GetType().ToString() }));
 		}
-		return TransportResolver.alz((string)value, true);
+		return TransportTypeResolver.ResolveType((string)value, true);
 	}
 	public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
 	{
