@@ -107,6 +107,14 @@ namespace Microsoft.Web.Services3.Addressing
 
         public void SetMessageID(MessageID messageID) { MessageID = messageID; }
 
+        /// <summary>Headers of the response to a request: a new message id, sent back on the request's connection (the anonymous address).</summary>
+        public void SetResponseHeaders(AddressingHeaders request)
+        {
+            if (request == null) throw new ArgumentNullException("request");
+            MessageID = new MessageID();
+            To = new To(new Uri(WSAddressing.NamespaceIdentifier + "/role/anonymous"));
+        }
+
         public AddressingHeaders Clone()
         {
             AddressingHeaders h = new AddressingHeaders();

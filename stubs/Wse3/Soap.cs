@@ -22,6 +22,7 @@ namespace Microsoft.Web.Services3
         /// <summary>The SOAP fault element for an exception.</summary>
         public abstract XmlElement GetFaultXml(XmlDocument document, Exception ex, string actor);
         protected abstract string GetEncodedStringFromBoolean(bool value);
+        public bool IsHeaderElement(XmlElement element) { return element != null && element.LocalName == "Header" && element.NamespaceURI == NamespaceURI; }
     }
 
     public sealed class Soap11 : Soap
@@ -80,6 +81,7 @@ namespace Microsoft.Web.Services3
     public static class SoapHelper
     {
         public static readonly Soap Soap11 = new Soap11();
+        public static readonly Soap12 Soap12 = new Soap12();
         public static Soap DefaultSoap { get { return Soap11; } }
         public const string MtomContentType = "application/xop+xml";
         public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }

@@ -1,4 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3): the SOAP message as an XmlDocument, on System.Xml.
+using System.Web.Services.Protocols;
 using System.Xml;
 
 namespace Microsoft.Web.Services3
@@ -8,14 +9,22 @@ namespace Microsoft.Web.Services3
         public const string Soap11Namespace = "http://schemas.xmlsoap.org/soap/envelope/";
         private bool processed;
 
-        public SoapEnvelope() { PreserveWhitespace = true; AppendChild(CreateElement("soap", "Envelope", Soap11Namespace)); }
+        public SoapEnvelope() : this(SoapProtocolVersion.Soap11) { }
+        /// <summary>An empty Envelope element of the given SOAP version.</summary>
+        public SoapEnvelope(SoapProtocolVersion version)
+        {
+            PreserveWhitespace = true;
+            Soap soap = version == SoapProtocolVersion.Soap12 ? (Soap)SoapHelper.Soap12 : SoapHelper.Soap11;
+            AppendChild(CreateElement(soap.Prefix, "Envelope", soap.NamespaceURI));
+        }
 
         /// <summary>The security header the last security filter wrote or read.</summary>
         public Microsoft.Web.Services3.Security.Security Security { get; set; }
         private SoapContext context;
         public SoapContext Context { get { return context ?? (context = new SoapContext(this)); } }
         internal void SetContext(SoapContext value) { context = value; }
-        public Soap CurrentSoap { get { return SoapHelper.Soap11; } }
+        public Soap CurrentSoap { get { return DocumentElement != null && DocumentElement.NamespaceURI == SoapHelper.Soap12.NamespaceURI ? (Soap)SoapHelper.Soap12 : SoapHelper.Soap11; } }
+        public SoapProtocolVersion SoapVersion { get { return CurrentSoap.SoapVersion; } }
         public bool Processed { get { return processed; } }
         public void SetProcessed(bool value) { processed = value; }
 
@@ -33,6 +42,24 @@ namespace Microsoft.Web.Services3
 
         /// <summary>A new Body element in the envelope's namespace; the caller appends it.</summary>
         public XmlElement CreateBody() { return CreateElement(Envelope.Prefix, "Body", Envelope.NamespaceURI); }
+
+        /// <summary>A reader on the Header element; null when there is none.</summary>
+        public XmlReader GetHeaderReader() { return ReaderOn(Header); }
+        /// <summary>A reader on the Body element; null when there is none.</summary>
+        public XmlReader GetBodyReader() { return ReaderOn(Body); }
+        /// <summary>A writer appending to the Header element, made when missing.</summary>
+        public XmlWriter GetHeaderWriter() { return CreateHeader().CreateNavigator().AppendChild(); }
+        /// <summary>A writer appending to the Body element, made when missing.</summary>
+        public XmlWriter GetBodyWriter() { return (Body ?? (XmlElement)Envelope.AppendChild(CreateBody())).CreateNavigator().AppendChild(); }
+        public void RemoveHeader(XmlElement header) { if (header != null && header.ParentNode != null) header.ParentNode.RemoveChild(header); }
+
+        private static XmlReader ReaderOn(XmlElement e)
+        {
+            if (e == null) return null;
+            XmlReader r = new XmlNodeReader(e);
+            r.MoveToContent();
+            return r;
+        }
 
         private XmlElement Child(string name)
         {

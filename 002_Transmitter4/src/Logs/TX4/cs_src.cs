@@ -52,7 +52,7 @@ internal sealed class SecurityHolder
         return securityElement;
     }
 }
-internal sealed class MimePartWriter
+internal sealed partial class MimePartWriter
 {
     private static int endBoundaryFillup = 78;
     private static byte[] boundaryPrefix = { (byte)'-', (byte)'-' };
@@ -115,7 +115,7 @@ internal sealed class MimePartWriter
         WriteStart();
         this.headerWriter.Write(crLfChars);
         FlushHeaders();
-        NotifyingStream bs = new NotifyingStream(this.baseStream, this.closeHandler);
+        CloseNotifyingStream bs = new CloseNotifyingStream(this.baseStream, this.closeHandler);
         this.contentStream = bs;
         return bs;
     }
