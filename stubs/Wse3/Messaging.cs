@@ -7,7 +7,6 @@ namespace Microsoft.Web.Services3.Messaging
 {
     public interface ISoapFormatter
     {
-        string GetContentType(SoapProtocolVersion version);
         bool MatchContentType(string contentType);
         void Serialize(SoapEnvelope envelope, Stream stream);
         SoapEnvelope Deserialize(Stream stream);

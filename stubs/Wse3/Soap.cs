@@ -91,6 +91,7 @@ namespace Microsoft.Web.Services3
             string t = contentType.Split(';')[0].Trim().ToLowerInvariant();
             return t == "text/xml" || t == "application/soap+xml";
         }
+        public static bool IsSoapNamespace(string uri) { return uri == Soap11.NamespaceURI || uri == Soap12.NamespaceURI; }
         public static bool GetBooleanFromEncodedString(string value) { return value != null && (value.Trim() == "1" || value.Trim() == "true"); }
         public static string GetEncodedStringFromBoolean(bool value) { return value ? "1" : "0"; }
         public static bool IsMustUnderstandAttribute(XmlAttribute attribute)

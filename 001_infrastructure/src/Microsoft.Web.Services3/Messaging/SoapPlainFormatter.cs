@@ -4,7 +4,7 @@ namespace Microsoft.Web.Services3.Messaging
 {
 	public sealed class SoapPlainFormatter : ISoapFormatter
 	{
-		string ISoapFormatter.GetContentType(SoapProtocolVersion version)
+		public string GetContentType(SoapProtocolVersion version)
 		{
 			return SoapHelper.GetContentType(version);
 		}
