@@ -24,6 +24,14 @@ namespace Microsoft.Web.Services3.Xml
     {
         public void Add(XmlElement element) { List.Add(element); }
         public XmlElement this[int index] { get { return (XmlElement)List[index]; } }
+        public override bool Equals(object obj)
+        {
+            ElementList o = obj as ElementList;
+            if (o == null || o.Count != Count) return false;
+            for (int i = 0; i < Count; i++) if (this[i].OuterXml != o[i].OuterXml) return false;
+            return true;
+        }
+        public override int GetHashCode() { return Count; }
     }
 
     /// <summary>An element that keeps the attributes and child elements it does not know.</summary>
@@ -59,15 +67,87 @@ namespace Microsoft.Web.Services3.Xml
         protected override void GetXmlElements(XmlDocument document, XmlElement element) { if (value != null) element.InnerText = value.ToString(); }
         protected override void LoadXmlElements(XmlElement element) { value = new Uri(element.InnerText.Trim(), UriKind.RelativeOrAbsolute); }
     }
+
+    /// <summary>An element of child elements only, all kept as they are.</summary>
+    public abstract class OpenElementElement
+    {
+        private readonly ElementList anyElements = new ElementList();
+        public ElementList AnyElements { get { return anyElements; } }
+        public abstract XmlElement GetXml(XmlDocument document);
+        public abstract void LoadXml(XmlElement element);
+        protected void GetXmlElements(XmlDocument document, XmlElement element)
+        {
+            foreach (XmlElement e in anyElements) element.AppendChild(document.ImportNode(e, true));
+        }
+        protected void LoadXmlElements(XmlElement element)
+        {
+            anyElements.Clear();
+            foreach (XmlNode n in element.ChildNodes) if (n is XmlElement) anyElements.Add((XmlElement)n);
+        }
+    }
+
+    /// <summary>An element whose content is a qualified name, with any attributes.</summary>
+    public abstract class OpenAttributeQNameElement
+    {
+        private readonly AttributeList anyAttributes = new AttributeList();
+        private QualifiedName value;
+        protected OpenAttributeQNameElement() { }
+        protected OpenAttributeQNameElement(QualifiedName value) { Value = value; }
+        public AttributeList AnyAttributes { get { return anyAttributes; } }
+        public QualifiedName Value { get { return value; } set { if (value == null) throw new ArgumentNullException("value"); this.value = value; } }
+        public abstract XmlElement GetXml(XmlDocument document);
+        public abstract void LoadXml(XmlElement element);
+        protected void GetXmlElements(XmlDocument document, XmlElement element) { if (value != null) value.GetInnerXml(document, element); }
+        protected void GetXmlAttributes(XmlDocument document, XmlElement element)
+        {
+            foreach (XmlAttribute a in anyAttributes) element.Attributes.Append((XmlAttribute)document.ImportNode(a, true));
+        }
+        protected void LoadXmlElements(XmlElement element) { value = QualifiedName.FromXmlElement(element); }
+        protected void LoadXmlAttributes(XmlElement element)
+        {
+            anyAttributes.Clear();
+            foreach (XmlAttribute a in element.Attributes) if (a.Prefix != "xmlns" && a.Name != "xmlns") anyAttributes.Add(a);
+        }
+    }
 }
 
 namespace Microsoft.Web.Services3.Addressing
 {
+    public partial class PortType
+    {
+        public PortType(string name, string ns) : base(new QualifiedName(name, ns)) { }
+        public PortType(string prefix, string name, string ns) : base(new QualifiedName(prefix, name, ns)) { }
+    }
+
+    public partial class RelatesTo
+    {
+        public RelatesTo() { }
+        public RelatesTo(Uri value) : base(value) { }
+    }
+
     public partial class MessageID
     {
         public MessageID() : this(new Uri("urn:uuid:" + Guid.NewGuid().ToString())) { }
         public MessageID(Uri value) : base(value) { }
         public MessageID(XmlElement element) { LoadXml(element); }
+    }
+
+    /// <summary>A WS-Addressing header that is not valid, as a SOAP header fault.</summary>
+    public class AddressingFault : System.Web.Services.Protocols.SoapHeaderException
+    {
+        public const string InvalidHeaderMessage = "A message information header is not valid.";
+        public const string ActionNotSupportedMessage = "The action is not supported.";
+        public static readonly XmlQualifiedName InvalidHeaderCode = new XmlQualifiedName("InvalidMessageInformationHeader", WSAddressing.NamespaceIdentifier);
+        public static readonly XmlQualifiedName ActionNotSupportedCode = new XmlQualifiedName("ActionNotSupported", WSAddressing.NamespaceIdentifier);
+        public AddressingFault(string message, XmlQualifiedName code) : base(message, code) { }
+        public AddressingFault(string message, XmlQualifiedName code, Exception innerException) : base(message, code, innerException) { }
+    }
+
+    public class AddressingFormatException : FormatException
+    {
+        public const string InvalidReferenceParameters = "Reference parameters may not be in the WS-Addressing namespace.";
+        public const string InvalidReferenceProperties = "Reference properties may not be in the WS-Addressing namespace.";
+        public AddressingFormatException(string message) : base(message) { }
     }
 
     /// <summary>A wsa header with a string value (Action, To).</summary>
@@ -104,6 +184,7 @@ namespace Microsoft.Web.Services3.Addressing
         public Action Action { get; set; }
         public To To { get; set; }
         public MessageID MessageID { get; private set; }
+        public RelatesTo RelatesTo { get; set; }
 
         public void SetMessageID(MessageID messageID) { MessageID = messageID; }
 
@@ -118,7 +199,7 @@ namespace Microsoft.Web.Services3.Addressing
         public AddressingHeaders Clone()
         {
             AddressingHeaders h = new AddressingHeaders();
-            h.Action = Action; h.To = To; h.MessageID = MessageID == null ? null : (MessageID)MessageID.Clone();
+            h.Action = Action; h.To = To; h.RelatesTo = RelatesTo == null ? null : (RelatesTo)RelatesTo.Clone(); h.MessageID = MessageID == null ? null : (MessageID)MessageID.Clone();
             return h;
         }
 
@@ -130,6 +211,7 @@ namespace Microsoft.Web.Services3.Addressing
             if (Action != null) header.AppendChild(Action.GetXml(envelope, WSAddressing.Elements.Action));
             if (MessageID != null) header.AppendChild(MessageID.GetXml(envelope));
             if (To != null) header.AppendChild(To.GetXml(envelope, WSAddressing.Elements.To));
+            if (RelatesTo != null) header.AppendChild(RelatesTo.GetXml(envelope));
         }
 
         /// <summary>Reads the headers from the envelope.</summary>
@@ -142,6 +224,7 @@ namespace Microsoft.Web.Services3.Addressing
                 if (n.LocalName == WSAddressing.Elements.Action) Action = new Action(n.InnerText.Trim());
                 else if (n.LocalName == WSAddressing.Elements.To) To = new To(new Uri(n.InnerText.Trim()));
                 else if (n.LocalName == WSAddressing.Elements.MessageID) MessageID = new MessageID((XmlElement)n);
+                else if (n.LocalName == WSAddressing.Elements.RelatesTo) { RelatesTo = new RelatesTo(); RelatesTo.LoadXml((XmlElement)n); }
             }
         }
 

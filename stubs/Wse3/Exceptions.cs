@@ -41,6 +41,9 @@ namespace Microsoft.Web.Services3.Xml
     {
         public QualifiedName(XmlQualifiedName name) : base(name.Name, name.Namespace) { }
         public QualifiedName(string name, string ns) : base(name, ns) { }
+        public QualifiedName(string prefix, string name, string ns) : base(name, ns) { Prefix = prefix; }
+        /// <summary>The prefix the name is written with; null when any declared prefix will do.</summary>
+        public string Prefix { get; private set; }
         public static QualifiedName FromXmlElement(XmlElement element) { return Parse(element.InnerText.Trim(), element); }
         public static QualifiedName FromXmlAttribute(XmlAttribute attribute) { return Parse(attribute.Value.Trim(), attribute.OwnerElement); }
         private static QualifiedName Parse(string text, XmlElement scope)
@@ -52,8 +55,9 @@ namespace Microsoft.Web.Services3.Xml
         /// <summary>Writes the name as the element's content, declaring its namespace on the element when needed.</summary>
         public void GetInnerXml(XmlDocument document, XmlElement element)
         {
-            string prefix = Namespace.Length == 0 ? string.Empty : element.GetPrefixOfNamespace(Namespace);
-            if (Namespace.Length > 0 && prefix.Length == 0) { prefix = "q"; element.SetAttribute("xmlns:" + prefix, Namespace); }
+            string prefix = Namespace.Length == 0 ? string.Empty : Prefix ?? element.GetPrefixOfNamespace(Namespace);
+            if (Namespace.Length > 0 && (prefix.Length == 0 || element.GetNamespaceOfPrefix(prefix) != Namespace))
+            { if (prefix.Length == 0) prefix = "q"; element.SetAttribute("xmlns:" + prefix, Namespace); }
             element.InnerText = prefix.Length == 0 ? Name : prefix + ":" + Name;
         }
     }

@@ -16,6 +16,9 @@ namespace Microsoft.Web.Services3
         public const string InvalidArgumentValue = "The value is not valid.", InvalidValueOneOfItems = "The value must be one of: {0}, {1}.";
         public const string InvalidArgumentIndex = "The index is out of range.", InvalidArgumentSizeInBytes = "The size in bytes is not valid.";
         public const string LongLength = "The value is too long.", TokenRequired = "A token is required.";
+        public const string ReferencePropertiesInvalidWSANamespace = "Reference properties and parameters may not be in the WS-Addressing namespace.";
+        public const string ReferenceParametersIncompatibleType = "The object compared is not of the same type.";
+        public const string RelationshipTypeNotSupported = "The relationship type {0} is not supported.";
         public const string EncryptedKeyIDRequired = "The encrypted key needs an Id.", EncryptedKeyReferenceRequired = "The encrypted key needs a key reference.";
     }
 }

@@ -126,5 +126,9 @@ namespace Microsoft.Web.Services3.Addressing
             public const string PrefixWsa = "wsa", MessageID = "MessageID", RelatesTo = "RelatesTo", ReferenceProperties = "ReferenceProperties",
                 ReferenceParameters = "ReferenceParameters", PortType = "PortType", RelationshipType = "RelationshipType", Action = "Action", To = "To";
         }
+        public static class AttributeValues
+        {
+            public static readonly Xml.QualifiedName Reply = new Xml.QualifiedName(Prefix, "Reply", NamespaceIdentifier);
+        }
     }
 }
