@@ -12,7 +12,7 @@ static class Program
     {
         if (args.Length < 4)
         {
-            Console.Error.WriteLine("usage: BrimeTra.Example.exe Transmitter5 <url> <declaration.xml> <certificate folder> [pfx password]");
+            Console.Error.WriteLine("usage: BrimeTra.Example.exe Transmitter5|Transmitter4|Transmitter3 <url> <declaration.xml> <certificate folder> [pfx password]");
             return 2;
         }
         string dir = args[3], password = args.Length > 4 ? args[4] : "";
@@ -35,6 +35,23 @@ static class Program
                 Run("CheckInteroperability" + (encrypt ? " (encrypted)" : " (signed)"), () => { t.CheckInteroperability("example 1.0", "Example"); return "passed"; });
             }
             Run("DeclareSalary", () => { t.DeclareSalary(declaration, out _, out _, out _, out string jobKey, out _); return "job key " + jobKey; });
+        }
+        else
+        {
+            Transmitter4 t = args[0] == "Transmitter3" ? new Transmitter3() : new Transmitter4();
+            Run("InstallCertificates", () => { t.InstallCertificates(dir + "/root.cer", dir + "/receiver.cer", dir + "/transmitter.pfx", password); return "installed"; });
+            AddToStores(receiver, transmitter);
+            t.SetReceiverCertificate(receiver.Thumbprint, Transmitter4.CertificateSearchMode.FindByThumbprint);
+            t.SetTransmitterCertificate(transmitter.Thumbprint, Transmitter4.CertificateSearchMode.FindByThumbprint);
+            t.SetUrl(args[1]);
+            Run("Ping", () => { t.Ping(out DateTime time); return time.ToString("o"); });
+            foreach (bool encrypt in new[] { false, true })
+            {
+                t.SetEncryption(encrypt);
+                Run("CheckInteroperability" + (encrypt ? " (encrypted)" : " (signed)"), () => { t.CheckInteroperability("Example"); return "passed"; });
+            }
+            Run("DeclareSalary", () => { t.DeclareSalary(declaration, out _, out _, out _, out string jobKey, out _); return "job key " + jobKey; });
+            Run("SynchronizeContract", () => { t.SynchronizeContract(declaration, out _, out _, out _, out string jobKey, out _); return "job key " + jobKey; });
         }
         return 0;
     }
