@@ -9,4 +9,6 @@ internal static class MessageFormatter
     public static string GetString(string text, params object[] args) { return Format(text, args); }
     public static string GetMessage(string text, params object[] args) { return Format(text, args); }
     public static string FormatMessage(string text, params object[] args) { return Format(text, args); }
+    public const string ViaCannotCompare = "A Via can only be compared with a Via.", BadViaXML = "The element is not a referral via element.";
+    public const string ViaBadAnonymous = "A Via must be a URI of a transport that is configured, not the anonymous role.";
 }

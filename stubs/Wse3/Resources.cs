@@ -19,6 +19,7 @@ namespace Microsoft.Web.Services3
         public const string ReferencePropertiesInvalidWSANamespace = "Reference properties and parameters may not be in the WS-Addressing namespace.";
         public const string ReferenceParametersIncompatibleType = "The object compared is not of the same type.";
         public const string RelationshipTypeNotSupported = "The relationship type {0} is not supported.";
+        public const string RefAddressMustBeAbsolute = "RefAddressMustBeAbsolute", InvalidRefAddressValue = "value";
         public const string EncryptedKeyIDRequired = "The encrypted key needs an Id.", EncryptedKeyReferenceRequired = "The encrypted key needs a key reference.";
     }
 }
