@@ -50,4 +50,15 @@ namespace Microsoft.Web.Services3
             if (r.exception != null) throw r.exception;
         }
     }
+
+    /// <summary>Completes when the wait handle is signalled (at once when it already is).</summary>
+    public class WaitHandleAsyncResult : AsyncResult
+    {
+        public WaitHandleAsyncResult(WaitHandle waitHandle, AsyncCallback callback, object state) : base(callback, state)
+        {
+            if (waitHandle == null) throw new ArgumentNullException("waitHandle");
+            if (waitHandle.WaitOne(0)) { Complete(true); return; }
+            ThreadPool.RegisterWaitForSingleObject(waitHandle, (o, timedOut) => Complete(false), null, Timeout.Infinite, true);
+        }
+    }
 }

@@ -60,6 +60,9 @@ namespace Microsoft.Web.Services3
     internal static class Resource
     {
         public static string GetString(string name, params object[] args) { return MessageFormatter.Format(name, args); }
+        public const string SoapTcpTransportOptionsConnectionLimit = "The connection limit {0} must be -1 or greater than 0.";
+        public const string SoapTcpTransportOptionsDefaultPort = "DefaultPort";
+        public const string SoapTcpTransportOptionsTimeout = "{0} must be -1 or at least {1} milliseconds.";
     }
 
     /// <summary>Names of the XML Encryption, XML Signature and WS-Security utility elements.</summary>
