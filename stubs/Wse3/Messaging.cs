@@ -1,5 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Messaging): the contract of a formatter that writes and reads SoapEnvelopes on
-// streams; the transport contract and MTOM modes the messaging configuration names; the actor attribute of a SOAP service class.
+// streams; the transport contract and MTOM modes the messaging configuration names; the actor and service attributes of a SOAP service class.
 using System.IO;
 using System.Web.Services.Protocols;
 
@@ -20,6 +20,13 @@ namespace Microsoft.Web.Services3.Messaging
 
     public enum MtomSendMode { Off, On }
     public enum MtomReceiveMode { Never, Optional, Always }
+
+    /// <summary>[SoapService] on a SOAP service class: the namespace of its messages.</summary>
+    [System.AttributeUsage(System.AttributeTargets.Class)]
+    public sealed class SoapServiceAttribute : System.Attribute
+    {
+        public string TargetNamespace { get; set; }
+    }
 
     /// <summary>[SoapActor("uri")] on a SOAP service class: the actor URI the service answers as.</summary>
     [System.AttributeUsage(System.AttributeTargets.Class)]

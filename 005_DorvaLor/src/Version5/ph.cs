@@ -3,9 +3,9 @@ using System.Web.Services.Protocols;
 
 internal sealed class SoapMessageInterceptor : SoapExtension
 {
-	private TimeCheckBeginMessageInspector _inspector;
+	private HeaderProcessor _inspector;
 
-	public SoapMessageInterceptor(TimeCheckBeginMessageInspector inspector)
+	public SoapMessageInterceptor(HeaderProcessor inspector)
 	{
 		_inspector = inspector;
 	}
@@ -15,7 +15,7 @@ internal sealed class SoapMessageInterceptor : SoapExtension
 		SoapServerMessage serverMessage = (SoapServerMessage)message;
 		if (serverMessage.Stage == SoapMessageStage.BeforeDeserialize)
 		{
-			_inspector.BeginRequest(serverMessage);
+			_inspector.alr(serverMessage);
 		}
 	}
 

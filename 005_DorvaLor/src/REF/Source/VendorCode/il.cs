@@ -6,7 +6,7 @@ using System.Collections.Specialized;
 using System.Collections;
 using Microsoft.Web.Services3.Messaging;
 
-sealed class SoapServiceDescriptor : ServiceDescriptorBase
+sealed class SoapServiceDescriptor : ActorInfo
 {
     private HybridDictionary _methodMappings;
     private HybridDictionary _methodResponseMappings; // action -> responseAction
@@ -38,7 +38,7 @@ sealed class SoapServiceDescriptor : ServiceDescriptorBase
 
         const BindingFlags bindingFlags = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
 
-        foreach (MethodInfo methodInfo in this.Type().GetMethods(bindingFlags))
+        foreach (MethodInfo methodInfo in this.GetTargetType().GetMethods(bindingFlags))
         {
             SoapMethodAttribute soapMethodAttr;
 
@@ -62,7 +62,7 @@ sealed class SoapServiceDescriptor : ServiceDescriptorBase
         }
     }
 
-    protected override void HandleAttributeForTypeInfo(object attribute)
+    protected override void ProcessAttribute(object attribute)
     {
         if (attribute is SoapServiceAttribute)
         {
@@ -70,7 +70,7 @@ sealed class SoapServiceDescriptor : ServiceDescriptorBase
         }
         else
         {
-            base.HandleAttributeForTypeInfo(attribute);
+            base.ProcessAttribute(attribute);
         }
     }
 
