@@ -1,0 +1,31 @@
+// Stands in for WSE 3.0 (Microsoft.Web.Services3.Mime): the exception of XOP packages and the MTOM content type check.
+using System;
+
+namespace Microsoft.Web.Services3.Mime
+{
+    public class XopDocumentException : Exception
+    {
+        public XopDocumentException(string message) : base(message) { }
+    }
+}
+
+namespace Microsoft.Web.Services3
+{
+    internal static class ContentIdHelper
+    {
+        /// <summary>True for an MTOM package: multipart/related whose type parameter is application/xop+xml.</summary>
+        public static bool MatchesContentType(string contentType)
+        {
+            if (contentType == null) return false;
+            string[] parts = contentType.Split(';');
+            if (!string.Equals(parts[0].Trim(), "multipart/related", StringComparison.OrdinalIgnoreCase)) return false;
+            for (int i = 1; i < parts.Length; i++)
+            {
+                string[] kv = parts[i].Split(new[] { '=' }, 2);
+                if (kv.Length == 2 && string.Equals(kv[0].Trim(), "type", StringComparison.OrdinalIgnoreCase))
+                    return string.Equals(kv[1].Trim().Trim('"'), SoapHelper.MtomContentType, StringComparison.OrdinalIgnoreCase);
+            }
+            return false;
+        }
+    }
+}
