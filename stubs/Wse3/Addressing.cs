@@ -113,6 +113,143 @@ namespace Microsoft.Web.Services3.Xml
 
 namespace Microsoft.Web.Services3.Addressing
 {
+    /// <summary>The wsa:Address of an endpoint reference: a URI with any attributes.</summary>
+    public class Address : OpenAttributeUriElement
+    {
+        public Address(Uri value) : base(value) { }
+        public override XmlElement GetXml(XmlDocument document)
+        {
+            XmlElement e = document.CreateElement(WSAddressing.Prefix, WSAddressing.Elements.Address, WSAddressing.NamespaceIdentifier);
+            GetXmlElements(document, e);
+            GetXmlAttributes(document, e);
+            return e;
+        }
+        public override void LoadXml(XmlElement element)
+        {
+            LoadXmlElements(element);
+            foreach (XmlAttribute a in element.Attributes) AnyAttributes.Add(a);
+        }
+    }
+
+    /// <summary>A WS-Addressing endpoint reference: its Address; its other children and attributes are kept as they are.</summary>
+    public class EndpointReference : IComparable
+    {
+        private Address address;
+        private readonly AttributeList anyAttributes = new AttributeList();
+        private readonly ElementList anyElements = new ElementList();
+
+        public EndpointReference() { }
+        public EndpointReference(Uri address) { this.address = new Address(address); }
+
+        public Address Address { get { return address; } set { address = value; } }
+        public AttributeList AnyAttributes { get { return anyAttributes; } }
+        public ElementList AnyElements { get { return anyElements; } }
+
+        public virtual object Clone()
+        {
+            EndpointReference clone = new EndpointReference();
+            MemberClone(clone);
+            return clone;
+        }
+
+        /// <summary>Copies the address, attributes and children into the clone.</summary>
+        protected void MemberClone(EndpointReference clone)
+        {
+            if (address != null)
+            {
+                clone.address = new Address(address.Value);
+                foreach (XmlAttribute a in address.AnyAttributes) clone.address.AnyAttributes.Add((XmlAttribute)a.CloneNode(true));
+            }
+            foreach (XmlAttribute a in anyAttributes) clone.anyAttributes.Add((XmlAttribute)a.CloneNode(true));
+            foreach (XmlElement e in anyElements) clone.anyElements.Add((XmlElement)e.CloneNode(true));
+        }
+
+        protected void Clear()
+        {
+            address = null;
+            anyAttributes.Clear();
+            anyElements.Clear();
+        }
+
+        public virtual XmlElement GetXml(XmlDocument document)
+        {
+            if (document == null) throw new ArgumentNullException("document");
+            XmlElement e = document.CreateElement(WSAddressing.Prefix, WSAddressing.Elements.EndpointReference, WSAddressing.NamespaceIdentifier);
+            GetXmlAttributes(document, e);
+            GetXmlElements(document, e);
+            return e;
+        }
+
+        public virtual void LoadXml(XmlElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            Clear();
+            foreach (XmlAttribute a in element.Attributes) anyAttributes.Add(a);
+            LoadXmlElements(element);
+        }
+
+        protected void GetXmlAttributes(XmlDocument document, XmlElement element)
+        {
+            foreach (XmlAttribute a in anyAttributes) element.Attributes.Append((XmlAttribute)document.ImportNode(a, true));
+        }
+
+        protected void GetXmlElements(XmlDocument document, XmlElement element)
+        {
+            if (address == null) throw new InvalidOperationException("The endpoint reference has no address.");
+            element.AppendChild(address.GetXml(document));
+            foreach (XmlElement e in anyElements) element.AppendChild(document.ImportNode(e, true));
+        }
+
+        protected void LoadXmlElements(XmlElement element)
+        {
+            foreach (XmlNode n in element.ChildNodes)
+            {
+                XmlElement e = n as XmlElement;
+                if (e == null) continue;
+                if (e.LocalName == WSAddressing.Elements.Address && e.NamespaceURI == WSAddressing.NamespaceIdentifier)
+                {
+                    address = new Address(new Uri(e.InnerText.Trim(), UriKind.RelativeOrAbsolute));
+                    address.LoadXml(e);
+                }
+                else anyElements.Add(e);
+            }
+            if (address == null) throw new AddressingFormatException("The endpoint reference has no Address element.");
+        }
+
+        public override bool Equals(object obj)
+        {
+            EndpointReference o = obj as EndpointReference;
+            if (o == null || o.GetType() != GetType()) return false;
+            return Equals(address == null ? null : address.Value, o.address == null ? null : o.address.Value)
+                && anyElements.Equals(o.anyElements) && anyAttributes.Equals(o.anyAttributes);
+        }
+
+        public override int GetHashCode() { return address == null || address.Value == null ? 0 : address.Value.GetHashCode(); }
+
+        /// <summary>Orders references by their address, then by their other children.</summary>
+        public int CompareTo(object obj)
+        {
+            EndpointReference o = obj as EndpointReference;
+            if (o == null) return 1;
+            string a = address == null ? "" : address.Value.ToString(), b = o.address == null ? "" : o.address.Value.ToString();
+            int c = string.CompareOrdinal(a, b);
+            return c != 0 ? c : string.CompareOrdinal(Children(), o.Children());
+        }
+
+        private string Children()
+        {
+            System.Text.StringBuilder s = new System.Text.StringBuilder();
+            foreach (XmlElement e in anyElements) s.Append(e.OuterXml);
+            return s.ToString();
+        }
+    }
+
+    public partial class From
+    {
+        public From() { }
+        public From(Uri address) : base(address) { }
+    }
+
     public partial class PortType
     {
         public PortType(string name, string ns) : base(new QualifiedName(name, ns)) { }

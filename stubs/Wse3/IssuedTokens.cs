@@ -15,11 +15,6 @@ namespace Microsoft.Web.Services3.Design
     public class AppliesTo { }
 }
 
-namespace Microsoft.Web.Services3.Addressing
-{
-    public class EndpointReference { }
-}
-
 namespace Microsoft.Web.Services3.Security
 {
     public class LifeTime

@@ -1,5 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Messaging): the contract of a formatter that writes and reads SoapEnvelopes on
-// streams; the transport contract and MTOM modes the messaging configuration names; the actor and service attributes of a SOAP service class.
+// streams; the channel and transport contracts and MTOM modes the messaging configuration names; the actor and service attributes of a SOAP service class.
 using System.IO;
 using System.Web.Services.Protocols;
 
@@ -10,6 +10,18 @@ namespace Microsoft.Web.Services3.Messaging
         bool MatchContentType(string contentType);
         void Serialize(SoapEnvelope envelope, Stream stream);
         SoapEnvelope Deserialize(Stream stream);
+    }
+
+    /// <summary>A channel messages are sent or received on; it says when it has been closed.</summary>
+    public abstract class SoapChannel
+    {
+        public abstract bool IsClosed { get; }
+    }
+
+    /// <summary>A channel that sends to a remote endpoint.</summary>
+    public interface ISoapOutputChannel : ISoapChannel
+    {
+        Addressing.EndpointReference RemoteEndpoint { get; }
     }
 
     /// <summary>A transport for a URI scheme.</summary>

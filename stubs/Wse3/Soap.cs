@@ -124,7 +124,8 @@ namespace Microsoft.Web.Services3.Addressing
         public static class Elements
         {
             public const string PrefixWsa = "wsa", MessageID = "MessageID", RelatesTo = "RelatesTo", ReferenceProperties = "ReferenceProperties",
-                ReferenceParameters = "ReferenceParameters", PortType = "PortType", RelationshipType = "RelationshipType", Action = "Action", To = "To";
+                ReferenceParameters = "ReferenceParameters", PortType = "PortType", RelationshipType = "RelationshipType", Action = "Action", To = "To",
+                Address = "Address", EndpointReference = "EndpointReference";
         }
         public static class AttributeValues
         {

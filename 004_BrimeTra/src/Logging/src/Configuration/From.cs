@@ -6,7 +6,7 @@ namespace Microsoft.Web.Services3.Addressing
 	/// <summary>
 	/// Represents the 'wsa:From' SOAP header.
 	/// </summary>
-	public class From : EndpointReference
+	public partial class From : EndpointReference
 	{
 		private bool mustUnderstand = false;
 		private XmlElement targetElement;
@@ -106,7 +106,7 @@ namespace Microsoft.Web.Services3.Addressing
 			{
 				string exceptionMessage = ResourceStrings.GetString(862037440);
 				object[] messageArgs = { ResourceStrings.GetString(862038005), element.LocalName, element.NamespaceURI };
-				throw new ArgumentException(MessageFormatter.bkv(exceptionMessage, messageArgs));
+				throw new ArgumentException(MessageFormatter.Format(exceptionMessage, messageArgs));
 			}
 
 			this.Clear();
