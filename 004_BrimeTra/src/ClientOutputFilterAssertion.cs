@@ -15,7 +15,7 @@ internal sealed class ClientOutputFilterAssertion : PolicyAssertion
 
 	public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
 	{
-		return new j();
+		return new PlainOutputFilter();
 	}
 
 	public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)
