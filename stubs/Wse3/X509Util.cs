@@ -1,6 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Security.X509.X509Util): certificate checks on System.Security.Cryptography.X509Certificates.
 using System.Security.Cryptography.X509Certificates;
-using Microsoft.Web.Services3.Security.Tokens;
 
 namespace Microsoft.Web.Services3.Security.X509
 {
@@ -15,29 +14,6 @@ namespace Microsoft.Web.Services3.Security.X509
                 if (ku != null) return (ku.KeyUsages & X509KeyUsageFlags.DigitalSignature) != 0;
             }
             return true;
-        }
-    
-        /// <summary>The certificates of a store whose key identifier (as X509SecurityToken computes it) is the one given.</summary>
-        public static X509Certificate2Collection FindCertificateByKeyIdentifier(byte[] keyIdentifier, StoreLocation location, string storeName)
-        {
-            KeyIdentifier id = new KeyIdentifier(keyIdentifier);
-            X509Certificate2Collection found = new X509Certificate2Collection();
-            foreach (X509Certificate2 c in Open(location, storeName))
-                if (id.Equals(new X509SecurityToken(c).KeyIdentifier)) found.Add(c);
-            return found;
-        }
-
-        public static X509Certificate2Collection FindCertificateBySubjectName(string subjectName, StoreLocation location, string storeName)
-        {
-            return Open(location, storeName).Find(X509FindType.FindBySubjectName, subjectName, false);
-        }
-
-        private static X509Certificate2Collection Open(StoreLocation location, string storeName)
-        {
-            X509Store store = new X509Store(storeName, location);
-            store.Open(OpenFlags.ReadOnly);
-            try { return store.Certificates; }
-            finally { store.Close(); }
         }
     }
 }
