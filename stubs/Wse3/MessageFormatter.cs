@@ -5,6 +5,7 @@ using System.Globalization;
 internal static class MessageFormatter
 {
     public const string IncompleteConfigurationElement = "The <{0}> element lacks its '{1}' attribute.";
+    public const string EncodingElementRequired = "The {0} element has no value.";
     public static string Format(string text, params object[] args) { return args == null || args.Length == 0 ? text : string.Format(CultureInfo.CurrentCulture, text, args); }
     public static string GetString(string text, params object[] args) { return Format(text, args); }
     public static string GetMessage(string text, params object[] args) { return Format(text, args); }

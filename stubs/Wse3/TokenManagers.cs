@@ -14,5 +14,6 @@ namespace Microsoft.Web.Services3.Security
     internal static class WSSecurity
     {
         public const string ns_prefix = "wsse";
+        public const string s_WSSecurityUtilityNamespace = SoapSecurityNames.WsuNamespaceProposed;
     }
 }
