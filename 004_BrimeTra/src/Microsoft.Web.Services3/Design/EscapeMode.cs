@@ -26,4 +26,9 @@ internal abstract partial class EscapingTextWriter
     {
         fixed (char* p = text) EscapeChars(p, p + text.Length, AttributeMode.None);
     }
+
+    public unsafe void WriteEscaped(string text, AttributeMode mode)
+    {
+        fixed (char* p = text) EscapeChars(p, p + text.Length, mode);
+    }
 }

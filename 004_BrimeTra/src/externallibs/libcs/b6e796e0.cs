@@ -12,7 +12,7 @@ internal sealed class AttributeBuffer {
         AddEntry(attribute.Prefix, attribute.LocalName, attribute.NamespaceURI, attribute.Value);
     }
     public void AddEntry(string prefix, string localName, string namespaceUri, string value) {
-        AttributeEntry entry = pool.Take();
+        AttributeEntry entry = pool.Pop();
         if (entry == null) {
             entry = new AttributeEntry();
         }
@@ -30,7 +30,7 @@ internal sealed class AttributeBuffer {
             AttributeEntry entry = entries[index];
             entries[index] = null;
             entry.Clear();
-            pool.Release(entry);
+            pool.TryPush(entry);
         }
         count = 0;
     }
