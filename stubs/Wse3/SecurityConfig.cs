@@ -50,7 +50,24 @@ namespace Microsoft.Web.Services3.Security.Configuration
         /// <summary>An algorithm is allowed when the list is empty or names it.</summary>
         internal bool IsAllowed(string algorithm) { return Count == 0 || Contains(algorithm); }
     }
-    public class KeyInfoConfiguration : ConfigurationElement { }
+    /// <summary>A &lt;keyInfo&gt; element: the references to a token that its child elements hold.</summary>
+    public class KeyInfoConfiguration : ConfigurationElement
+    {
+        private System.Security.Cryptography.Xml.KeyInfo tokenKeyInfo;
+        public System.Security.Cryptography.Xml.KeyInfo TokenKeyInfo { get { return tokenKeyInfo; } }
+        protected override void DeserializeElement(XmlReader reader, bool serializeCollectionKey)
+        {
+            XmlElement element = (XmlElement)new XmlDocument().ReadNode(reader);
+            tokenKeyInfo = new System.Security.Cryptography.Xml.KeyInfo();
+            foreach (XmlNode n in element.ChildNodes)
+            {
+                XmlElement e = n as XmlElement;
+                if (e == null) continue;
+                if (e.LocalName == "SecurityTokenReference") tokenKeyInfo.AddClause(new SecurityTokenReference(e));
+                else tokenKeyInfo.AddClause(new System.Security.Cryptography.Xml.KeyInfoNode(e));
+            }
+        }
+    }
 }
 
 namespace Microsoft.Web.Services3.Security.Configuration

@@ -1,5 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Security, .Tokens, .Xml): the WS-Trust pieces the files use: request and
-// response messages (named by type only), the issued token cache, and the base of elements open to any attribute.
+// response messages and the token service (named by type only), the issued token cache, and the base of elements open to any attribute.
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -9,6 +9,7 @@ namespace Microsoft.Web.Services3.Security
 {
     public class RequestSecurityToken { }
     public class RequestSecurityTokenResponse { }
+    public class SecurityContextTokenService { }
 
     /// <summary>Names of the element and type attribute a binary secret is written with.</summary>
     internal static class BinarySecurityToken
