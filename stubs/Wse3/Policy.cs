@@ -34,6 +34,14 @@ namespace Microsoft.Web.Services3.Design
         public abstract SoapFilter CreateClientOutputFilter(FilterCreationContext context);
         public abstract SoapFilter CreateServiceInputFilter(FilterCreationContext context);
         public abstract SoapFilter CreateServiceOutputFilter(FilterCreationContext context);
+
+        /// <summary>Reads the named attribute of the reader's element into value when it is there (enumerations by name).</summary>
+        public static void ReadAttribute<T>(System.Xml.XmlReader reader, string name, ref T value)
+        {
+            string text = reader.GetAttribute(name);
+            if (text == null) return;
+            value = typeof(T).IsEnum ? (T)System.Enum.Parse(typeof(T), text) : (T)System.Convert.ChangeType(text, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 
     public abstract class SecurityPolicyAssertion : PolicyAssertion

@@ -1,5 +1,7 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Design): token providers that find X.509 certificates in the stores.
 using System;
+using System.Collections.Generic;
+using System.Xml;
 using System.Security.Cryptography.X509Certificates;
 using Microsoft.Web.Services3.Security.Tokens;
 
@@ -8,6 +10,11 @@ namespace Microsoft.Web.Services3.Design
     public abstract class TokenProvider<T> where T : SecurityToken
     {
         public abstract T GetToken();
+
+        /// <summary>The element names a policy file gives this provider, and their types: none unless it reads itself from XML.</summary>
+        public virtual IEnumerable<KeyValuePair<string, Type>> GetExtensions() { return new KeyValuePair<string, Type>[0]; }
+        public virtual void WriteXml(XmlWriter writer) { throw new NotSupportedException(GetType().Name + " has no policy XML form."); }
+        public virtual void ReadXml(XmlReader reader, IDictionary<string, Type> extensions) { throw new NotSupportedException(GetType().Name + " has no policy XML form."); }
     }
 
     public class X509TokenProvider : TokenProvider<X509SecurityToken>
