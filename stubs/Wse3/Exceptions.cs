@@ -21,6 +21,12 @@ namespace Microsoft.Web.Services3.Security
         public SecurityFormatException(string message) : base(message, SecurityFault.InvalidSecurityCode) { }
         public SecurityFormatException(string message, Exception innerException) : base(message, SecurityFault.InvalidSecurityCode, innerException) { }
     }
+
+    public partial class SecurityFault
+    {
+        public SecurityFault(string message, XmlQualifiedName code) : base(message, code) { }
+        public SecurityFault(string message, XmlQualifiedName code, Exception innerException) : base(message, code, innerException) { }
+    }
 }
 
 namespace Microsoft.Web.Services3

@@ -17,6 +17,12 @@ namespace Microsoft.Web.Services3
         public const string InvalidArgumentIndex = "The index is out of range.", InvalidArgumentSizeInBytes = "The size in bytes is not valid.";
         public const string LongLength = "The value is too long.", TokenRequired = "A token is required.";
         public const string EncryptedKeyIDRequired = "The encrypted key needs an Id.", EncryptedKeyReferenceRequired = "The encrypted key needs a key reference.";
+        public const string InvalidSecurityToken = "The security token is not valid.", InvalidArgumentKeyData = "The key data is missing.";
+        public const string FailInvalidArgumentTokenCurrent = "The security token {0} is not current.", FailInvalidKey = "There is no key to encrypt.";
+        public const string FailKeyInfo2 = "The key could not be decrypted: the account {0} may lack access to the private key of the certificate {1} ({2}).";
+        public const string FailInvalidMessage = "The message is not valid.", FailFindToken = "The security token could not be found.";
+        public const string NoTokenSecurityKeyInfo = "No security token matches the key info {0}.";
+        public const string FailEncryptKeyTransform1 = "The key encryption algorithm is not supported.", FailEncryptKeyTransform2 = "The key is for {0}, the message uses {1}.";
     }
 }
 

@@ -57,15 +57,7 @@ namespace Microsoft.Web.Services3.Security.Configuration
         public System.Security.Cryptography.Xml.KeyInfo TokenKeyInfo { get { return tokenKeyInfo; } }
         protected override void DeserializeElement(XmlReader reader, bool serializeCollectionKey)
         {
-            XmlElement element = (XmlElement)new XmlDocument().ReadNode(reader);
-            tokenKeyInfo = new System.Security.Cryptography.Xml.KeyInfo();
-            foreach (XmlNode n in element.ChildNodes)
-            {
-                XmlElement e = n as XmlElement;
-                if (e == null) continue;
-                if (e.LocalName == "SecurityTokenReference") tokenKeyInfo.AddClause(new SecurityTokenReference(e));
-                else tokenKeyInfo.AddClause(new System.Security.Cryptography.Xml.KeyInfoNode(e));
-            }
+            tokenKeyInfo = KeyInfoHelper.LoadXmlKeyInfo((XmlElement)new XmlDocument().ReadNode(reader));
         }
     }
 }

@@ -12,6 +12,10 @@ namespace Microsoft.Web.Services3.Security.Tokens
         public string Id { get { return id; } set { id = value; } }
         public abstract string TokenType { get; }
         public virtual KeyIdentifier KeyIdentifier { get { return null; } }
+        /// <summary>Whether the token is in its time of validity; a token without one always is.</summary>
+        public virtual bool IsCurrent { get { return true; } }
+        /// <summary>The key the token holds; null for a token without one.</summary>
+        public virtual Microsoft.Web.Services3.Security.Cryptography.KeyAlgorithm Key { get { return null; } }
         /// <summary>A reference to the token by its Id, for a token in the same message.</summary>
         public virtual SecurityTokenReference AttachedReference { get { return new SecurityTokenReference(this, SecurityTokenReference.SerializationOptions.Reference); } }
         /// <summary>A reference to the token by its key identifier, for a token outside the message.</summary>
@@ -43,6 +47,13 @@ namespace Microsoft.Web.Services3.Security.Tokens
 
         public X509Certificate2 Certificate { get { return certificate; } }
         public override string TokenType { get { return X509v3; } }
+        public override bool IsCurrent { get { DateTime now = DateTime.Now; return certificate.NotBefore <= now && now <= certificate.NotAfter; } }
+        /// <summary>The certificate's private key; null when it has none.</summary>
+        public override Microsoft.Web.Services3.Security.Cryptography.KeyAlgorithm Key
+        {
+            get { System.Security.Cryptography.RSA k = WsSecurity.PrivateKey(certificate); return k == null ? null : new Microsoft.Web.Services3.Security.Cryptography.RSAKeyAlgorithm(k); }
+        }
+        public Microsoft.Web.Services3.Security.Cryptography.KeyAlgorithm PublicKey { get { return new Microsoft.Web.Services3.Security.Cryptography.RSAKeyAlgorithm(certificate.GetRSAPublicKey()); } }
 
         public override KeyIdentifier KeyIdentifier
         {

@@ -48,3 +48,44 @@ namespace Microsoft.Web.Services3.Xml
         }
     }
 }
+
+namespace Microsoft.Web.Services3.Security
+{
+    /// <summary>An xenc:ReferenceList: the xenc:DataReference and xenc:KeyReference elements it holds.</summary>
+    public class ReferenceList : System.Collections.CollectionBase
+    {
+        public ReferenceList() { }
+        public ReferenceList(XmlElement element)
+        {
+            foreach (XmlNode n in element.ChildNodes) if (n is XmlElement) List.Add(n);
+        }
+        public XmlElement GetXml(XmlDocument document)
+        {
+            XmlElement e = document.CreateElement(SoapSecurityNames.EncryptionNamespace, SoapSecurityNames.ReferencedListNode, SoapSecurityNames.EncryptionNamespaceUri);
+            foreach (XmlElement r in List) e.AppendChild(document.ImportNode(r, true));
+            return e;
+        }
+    }
+
+    /// <summary>Writes a ds:KeyInfo and reads one, its wsse:SecurityTokenReference children as token references.</summary>
+    internal static class KeyInfoHelper
+    {
+        public static XmlElement GetXmlKeyInfo(XmlDocument document, System.Security.Cryptography.Xml.KeyInfo keyInfo)
+        {
+            return (XmlElement)document.ImportNode(keyInfo.GetXml(), true);
+        }
+
+        public static System.Security.Cryptography.Xml.KeyInfo LoadXmlKeyInfo(XmlElement element)
+        {
+            System.Security.Cryptography.Xml.KeyInfo keyInfo = new System.Security.Cryptography.Xml.KeyInfo();
+            foreach (XmlNode n in element.ChildNodes)
+            {
+                XmlElement e = n as XmlElement;
+                if (e == null) continue;
+                if (e.LocalName == "SecurityTokenReference") keyInfo.AddClause(new SecurityTokenReference(e));
+                else keyInfo.AddClause(new System.Security.Cryptography.Xml.KeyInfoNode(e));
+            }
+            return keyInfo;
+        }
+    }
+}

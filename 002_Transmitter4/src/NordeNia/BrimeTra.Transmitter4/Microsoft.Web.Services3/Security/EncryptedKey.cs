@@ -452,7 +452,7 @@ namespace Microsoft.Web.Services3.Security
             KeyExchangeFormatter formatter = this.KeyAlgorithm.KeyExchangeFormatter;
 
             if (this.method == null || this.method.Algorithm == null || this.method.Algorithm.Length == 0 ||
-                !WebServicesConfiguration.SecurityConfiguration.GetKeyAlgorithmSettings().GetKeyAlgorithmFactory().IsSupportedKeyAlgorithm(this.method.Algorithm))
+                !WebServicesConfiguration.SecurityConfiguration.GetCryptographyConfiguration().GetKeyAlgorithms().IsAllowed(this.method.Algorithm))
             {
                 throw new SecurityFault(Resource.GetString(Resources.FailEncryptKeyTransform1), SecurityFault.UnsupportedAlgorithmCode);
             }

@@ -14,7 +14,7 @@ namespace Microsoft.Web.Services3.Security
     /// Represents the EncryptionMethod element
     /// </para>
     /// </summary>
-    public sealed class EncryptionMethod : IXmlElement
+    public sealed partial class EncryptionMethod : IXmlElement
     {
         private string algorithm;
         private string innerParameters;

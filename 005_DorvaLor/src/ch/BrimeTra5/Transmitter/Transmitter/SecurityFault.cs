@@ -3,7 +3,7 @@ using System.Xml;
 
 namespace Microsoft.Web.Services3.Security {
     [Serializable]
-    public class SecurityFault : WseSoapHeaderException {
+    public partial class SecurityFault : WseSoapHeaderException {
         public static readonly XmlQualifiedName FailedAuthenticationCode    = new XmlQualifiedName(StringDecryptor.GetString(-1958915841), StringDecryptor.GetString(-1958888609));
         public static readonly XmlQualifiedName FailedCheckCode             = new XmlQualifiedName(StringDecryptor.GetString(-1958915880), StringDecryptor.GetString(-1958888609));
         public static readonly XmlQualifiedName InvalidSecurityCode         = new XmlQualifiedName(StringDecryptor.GetString(-1958915926), StringDecryptor.GetString(-1958888609));
