@@ -7,7 +7,7 @@ namespace Microsoft.Web.Services3.Security
 	using Microsoft.Web.Services3;
 
 	/// <summary>Represents binary secrets such as keys and nonces.</summary>
-	public class BinarySecret : OpenAttributeElement
+	public partial class BinarySecret : OpenAttributeElement
 	{
 		string secretType;
 		byte[] secretValue;

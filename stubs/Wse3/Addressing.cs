@@ -39,6 +39,11 @@ namespace Microsoft.Web.Services3.Xml
         {
             foreach (XmlAttribute a in anyAttributes) element.Attributes.Append((XmlAttribute)document.ImportNode(a, true));
         }
+        /// <summary>Keeps the element's attributes, namespace declarations aside.</summary>
+        protected void LoadXmlAttributes(XmlElement element)
+        {
+            foreach (XmlAttribute a in element.Attributes) if (a.Prefix != "xmlns" && a.Name != "xmlns") anyAttributes.Add(a);
+        }
         protected virtual void GetXmlElements(XmlDocument document, XmlElement element)
         {
             foreach (XmlElement e in anyElements) element.AppendChild(document.ImportNode(e, true));

@@ -1,5 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Security, .Tokens, .Xml): the WS-Trust pieces the files use: request and
-// response messages and the token service (named by type only), the issued token cache, and the base of elements open to any attribute.
+// response messages and the token service (named by type only), entropy and its format errors, the issued token cache, and the base of elements open to any attribute.
 using System;
 using System.Collections.Generic;
 using System.Xml;
@@ -10,6 +10,23 @@ namespace Microsoft.Web.Services3.Security
     public class RequestSecurityToken { }
     public class RequestSecurityTokenResponse { }
     public class SecurityContextTokenService { }
+
+    /// <summary>A WS-Trust element that is not well formed.</summary>
+    public class TrustFormatException : SecurityFormatException
+    {
+        public TrustFormatException(string message) : base(message) { }
+    }
+
+    /// <summary>Random bytes for keys and entropy.</summary>
+    internal static class SecretGenerator
+    {
+        public static byte[] CreateRandomValue(int sizeInBytes)
+        {
+            byte[] value = new byte[sizeInBytes];
+            using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create()) rng.GetBytes(value);
+            return value;
+        }
+    }
 
     /// <summary>Names of the element and type attribute a binary secret is written with.</summary>
     internal static class BinarySecurityToken
