@@ -55,6 +55,15 @@ namespace Microsoft.Web.Services3.Security.Tokens
     /// <summary>Key-wrapping and session-key choices by token type.</summary>
     public class SecurityTokenManager
     {
+        private static readonly Dictionary<string, SecurityToken> cache = new Dictionary<string, SecurityToken>();
+
+        /// <summary>Keeps the token so that later references to its Id resolve to it.</summary>
+        public static void Cache(SecurityToken token)
+        {
+            if (token == null) throw new ArgumentNullException("token");
+            lock (cache) cache[token.Id] = token;
+        }
+
         public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo) { return GetTokenFromKeyInfo(keyInfo, null); }
 
         /// <summary>The token a KeyInfo points at: one of the message's tokens by reference, or an X.509 certificate of the stores by key identifier.</summary>
@@ -68,6 +77,8 @@ namespace Microsoft.Web.Services3.Security.Tokens
                 if (str.Token != null) return str.Token;
                 if (str.Reference != null && context != null)
                     foreach (SecurityToken t in context.Security.Tokens) if (t.Id == str.Reference) return t;
+                if (str.Reference != null)
+                    lock (cache) { SecurityToken t; if (cache.TryGetValue(str.Reference, out t)) return t; }
                 if (str.KeyIdentifier != null)
                 {
                     X509SecurityToken t = FindCertificate(str.KeyIdentifier);
@@ -156,5 +167,49 @@ namespace Microsoft.Web.Services3.Security
             return o != null && Convert.ToBase64String(o.identifier) == Convert.ToBase64String(identifier);
         }
         public override int GetHashCode() { return Convert.ToBase64String(identifier).GetHashCode(); }
+    }
+}
+
+namespace Microsoft.Web.Services3.Security.Tokens
+{
+    /// <summary>The session key an xenc:EncryptedKey element carries, wrapped for an X.509 certificate.</summary>
+    public class EncryptedKeyToken : SecurityToken
+    {
+        public const string EncryptedKeyTokenType = "http://docs.oasis-open.org/wss/oasis-wss-soap-message-security-1.1#EncryptedKey";
+        private readonly System.Security.Cryptography.Xml.EncryptedKey encryptedKey = new System.Security.Cryptography.Xml.EncryptedKey();
+        private byte[] keyBytes;
+
+        public EncryptedKeyToken(System.Xml.XmlElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            encryptedKey.LoadXml(element);
+            if (element.HasAttribute("Id")) Id = element.GetAttribute("Id");
+        }
+
+        public override string TokenType { get { return EncryptedKeyTokenType; } }
+        public System.Security.Cryptography.Xml.EncryptedKey EncryptedKey { get { return encryptedKey; } }
+        /// <summary>The unwrapped session key, once the token is verified.</summary>
+        public byte[] KeyBytes { get { return keyBytes; } internal set { keyBytes = value; } }
+    }
+
+    public class EncryptedKeyTokenManager
+    {
+        /// <summary>Unwraps the session key with the private key of the certificate the EncryptedKey names; fails when there is none.</summary>
+        public void VerifyToken(SecurityToken token)
+        {
+            EncryptedKeyToken ek = token as EncryptedKeyToken;
+            if (ek == null) throw new ArgumentException("Not an EncryptedKeyToken.", "token");
+            byte[] ski = null;
+            foreach (object clause in ek.EncryptedKey.KeyInfo)
+            {
+                System.Security.Cryptography.Xml.KeyInfoNode node = clause as System.Security.Cryptography.Xml.KeyInfoNode;
+                System.Xml.XmlNode kid = node == null ? null : node.Value.SelectSingleNode(".//*[local-name()='KeyIdentifier']");
+                if (kid != null) ski = Convert.FromBase64String(kid.InnerText.Trim());
+            }
+            X509SecurityToken owner = ski == null ? null : WsSecurity.FindPrivate(ski, null);
+            if (owner == null) throw new System.Security.Cryptography.CryptographicException("No certificate with a private key for the encrypted key.");
+            ek.KeyBytes = System.Security.Cryptography.Xml.EncryptedXml.DecryptKey(ek.EncryptedKey.CipherData.CipherValue, WsSecurity.PrivateKey(owner.Certificate),
+                ek.EncryptedKey.EncryptionMethod.KeyAlgorithm == System.Security.Cryptography.Xml.EncryptedXml.XmlEncRSAOAEPUrl);
+        }
     }
 }

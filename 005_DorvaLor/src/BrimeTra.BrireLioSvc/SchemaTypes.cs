@@ -251,6 +251,7 @@ namespace BrimeTra.BrireLioSvc {
     public partial class DomainIdentificationType {
         private RequestIdentificationBaseType itemField;
         private ItemChoiceType11 itemElementNameField;
+        private bool itemElementNameFieldSet;
         
         [System.Xml.Serialization.XmlElementAttribute("StatisticIdentification", typeof(RequestIdentificationBaseType))]
         [System.Xml.Serialization.XmlElementAttribute("AHV-AVS-Identification", typeof(AHVAVSIdentificationType))]
@@ -277,10 +278,17 @@ namespace BrimeTra.BrireLioSvc {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public ItemChoiceType11 ItemElementName {
             get {
+                if (this.itemElementNameFieldSet || this.itemField == null)
+                    return this.itemElementNameField;
+                // callers that give only the item (Transmitter4): its type names the element
+                foreach (System.Xml.Serialization.XmlElementAttribute a in typeof(DomainIdentificationType).GetProperty("Item").GetCustomAttributes(typeof(System.Xml.Serialization.XmlElementAttribute), false))
+                    if (a.Type == this.itemField.GetType())
+                        return (ItemChoiceType11)System.Enum.Parse(typeof(ItemChoiceType11), a.ElementName.Replace("-", ""));
                 return this.itemElementNameField;
             }
             set {
                 this.itemElementNameField = value;
+                this.itemElementNameFieldSet = true;
             }
         }
     }
@@ -395,8 +403,13 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class ItemChoiceType16 {
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer", IncludeInSchema=false)]
+    public enum ItemChoiceType16 {
+        CompletionReleaseIsMissing,
+        Error,
+        NotSupported,
+        Processing,
+        Success,
     }
 
     [System.SerializableAttribute()]
@@ -441,6 +454,16 @@ namespace BrimeTra.BrireLioSvc {
     public enum ItemChoiceType4 {
         MarketValueAtEndOfPeriod,
         MarketValueFormula,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:CompletionReleaseIsMissing")]
+        CompletionReleaseIsMissing,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Error")]
+        Error,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:NotSupported")]
+        NotSupported,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Processing")]
+        Processing,
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Success")]
+        Success,
     }
 
     [System.SerializableAttribute()]
@@ -526,13 +549,11 @@ namespace BrimeTra.BrireLioSvc {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public enum Location2Type {
-
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public enum Location3Type {
-
     }
 
     [System.SerializableAttribute()]
