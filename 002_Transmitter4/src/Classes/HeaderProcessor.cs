@@ -1,5 +1,7 @@
-/// <summary>What PreDeserializeExtension hands a server message to before it is deserialized; its creator supplies the processing.</summary>
+using System.Web.Services.Protocols;
+
+// Looks at a service request before it is deserialized (handed to PreDeserializeExtension).
 internal abstract class HeaderProcessor
 {
-    internal abstract void alr(System.Web.Services.Protocols.SoapServerMessage message);
+    internal abstract void alr(SoapServerMessage message);
 }
