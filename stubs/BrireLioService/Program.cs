@@ -61,7 +61,7 @@ namespace BrimeTra.BrireLioService
     internal sealed class Service
     {
         private readonly string institution;
-        private readonly Pipeline signing, encrypting;
+        private readonly Pipeline signing, encrypting, plain = new Pipeline(null, null);
         private readonly Dictionary<XmlQualifiedName, Operation> operations = new Dictionary<XmlQualifiedName, Operation>();
         private readonly Dictionary<string, Job> jobs = new Dictionary<string, Job>();
 
@@ -82,13 +82,14 @@ namespace BrimeTra.BrireLioService
             }
         }
 
-        /// <summary>The service side of the transmitters' mutualCertificate10 policy: signed requests; responses signed, and
-        /// encrypted for the request's signer when the request was encrypted; faults signed, not encrypted.</summary>
+        /// <summary>The service side of the transmitters' mutualCertificate10 policy: signed requests; responses signed with a key
+        /// wrapped for the request's signer and with the receiver certificate, and encrypted when the request was; faults neither.</summary>
         private static Pipeline CreatePipeline(X509Certificate2 receiver, bool encrypt)
         {
             MutualCertificate10Assertion a = new MutualCertificate10Assertion { ServiceX509TokenProvider = new CertificateProvider(receiver) };
             a.MessageProtectionOrder = MessageProtectionOrder.SignBeforeEncrypt;
             a.Protection.Request.EncryptBody = a.Protection.Response.EncryptBody = encrypt;
+            a.Protection.Fault.SignatureOptions = SignatureOptions.IncludeNone;
             return new Pipeline(new[] { a.CreateServiceInputFilter(null) }, new[] { a.CreateServiceOutputFilter(null) });
         }
 
@@ -103,19 +104,21 @@ namespace BrimeTra.BrireLioService
                 request.Load(http.Request.InputStream);
                 request.Context.Addressing.Load(request);
                 if (request.Header != null && request.Header.SelectSingleNode("*/*[local-name()='EncryptedKey']") != null) pipeline = encrypting;
+                else if (request.Header == null || request.Header.SelectSingleNode("*[local-name()='Security']") == null) pipeline = plain;
                 pipeline.ProcessInputMessage(request);
                 XmlElement call = null;
                 foreach (XmlNode n in request.Body.ChildNodes) if (n is XmlElement) { call = (XmlElement)n; break; }
                 Operation op;
                 if (call == null || !operations.TryGetValue(new XmlQualifiedName(call.LocalName, call.NamespaceURI), out op))
                     throw new SoapException("No operation " + (call == null ? "in the body" : "{" + call.NamespaceURI + "}" + call.LocalName), SoapException.ClientFaultCode);
+                if (pipeline == plain && op.Name != "Ping") throw new SoapException("The request is not signed.", SoapException.ClientFaultCode);
                 Dictionary<string, object> input;
                 try { input = op.Read(call); }
                 catch (InvalidOperationException e) { throw new SoapException("The request cannot be read: " + Innermost(e).Message, SoapException.ClientFaultCode); }
                 lock (jobs) response = op.Write(Answer(op, input));
                 action = (string)request.Context.Addressing.Action;
                 action = string.IsNullOrEmpty(action) ? null : action + "Response";
-                Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : "");
+                Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : pipeline == plain ? " (unsigned)" : "");
             }
             catch (Exception e)
             {
@@ -129,6 +132,7 @@ namespace BrimeTra.BrireLioService
                 response.Context.OperationState = request.Context.OperationState;
                 if (action != null) response.Context.Addressing.Action = new Microsoft.Web.Services3.Addressing.Action(action);
                 response.Context.Addressing.SetMessageID(new MessageID());
+                response.Context.Addressing.To = WSAddressing.AnonymousRole;
                 pipeline.ProcessOutputMessage(response);
                 data = Encoding.UTF8.GetBytes(response.OuterXml);
             }
@@ -151,7 +155,7 @@ namespace BrimeTra.BrireLioService
             SoapEnvelope f = new SoapEnvelope();
             f.LoadXml("<soap:Envelope xmlns:soap='" + SoapEnvelope.Soap11Namespace + "'><soap:Body><soap:Fault><faultcode/><faultstring/></soap:Fault></soap:Body></soap:Envelope>");
             f.SelectSingleNode("//faultcode").InnerText = "soap:" + (s != null ? s.Code.Name : "Client");
-            f.SelectSingleNode("//faultstring").InnerText = e.Message;
+            f.SelectSingleNode("//faultstring").InnerText = new string(e.Message.Where(XmlConvert.IsXmlChar).ToArray());
             return f;
         }
 

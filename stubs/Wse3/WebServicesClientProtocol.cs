@@ -4,8 +4,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Xml;
 using System.Web.Services.Protocols;
+using System.Xml;
 using Microsoft.Web.Services3.Addressing;
 using Microsoft.Web.Services3.Design;
 
@@ -16,6 +16,7 @@ namespace Microsoft.Web.Services3
         private Pipeline pipeline = new Pipeline(null, null);
         private SoapContext requestSoapContext = new SoapEnvelope().Context;
         private SoapContext responseSoapContext;
+        private WebRequest webRequest;
 
         public Pipeline Pipeline { get { return pipeline; } set { if (value == null) throw new ArgumentNullException("value"); pipeline = value; } }
         public SoapContext RequestSoapContext { get { return requestSoapContext; } }
@@ -27,74 +28,78 @@ namespace Microsoft.Web.Services3
             Pipeline = policy.CreateClientPipeline(new PipelineCreationContext(GetType()));
         }
 
-        private WebRequest currentRequest;
-
-        /// <summary>The proxy's own HttpWebRequest; the filters work on the message written to it and read from its response.</summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            currentRequest = base.GetWebRequest(uri);
-            return currentRequest;
+            return webRequest = base.GetWebRequest(uri);
         }
 
-        /// <summary>The proxy writes the request into a buffer; when it has flushed the whole envelope, the output filters run and the result goes to the request stream.</summary>
+        /// <summary>The serializer writes into a buffer; when it flushes the whole envelope, the output filters run over it and the result goes out.</summary>
         protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
         {
-            return XmlWriter.Create(new OutputBuffer(this, message), new XmlWriterSettings { Encoding = new UTF8Encoding(false) });
+            Encoding encoding = RequestEncoding ?? new UTF8Encoding(false);
+            return new XmlTextWriter(new StreamWriter(new OutputStream(this, message, encoding), encoding, Math.Max(bufferSize, 512)));
         }
 
-        private void Send(SoapClientMessage message, byte[] body)
+        /// <summary>Reads the response into a SoapEnvelope, runs the input filters over it, and hands the result to the deserializer.</summary>
+        protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
+        {
+            SoapEnvelope envelope = new SoapEnvelope();
+            envelope.Load(message.Stream);
+            envelope.Context.Addressing.Load(envelope);
+            envelope.Context.IsRequest = false;
+            envelope.Context.OperationState = requestSoapContext.OperationState;
+            envelope.Context.SessionState = requestSoapContext.SessionState;
+            responseSoapContext = envelope.Context;
+            try { pipeline.ProcessInputMessage(envelope); }
+            catch (Exception e) when (!(e is ResponseProcessingException))
+            {
+                throw new ResponseProcessingException("WSE910: An error happened during the processing of a response message, and you can find the error in the inner exception. You may also be able to find the response message in the Response property.", e, envelope);
+            }
+            MemoryStream m = new MemoryStream();
+            envelope.Save(m);
+            m.Position = 0;
+            XmlTextReader reader = new XmlTextReader(m);
+            reader.DtdProcessing = DtdProcessing.Prohibit;
+            reader.Normalization = true;
+            reader.XmlResolver = null;
+            return reader;
+        }
+
+        /// <summary>Runs the output filters over the serialized request, with the method's SOAP action as wsa:Action and the state set
+        /// on RequestSoapContext before the call, and writes it out.</summary>
+        private void Send(SoapClientMessage message, byte[] body, Encoding encoding)
         {
             SoapEnvelope request = new SoapEnvelope();
             request.Load(new MemoryStream(body));
             SoapContext context = request.Context;
-            if (!string.IsNullOrEmpty(message.Action)) context.Addressing.Action = new Addressing.Action(message.Action.Trim('"'));
+            context.MessageState = requestSoapContext.MessageState;
+            context.OperationState = requestSoapContext.OperationState;
+            context.SessionState = requestSoapContext.SessionState;
+            context.Addressing.Action = new Addressing.Action(message.Action ?? string.Empty);
             context.Addressing.To = new Uri(message.Url);
             context.Addressing.SetMessageID(new MessageID());
-            context.WebRequest = currentRequest;
+            context.WebRequest = webRequest;
             requestSoapContext = context;
             pipeline.ProcessOutputMessage(request);
-            using (XmlWriter w = XmlWriter.Create(message.Stream, new XmlWriterSettings { Encoding = new UTF8Encoding(false), CloseOutput = false })) request.Save(w);
-            message.Stream.Flush();
+            using (XmlWriter w = XmlWriter.Create(message.Stream, new XmlWriterSettings { Encoding = encoding, CloseOutput = false })) request.Save(w);
         }
 
-        /// <summary>The response passes the input filters before the proxy reads it.</summary>
-        protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
-        {
-            MemoryStream m = new MemoryStream();
-            message.Stream.CopyTo(m);
-            byte[] data = m.ToArray();
-            if (data.Length > 0 && (message.ContentType ?? string.Empty).IndexOf("xml", StringComparison.OrdinalIgnoreCase) >= 0)
-            {
-                SoapEnvelope envelope = new SoapEnvelope();
-                envelope.Load(new MemoryStream(data));
-                envelope.Context.Addressing.Load(envelope);
-                envelope.Context.IsRequest = false;
-                responseSoapContext = envelope.Context;
-                pipeline.ProcessInputMessage(envelope);
-                m = new MemoryStream();
-                envelope.Save(m);
-                data = m.ToArray();
-            }
-            return new XmlTextReader(new MemoryStream(data)) { DtdProcessing = DtdProcessing.Prohibit, Normalization = true, XmlResolver = null };
-        }
-
-        private sealed class OutputBuffer : MemoryStream
+        private sealed class OutputStream : MemoryStream
         {
             private readonly WebServicesClientProtocol owner;
             private readonly SoapClientMessage message;
+            private readonly Encoding encoding;
             private bool sent;
-            public OutputBuffer(WebServicesClientProtocol owner, SoapClientMessage message) { this.owner = owner; this.message = message; }
-            /// <summary>Sends once the proxy has flushed the whole envelope (the body's serializer flushes before it is closed).</summary>
+
+            public OutputStream(WebServicesClientProtocol owner, SoapClientMessage message, Encoding encoding) { this.owner = owner; this.message = message; this.encoding = encoding; }
+
             public override void Flush()
             {
-                if (sent || Length == 0 || !Complete()) return;
+                if (sent || Length == 0) return;
+                try { new XmlDocument().Load(new MemoryStream(GetBuffer(), 0, (int)Length)); }
+                catch (XmlException) { return; }
                 sent = true;
-                owner.Send(message, ToArray());
-            }
-            private bool Complete()
-            {
-                try { using (XmlReader r = XmlReader.Create(new MemoryStream(ToArray()))) while (r.Read()) { } return true; }
-                catch (XmlException) { return false; }
+                owner.Send(message, ToArray(), encoding);
             }
         }
     }
