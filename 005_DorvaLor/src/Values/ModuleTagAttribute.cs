@@ -1,7 +1,7 @@
 using System;
 
 [AttributeUsage(AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
-[MarkerAttribute2]
+[Marker]
 internal sealed class ModuleTagAttribute : Attribute
 {
 	public readonly int Code;

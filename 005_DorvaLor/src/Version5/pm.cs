@@ -19,7 +19,7 @@ internal sealed class TypeStringConverter : TypeConverter
 			throw new ArgumentOutOfRangeException(StringDecryptor.GetString(-1958883933), MessageFormatter.Format(StringDecryptor.GetString(-1958883924), new object[] { value.GetType().ToString() }));
 		}
 
-		return TypeResolver.ResolveType((string)value, true);
+		return Microsoft.Web.Services3.TransportTypeResolver.ResolveType((string)value, true);
 	}
 
 	public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destType)
