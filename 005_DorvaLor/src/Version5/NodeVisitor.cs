@@ -31,4 +31,12 @@ internal class NodeVisitor
         sentinel.previous.next = this;
         sentinel.previous = this;
     }
+
+    // Takes this node out of its list.
+    internal void Unlink()
+    {
+        previous.next = next;
+        next.previous = previous;
+        next = previous = this;
+    }
 }

@@ -10,7 +10,7 @@ internal sealed class ThreadTimeoutPolicy : CacheItem
 		_worker = worker;
 	}
 
-	internal override bool CheckTimeout(DateTime now)
+	internal override bool IsExpired(DateTime now)
 	{
 		if (now >= ExpirationTime())
 		{

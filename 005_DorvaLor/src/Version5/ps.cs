@@ -14,7 +14,7 @@ internal sealed class InMemoryWebRequest : WebRequest
 		this.uri = uri;
 	}
 
-	private static MemoryFilterStream s_singletonStream = new MemoryFilterStream();
+	private static NullStream s_singletonStream = new NullStream();
 
 	public override IAsyncResult BeginGetRequestStream(AsyncCallback callback, Object state) => new GetRequestStreamDelegate(this.GetRequestStream).BeginInvoke(callback, state);
 
