@@ -22,6 +22,7 @@ namespace Microsoft.Web.Services3
         /// <summary>The SOAP fault element for an exception.</summary>
         public abstract XmlElement GetFaultXml(XmlDocument document, Exception ex, string actor);
         protected abstract string GetEncodedStringFromBoolean(bool value);
+        public bool IsHeaderElement(XmlElement element) { return element != null && element.LocalName == "Header" && element.NamespaceURI == NamespaceURI; }
     }
 
     public sealed class Soap11 : Soap
@@ -80,6 +81,7 @@ namespace Microsoft.Web.Services3
     public static class SoapHelper
     {
         public static readonly Soap Soap11 = new Soap11();
+        public static readonly Soap12 Soap12 = new Soap12();
         public static Soap DefaultSoap { get { return Soap11; } }
         public const string MtomContentType = "application/xop+xml";
         public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }
@@ -94,6 +96,12 @@ namespace Microsoft.Web.Services3
         public static bool IsMustUnderstandAttribute(XmlAttribute attribute)
         {
             return attribute.LocalName == "mustUnderstand" && attribute.NamespaceURI == Soap11.NamespaceURI;
+        }
+        public static bool IsEnvelopeElement(XmlElement element) { return IsSoapElement(element, "Envelope"); }
+        public static bool IsBodyElement(XmlElement element) { return IsSoapElement(element, "Body"); }
+        private static bool IsSoapElement(XmlElement e, string name)
+        {
+            return e != null && e.LocalName == name && (e.NamespaceURI == Soap11.NamespaceURI || e.NamespaceURI == "http://www.w3.org/2003/05/soap-envelope");
         }
         public static void SetMustUnderstand(XmlDocument document, XmlElement element, bool value)
         {

@@ -1369,6 +1369,7 @@ namespace BrimeTra
                             {
                                 if (ex is TransmitterLicenseException)
                                 {
+                                    clientX509TokenProvider = null; // refused: checked again on the next call
                                     throw;
                                 }
                                 throw new TransmitterException(string.Format(CultureInfo.CurrentCulture,
@@ -1451,6 +1452,7 @@ namespace BrimeTra
                             {
                                 if (ex is TransmitterLicenseException)
                                 {
+                                    serviceX509TokenProvider = null; // refused: checked again on the next call
                                     throw;
                                 }
                                 throw new TransmitterException(string.Format(CultureInfo.CurrentCulture,
@@ -1505,7 +1507,7 @@ namespace BrimeTra
                 // if encryption is requested, keep the plain SOAP body
                 if (protection.Request.EncryptBody & isInputCaptured)
                 {
-                    policy.Assertions.Add(new DocumentPolicyAssertion(inputDoc));
+                    policy.Assertions.Add(new DocumentFilterAssertion(inputDoc));
                 }
 
                 policy.Assertions.Add(securityAssertion);
@@ -1856,7 +1858,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI }); // read in the namespace it was found in
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2112,7 +2114,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2292,7 +2294,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2511,7 +2513,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2818,7 +2820,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -3002,7 +3004,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))

@@ -1,6 +1,6 @@
 namespace BrimeTra
 {
-    // The body is TransmitterUtilities (005); ITransmitterUtilities3 is built with Transmitter3's file.
+    // The body is TransmitterUtilities (005).
     public partial class TransmitterUtilities : ITransmitterUtilities3
     {
     }
