@@ -29,6 +29,12 @@ namespace Microsoft.Web.Services3
         {
             return contentType.IndexOf("charset", StringComparison.OrdinalIgnoreCase) >= 0 ? contentType : contentType + "; charset=" + encoding.WebName;
         }
+
+        /// <summary>The encoding name a content type's charset parameter gives (unquoted); null when there is none.</summary>
+        public static string GetEncodingName(string charset)
+        {
+            return charset == null || charset.Trim().Length == 0 ? null : charset.Trim().Trim('"');
+        }
     }
 }
 

@@ -30,7 +30,7 @@ internal sealed class NamespaceStack
     }
     private NamespaceEntry CloneEntry(NamespaceEntry source)
     {
-        NamespaceEntry entry = entryPool.Rent();
+        NamespaceEntry entry = entryPool.Pop();
         if (entry == null)
         {
             entry = new NamespaceEntry();
@@ -44,7 +44,7 @@ internal sealed class NamespaceStack
     }
     private NamespaceEntry CreateEntry(string prefix, string uri, bool written)
     {
-        NamespaceEntry entry = entryPool.Rent();
+        NamespaceEntry entry = entryPool.Pop();
         if (entry == null)
         {
             entry = new NamespaceEntry();
@@ -67,7 +67,7 @@ internal sealed class NamespaceStack
                 break;
             }
             entry.Clear();
-            entryPool.Return(entry);
+            entryPool.TryPush(entry);
         }
     }
     private bool NeedsDeclaration(string prefix, string uri)
@@ -259,7 +259,7 @@ internal sealed class NamespaceStack
             if (entry != null)
             {
                 entry.Clear();
-                entryPool.Return(entry);
+                entryPool.TryPush(entry);
             }
         }
     }
@@ -696,7 +696,7 @@ internal sealed class IssuedTokenStore
         return cache;
     }
 }
-internal sealed class ThreadAbortTimeout : TimeoutBase
+internal sealed class ThreadAbortTimeout : CacheItem
 {
     private System.Threading.Thread thread;
     internal ThreadAbortTimeout(System.Threading.Thread thread, TimeSpan timeout) : base(timeout)
@@ -705,7 +705,7 @@ internal sealed class ThreadAbortTimeout : TimeoutBase
     }
     internal override bool IsExpired(DateTime now)
     {
-        if (now >= GetDeadline())
+        if (now >= ExpirationTime())
         {
             thread.Abort(new TimeoutException(MessageFormatter.GetString(StringDecryptor.ResolveString(1891795263))));
             return true;
@@ -796,7 +796,7 @@ internal sealed partial class FramedSoapFormatter : Microsoft.Web.Services3.Mess
 {
     bool Microsoft.Web.Services3.Messaging.ISoapFormatter.MatchContentType(string contentType)
     {
-        return ContentTypeMatcher.IsMatch(contentType);
+        return ContentTypeHelper.IsAlternateMediaType(contentType);
     }
     void Microsoft.Web.Services3.Messaging.ISoapFormatter.Serialize(SoapEnvelope envelope, System.IO.Stream stream)
     {
@@ -849,12 +849,12 @@ internal sealed partial class FramedSoapFormatter : Microsoft.Web.Services3.Mess
         }
     }
 }
-unsafe internal sealed class NativeBuffer : NativeBufferBase
+unsafe internal sealed class NativeBuffer : UnmanagedBuffer
 {
     private byte[] bytes;
     public unsafe NativeBuffer() : base(System.Runtime.InteropServices.Marshal.SizeOf(typeof(BufferDescriptor)) + System.Runtime.InteropServices.Marshal.SizeOf(typeof(BufferEntry)))
     {
-        BufferDescriptor* descriptor = (BufferDescriptor*)(void*)GetHandle();
+        BufferDescriptor* descriptor = (BufferDescriptor*)(void*)GetPointer();
         IntPtr entryPointer = (IntPtr)(void*)(descriptor + 1);
         descriptor->Version = (uint)0;
         descriptor->Count = (uint)1;
@@ -868,7 +868,7 @@ unsafe internal sealed class NativeBuffer : NativeBufferBase
     {
         if (bytes == null)
         {
-            BufferDescriptor* descriptor = (BufferDescriptor*)(void*)GetHandle();
+            BufferDescriptor* descriptor = (BufferDescriptor*)(void*)GetPointer();
             BufferEntry* entry = (BufferEntry*)(descriptor + 1);
             if (entry->Size > 0)
             {
