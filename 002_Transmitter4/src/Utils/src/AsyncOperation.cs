@@ -11,6 +11,6 @@ internal sealed class AsyncOperation<T> : TypedAsyncResult<T>
 			arguments[0] = StringDecryptor.ResolveString(1891795214);
 			throw new ArgumentException(MessageFormatter.Format(StringDecryptor.ResolveString(1891795234), arguments), StringDecryptor.ResolveString(1891767544));
 		}
-		return TypedAsyncResult<T>.EndResult(operation);
+		return TypedAsyncResult<T>.EndTyped(operation);
 	}
 }

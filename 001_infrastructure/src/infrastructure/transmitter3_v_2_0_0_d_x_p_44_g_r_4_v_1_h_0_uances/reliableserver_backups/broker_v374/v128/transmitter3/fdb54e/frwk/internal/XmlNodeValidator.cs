@@ -190,6 +190,6 @@ internal sealed class XmlNodeValidator
 
     protected static System.Boolean IsTypeAssignable(System.Type type, System.Type expectedType)
     {
-        return SecurityXmlHelper.ImplementsInterface(type, expectedType);
+        return SecurityXmlHelper.IsAssignableToAnyInterface(type, expectedType);
     }
 }
