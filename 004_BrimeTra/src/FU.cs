@@ -9,7 +9,7 @@ internal sealed class HiddenFileFilter : FileFilter
 
 	internal ComparisonOperator comparisonOperator;
 
-	internal override bool MatchesZipEntry(BrimeTra.Utils.Zip.ZipEntry e)
+	internal override bool MatchesEntry(BrimeTra.Utils.Zip.ZipEntry e)
 	{
 		FileAttributes fileAttributes= e.Attributes;
 		return this.MatchesAttributes(fileAttributes);
@@ -94,7 +94,7 @@ internal sealed class HiddenFileFilter : FileFilter
 	public override string ToString()
 	{
 		var stringBuilder= new StringBuilder(ResourceStrings.GetString(861997626));
-		stringBuilder.Append(EnumHelper.aou(this.comparisonOperator)).Append(' ').Append(this.FormatAttributeLetters());
+		stringBuilder.Append(EnumDescriptionHelper.GetDescription(this.comparisonOperator)).Append(' ').Append(this.FormatAttributeLetters());
 		return stringBuilder.ToString();
 	}
 
@@ -112,7 +112,7 @@ internal sealed class HiddenFileFilter : FileFilter
 		return flag;
 	}
 
-	internal override bool MatchesFile(string s)
+	internal override bool MatchesPath(string s)
 	{
 		FileAttributes fileAttributes= File.GetAttributes(s);
 		return this.MatchesAttributes(fileAttributes);

@@ -4,7 +4,7 @@ using System.Text;
 using BrimeTra.Utils;
 using BrimeTra.Utils.Zip;
 
-internal sealed class FileSizeCondition : FileFilterBase
+internal sealed class FileSizeCondition : FileFilter
 {
     internal ComparisonOperator Operator;
     internal long Threshold;
@@ -17,7 +17,7 @@ internal sealed class FileSizeCondition : FileFilterBase
         return str.ToString();
     }
 
-    internal override bool MatchesFileSize(string fileName)
+    internal override bool MatchesPath(string fileName)
     {
         FileInfo fInfo = new FileInfo(fileName);
         return this.MatchesSize(fInfo.Length);
@@ -53,7 +53,7 @@ internal sealed class FileSizeCondition : FileFilterBase
         return matched;
     }
 
-    internal override bool MatchesZipEntrySize(ZipEntry zipEntry)
+    internal override bool MatchesEntry(ZipEntry zipEntry)
     {
         return this.MatchesSize(zipEntry.UncompressedSize);
     }

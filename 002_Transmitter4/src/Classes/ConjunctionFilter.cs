@@ -3,18 +3,18 @@ using System;
 using System.Text;
 using BrimeTra.Utils.Zip;
 
-internal sealed class ConjunctionFilter : NodeFilter
+internal sealed class ConjunctionFilter : BrimeTra.Utils.FileFilter
 {
     internal BrimeTra.Utils.LogicalConjunction Conjunction;
-    internal NodeFilter Left;
-    private NodeFilter right;
+    internal BrimeTra.Utils.FileFilter Left;
+    private BrimeTra.Utils.FileFilter right;
 
-    internal NodeFilter GetRight()
+    internal BrimeTra.Utils.FileFilter GetRight()
     {
         return right;
     }
 
-    internal void SetRight(NodeFilter filter)
+    internal void SetRight(BrimeTra.Utils.FileFilter filter)
     {
         right = filter;
         if (filter == null)
@@ -29,16 +29,16 @@ internal sealed class ConjunctionFilter : NodeFilter
         }
     }
 
-    internal override bool nq(string value)
+    internal override bool MatchesPath(string value)
     {
-        bool result = Left.nq(value);
+        bool result = Left.MatchesPath(value);
         switch (Conjunction)
         {
             case BrimeTra.Utils.LogicalConjunction.AND:
                 {
                     if (result)
                     {
-                        result = GetRight().nq(value);
+                        result = GetRight().MatchesPath(value);
                     }
 
                     return result;
@@ -48,7 +48,7 @@ internal sealed class ConjunctionFilter : NodeFilter
                 {
                     if (!result)
                     {
-                        result = GetRight().nq(value);
+                        result = GetRight().MatchesPath(value);
                     }
 
                     return result;
@@ -56,7 +56,7 @@ internal sealed class ConjunctionFilter : NodeFilter
 
             case BrimeTra.Utils.LogicalConjunction.XOR:
                 {
-                    result ^= GetRight().nq(value);
+                    result ^= GetRight().MatchesPath(value);
                     return result;
                 }
         }
@@ -76,16 +76,16 @@ internal sealed class ConjunctionFilter : NodeFilter
         return builder.ToString();
     }
 
-    internal override bool nt(ZipEntry entry)
+    internal override bool MatchesEntry(ZipEntry entry)
     {
-        bool result = Left.nt(entry);
+        bool result = Left.MatchesEntry(entry);
         switch (Conjunction)
         {
             case BrimeTra.Utils.LogicalConjunction.AND:
                 {
                     if (result)
                     {
-                        result = GetRight().nt(entry);
+                        result = GetRight().MatchesEntry(entry);
                     }
 
                     break;
@@ -95,7 +95,7 @@ internal sealed class ConjunctionFilter : NodeFilter
                 {
                     if (!result)
                     {
-                        result = GetRight().nt(entry);
+                        result = GetRight().MatchesEntry(entry);
                     }
 
                     break;
@@ -103,7 +103,7 @@ internal sealed class ConjunctionFilter : NodeFilter
 
             case BrimeTra.Utils.LogicalConjunction.XOR:
                 {
-                    result ^= GetRight().nt(entry);
+                    result ^= GetRight().MatchesEntry(entry);
                     break;
                 }
         }
