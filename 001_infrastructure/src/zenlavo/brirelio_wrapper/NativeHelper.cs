@@ -17,7 +17,7 @@ internal sealed class NativeHelper
 
     internal static string GetErrorText(uint errorCode)
     {
-        return GetSystemMessage(NativeMethods.GetWin32ErrorCode(errorCode));
+        return GetSystemMessage(NativeMethods.GetErrorCode(errorCode));
     }
 
     internal static string FormatNamedError(string name, uint errorCode)
@@ -33,7 +33,7 @@ internal sealed class NativeHelper
     {
         StringBuilder stringBuilder = new StringBuilder(1024);
         uint num = 0u;
-        num = NativeMethods.FormatMessage(FormatMessageFlags.FromSystem, IntPtr.Zero, errorCode, 0u, stringBuilder, 1024u, IntPtr.Zero);
+        num = NativeMethods.FormatMessageW(FormatMessageFlags.FORMAT_MESSAGE_FROM_SYSTEM, IntPtr.Zero, errorCode, 0u, stringBuilder, 1024u, IntPtr.Zero);
         if (num == 0)
         {
             return LocalizedStrings.GetFormattedString(StringDecoder.GetString(1539983507), new object[] { errorCode.ToString(CultureInfo.InvariantCulture) });
@@ -41,10 +41,10 @@ internal sealed class NativeHelper
         return stringBuilder.ToString();
     }
 
-    internal static DateTime ConvertNativeFileTime(FileTime fileTime)
+    internal static DateTime ConvertNativeFileTime(FileTimeParts fileTime)
     {
-        long num = (long)fileTime.HighDateTime << 32;
-        num += fileTime.LowDateTime;
+        long num = (long)fileTime.dwHighDateTime << 32;
+        num += fileTime.dwLowDateTime;
         return DateTime.FromFileTime(num);
     }
 

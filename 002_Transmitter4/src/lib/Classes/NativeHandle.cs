@@ -15,8 +15,8 @@ internal sealed partial class NativeHandle : IDisposable
         string package = StringDecryptor.ResolveString(1891790146);
         int options = (int)flags;
         timeParts = new FileTimeParts();
-        timeParts.aoe = 0u;
-        timeParts.aof = 0;
+        timeParts.dwLowDateTime = 0u;
+        timeParts.dwHighDateTime = 0;
         handle = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeContext)));
         try
         {
