@@ -5,7 +5,7 @@ using System.Runtime.Remoting.Messaging;
 
 internal sealed class CustomWebRequest : WebRequest
 {
-	private static NullStream _nullStream = new NullStream();
+	private static EmptyReadStream _nullStream = new EmptyReadStream();
 
 	private Uri _requestUri;
 	private string _method;

@@ -24,7 +24,7 @@ internal abstract class BufferedContent {
         }
         System.IO.MemoryStream buffered = null;
         try {
-            buffered = StreamHelper.ReadToMemoryStream(Stream);
+            buffered = StreamHelper.ReadToMemory(Stream);
             if (buffered.Length == 0L) {
                 buffered = emptyStream;
             } else {
