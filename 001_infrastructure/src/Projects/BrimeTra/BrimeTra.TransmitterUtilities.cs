@@ -1,0 +1,7 @@
+namespace BrimeTra
+{
+    // The body is TransmitterUtilities (005).
+    public partial class TransmitterUtilities : ITransmitterUtilities3
+    {
+    }
+}
