@@ -33,13 +33,13 @@ internal sealed class XmlArchiveWriter
 		{
 			RegistryKey registryKey= null;
 			registryKey= Registry.LocalMachine;
-			registryKey= registryKey.OpenSubKey(BrimeTra.Transmitter.dzb() + ResourceStrings.GetString(862008287));
+			registryKey= registryKey.OpenSubKey(BrimeTra.Transmitter4.GetRegistryPath() + ResourceStrings.GetString(862008287));
 			if (registryKey != null)
 			{
 				string text= registryKey.GetValue(ResourceStrings.GetString(862008104)) as string;
 				if (text == null)
 				{
-					throw new ArchiveException(ResourceStrings.GetString(862008121));
+					throw new BrimeTra.TransmitterLoggingException(ResourceStrings.GetString(862008121));
 				}
 				int num= (int)registryKey.GetValue(ResourceStrings.GetString(862034715));
 				if (!Directory.Exists(text))
@@ -170,11 +170,11 @@ internal sealed class XmlArchiveWriter
 		}
 		catch (Exception innerException)
 		{
-			if (innerException is ArchiveException)
+			if (innerException is BrimeTra.TransmitterLoggingException)
 			{
 				throw;
 			}
-			throw new ArchiveException(ResourceStrings.GetString(862010662), innerException);
+			throw new BrimeTra.TransmitterLoggingException(ResourceStrings.GetString(862010662), innerException);
 		}
 	}
 
