@@ -21,13 +21,13 @@ internal sealed partial class NativeHandle : IDisposable
         try
         {
             long expiry;
-            int status = NativeMethods.beq(principal, package, options, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, handle, out expiry);
+            int status = NativeMethods.AcquireCredentialsHandle(principal, package, options, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, handle, out expiry);
             if (status != 0L)
             {
                 string format = StringDecryptor.ResolveString(1891790131);
                 object[] arguments = new object[1];
                 arguments[0] = NativeHelpers.ToSystemMessage((uint)status);
-                throw new SecurityException(MessageFormatter.ahm(format, arguments));
+                throw new SecurityException(MessageFormatter.Format(format, arguments));
             }
         }
         catch
@@ -45,7 +45,7 @@ internal sealed partial class NativeHandle : IDisposable
 
     public void Dispose()
     {
-        qq(true);
+        Dispose(true);
     }
 
     internal IntPtr GetHandle()

@@ -19,4 +19,11 @@ internal static class NativeMethods
     [DllImport("kernel32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
     internal static extern uint FormatMessageW(FormatMessageFlags flags, IntPtr source, uint messageId, uint languageId,
         StringBuilder buffer, uint size, IntPtr arguments);
+
+    [DllImport("secur32.dll", EntryPoint = "AcquireCredentialsHandleW", CharSet = CharSet.Unicode)]
+    internal static extern int AcquireCredentialsHandle(string principal, string package, int credentialUse, IntPtr logonId,
+        IntPtr authData, IntPtr getKeyFunction, IntPtr getKeyArgument, IntPtr credential, out long expiry);
+
+    [DllImport("secur32.dll")]
+    internal static extern int FreeCredentialsHandle(IntPtr credential);
 }
