@@ -11,12 +11,12 @@ internal sealed class ContentTypeWebResponse: WebResponse
 	{
 		this.response_ = response;
 
-		RootPartParser context = new RootPartParser(this.GetInnerContentType());
+		KeyValueParser context = new KeyValueParser(this.GetInnerContentType());
 	
 		// keep the Soap1.2 correct for the multipart ...
-		if (context.ContentTypeToOutput().ContainsKey(StringDecryptor.GetString(-1958898873)))
+		if (context.GetValues().ContainsKey(StringDecryptor.GetString(-1958898873)))
 		{
-			this.contentType_ = context.ContentTypeToOutput()[StringDecryptor.GetString(-1958898873)];
+			this.contentType_ = context.GetValues()[StringDecryptor.GetString(-1958898873)];
 		}
 		else
 		{
