@@ -147,6 +147,8 @@ namespace Microsoft.Web.Services3.Addressing
         public EndpointReference(Uri address) { this.address = new Address(address); }
 
         public Address Address { get { return address; } set { address = value; } }
+        /// <summary>The element of the message the header was read from.</summary>
+        public XmlElement TargetElement { get; internal set; }
         public AttributeList AnyAttributes { get { return anyAttributes; } }
         public ElementList AnyElements { get { return anyElements; } }
 
@@ -255,6 +257,23 @@ namespace Microsoft.Web.Services3.Addressing
         public From(Uri address) : base(address) { }
     }
 
+    /// <summary>An endpoint reference header of its own name (wsa:FaultTo, wsa:ReplyTo).</summary>
+    public abstract class NamedEndpointReference : EndpointReference
+    {
+        protected abstract string Name { get; }
+        public override XmlElement GetXml(XmlDocument document)
+        {
+            if (document == null) throw new ArgumentNullException("document");
+            XmlElement e = document.CreateElement(WSAddressing.Prefix, Name, WSAddressing.NamespaceIdentifier);
+            GetXmlAttributes(document, e);
+            GetXmlElements(document, e);
+            return e;
+        }
+    }
+
+    public class FaultTo : NamedEndpointReference { protected override string Name { get { return WSAddressing.Elements.FaultTo; } } }
+    public class ReplyTo : NamedEndpointReference { protected override string Name { get { return WSAddressing.Elements.ReplyTo; } } }
+
     public partial class PortType
     {
         public PortType(string name, string ns) : base(new QualifiedName(name, ns)) { }
@@ -298,6 +317,8 @@ namespace Microsoft.Web.Services3.Addressing
         private readonly string value;
         protected AddressingValue(string value) { if (value == null) throw new ArgumentNullException("value"); this.value = value; }
         public string Value { get { return value; } }
+        /// <summary>The element of the message the header was read from.</summary>
+        public XmlElement TargetElement { get; internal set; }
         public override string ToString() { return value; }
         internal XmlElement GetXml(XmlDocument document, string name)
         {
@@ -327,6 +348,9 @@ namespace Microsoft.Web.Services3.Addressing
         public To To { get; set; }
         public MessageID MessageID { get; private set; }
         public RelatesTo RelatesTo { get; set; }
+        public FaultTo FaultTo { get; set; }
+        public From From { get; set; }
+        public ReplyTo ReplyTo { get; set; }
 
         public void SetMessageID(MessageID messageID) { MessageID = messageID; }
 
@@ -341,7 +365,7 @@ namespace Microsoft.Web.Services3.Addressing
         public AddressingHeaders Clone()
         {
             AddressingHeaders h = new AddressingHeaders();
-            h.Action = Action; h.To = To; h.RelatesTo = RelatesTo == null ? null : (RelatesTo)RelatesTo.Clone(); h.MessageID = MessageID == null ? null : (MessageID)MessageID.Clone();
+            h.Action = Action; h.To = To; h.FaultTo = FaultTo; h.From = From; h.ReplyTo = ReplyTo; h.RelatesTo = RelatesTo == null ? null : (RelatesTo)RelatesTo.Clone(); h.MessageID = MessageID == null ? null : (MessageID)MessageID.Clone();
             return h;
         }
 
@@ -354,6 +378,9 @@ namespace Microsoft.Web.Services3.Addressing
             if (MessageID != null) header.AppendChild(MessageID.GetXml(envelope));
             if (To != null) header.AppendChild(To.GetXml(envelope, WSAddressing.Elements.To));
             if (RelatesTo != null) header.AppendChild(RelatesTo.GetXml(envelope));
+            if (From != null) header.AppendChild(From.GetXml(envelope));
+            if (ReplyTo != null) header.AppendChild(ReplyTo.GetXml(envelope));
+            if (FaultTo != null) header.AppendChild(FaultTo.GetXml(envelope));
         }
 
         /// <summary>Reads the headers from the envelope.</summary>
@@ -363,10 +390,14 @@ namespace Microsoft.Web.Services3.Addressing
             foreach (XmlNode n in envelope.Header.ChildNodes)
             {
                 if (!(n is XmlElement) || n.NamespaceURI != WSAddressing.NamespaceIdentifier) continue;
-                if (n.LocalName == WSAddressing.Elements.Action) Action = new Action(n.InnerText.Trim());
-                else if (n.LocalName == WSAddressing.Elements.To) To = new To(new Uri(n.InnerText.Trim()));
-                else if (n.LocalName == WSAddressing.Elements.MessageID) MessageID = new MessageID((XmlElement)n);
-                else if (n.LocalName == WSAddressing.Elements.RelatesTo) { RelatesTo = new RelatesTo(); RelatesTo.LoadXml((XmlElement)n); }
+                XmlElement e = (XmlElement)n;
+                if (n.LocalName == WSAddressing.Elements.Action) Action = new Action(n.InnerText.Trim()) { TargetElement = e };
+                else if (n.LocalName == WSAddressing.Elements.To) To = new To(new Uri(n.InnerText.Trim())) { TargetElement = e };
+                else if (n.LocalName == WSAddressing.Elements.MessageID) MessageID = new MessageID(e);
+                else if (n.LocalName == WSAddressing.Elements.RelatesTo) { RelatesTo = new RelatesTo(); RelatesTo.LoadXml(e); }
+                else if (n.LocalName == WSAddressing.Elements.From) { From = new From(); From.LoadXml(e); }
+                else if (n.LocalName == WSAddressing.Elements.ReplyTo) { ReplyTo = new ReplyTo { TargetElement = e }; ReplyTo.LoadXml(e); }
+                else if (n.LocalName == WSAddressing.Elements.FaultTo) { FaultTo = new FaultTo { TargetElement = e }; FaultTo.LoadXml(e); }
             }
         }
 

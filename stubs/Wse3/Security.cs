@@ -41,6 +41,8 @@ namespace Microsoft.Web.Services3.Security
         private readonly SecurityToken signingToken;
         public MessageSignature(SecurityToken signingToken) { this.signingToken = signingToken; SignedInfo = new X.SignedInfo(); }
         public SecurityToken SigningToken { get { return signingToken; } }
+        /// <summary>The parts of the message the signature covers.</summary>
+        public Microsoft.Web.Services3.Design.SignatureOptions SignatureOptions { get; set; }
         public Security Container { get; set; }
     }
 
@@ -246,7 +248,7 @@ namespace Microsoft.Web.Services3.Security
             XmlElement header = Header(envelope, false);
             if (header == null) return result;
             XmlNamespaceManager ns = new XmlNamespaceManager(envelope.NameTable);
-            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl);
+            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl); ns.AddNamespace("wsu", Wsu);
             foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns))
             {
                 X509SecurityToken t = new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(bst.InnerText.Trim())));
@@ -272,7 +274,10 @@ namespace Microsoft.Web.Services3.Security
                     X.EncryptedData ed = new X.EncryptedData(); ed.LoadXml(edx);
                     SymmetricAlgorithm alg = ed.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncTripleDESUrl ? (SymmetricAlgorithm)TripleDES.Create() : Aes.Create();
                     alg.Key = sessionKey;
+                    XmlNode parent = edx.ParentNode, before = edx.PreviousSibling;
                     new EncryptedXml(envelope).ReplaceData(edx, new EncryptedXml().DecryptData(ed, alg));
+                    XmlElement plain = (before == null ? parent.FirstChild : before.NextSibling) as XmlElement;
+                    if (plain != null && ed.Type != EncryptedXml.XmlEncElementContentUrl) result.Elements.Add(new EncryptedData(ekt, plain));
                 }
             }
             foreach (XmlElement sx in header.SelectNodes("ds:Signature", ns))
@@ -288,10 +293,33 @@ namespace Microsoft.Web.Services3.Security
                 foreach (X.Reference r in signed.SignedInfo.References)
                     ms.SignedInfo.AddReference(new SignatureReference(r.Uri, FindById(envelope, r.Uri.TrimStart('#'))));
                 ms.SignatureValue = signed.SignatureValue;
+                foreach (SignatureReference r in ms.SignedInfo.References) ms.SignatureOptions |= SignedPart(r.TargetElement);
                 result.Elements.Add(ms);
             }
+            XmlElement ts = (XmlElement)header.SelectSingleNode("wsu:Timestamp", ns);
+            if (ts != null) result.Timestamp = new Utility.Timestamp(ts);
             header.ParentNode.RemoveChild(header);
             return result;
+        }
+
+        /// <summary>The signature option a signed element stands for: the body, the timestamp or a WS-Addressing header.</summary>
+        private static Microsoft.Web.Services3.Design.SignatureOptions SignedPart(XmlElement e)
+        {
+            if (e == null) return 0;
+            if (e.LocalName == "Body" && e.ParentNode == e.OwnerDocument.DocumentElement) return Microsoft.Web.Services3.Design.SignatureOptions.IncludeSoapBody;
+            if (e.LocalName == "Timestamp" && e.NamespaceURI == Wsu) return Microsoft.Web.Services3.Design.SignatureOptions.IncludeTimestamp;
+            if (e.NamespaceURI != Microsoft.Web.Services3.Addressing.WSAddressing.NamespaceIdentifier) return 0;
+            switch (e.LocalName)
+            {
+                case "Action": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeAction;
+                case "To": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeTo;
+                case "FaultTo": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeFaultTo;
+                case "From": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeFrom;
+                case "MessageID": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeMessageId;
+                case "RelatesTo": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeRelatesTo;
+                case "ReplyTo": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeReplyTo;
+            }
+            return 0;
         }
 
         /// <summary>The token a signature's SecurityTokenReference names: by Id, a token of the message; by key identifier, a certificate

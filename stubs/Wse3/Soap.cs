@@ -125,7 +125,8 @@ namespace Microsoft.Web.Services3.Addressing
         {
             public const string PrefixWsa = "wsa", MessageID = "MessageID", RelatesTo = "RelatesTo", ReferenceProperties = "ReferenceProperties",
                 ReferenceParameters = "ReferenceParameters", PortType = "PortType", RelationshipType = "RelationshipType", Action = "Action", To = "To",
-                Address = "Address", EndpointReference = "EndpointReference";
+                Address = "Address", EndpointReference = "EndpointReference",
+                From = "From", ReplyTo = "ReplyTo", FaultTo = "FaultTo";
         }
         public static class AttributeValues
         {

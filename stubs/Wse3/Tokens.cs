@@ -83,6 +83,18 @@ namespace Microsoft.Web.Services3.Security.Tokens
     public class SecurityTokenManager
     {
         private static readonly Dictionary<string, SecurityToken> cache = new Dictionary<string, SecurityToken>();
+        /// <summary>The configuration key of the algorithm of issued tokens' keys.</summary>
+        public const string TokenKeyAlgorithm = "IssuedTokenKeyAlgorithm";
+
+        /// <summary>A new key of the algorithm configured under the key name (AES256 unless one of AES128, AES192 is named), which must be of the given type.</summary>
+        public static Microsoft.Web.Services3.Security.Cryptography.KeyAlgorithm CreateTokenKeyAlgorithm(string name, Type type)
+        {
+            if (name == null) throw new ArgumentNullException("name");
+            int size = name.EndsWith("128", StringComparison.Ordinal) ? 128 : name.EndsWith("192", StringComparison.Ordinal) ? 192 : 256;
+            Microsoft.Web.Services3.Security.Cryptography.KeyAlgorithm key = new Microsoft.Web.Services3.Security.Cryptography.AESKeyAlgorithm(size);
+            if (type != null && !type.IsInstanceOfType(key)) throw new InvalidOperationException("The key algorithm for " + name + " is not a " + type.Name + ".");
+            return key;
+        }
 
         /// <summary>Keeps the token so that later references to its Id resolve to it.</summary>
         public static void Cache(SecurityToken token)

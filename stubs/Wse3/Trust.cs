@@ -7,8 +7,17 @@ using Microsoft.Web.Services3.Security.Tokens;
 
 namespace Microsoft.Web.Services3.Security
 {
-    public class RequestSecurityToken { }
-    public class RequestSecurityTokenResponse { }
+    public class RequestSecurityToken
+    {
+        public Entropy Entropy { get; set; }
+    }
+
+    public class RequestSecurityTokenResponse
+    {
+        public RequestedSecurityToken RequestedSecurityToken { get; set; }
+        public Entropy Entropy { get; set; }
+        public RequestedProofToken RequestedProofToken { get; set; }
+    }
     public class SecurityContextTokenService { }
 
     /// <summary>A WS-Trust element that is not well formed.</summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-internal sealed class UsernameToken
+internal sealed partial class UsernameToken
 {
 	private string _username;
 	private string _nonce;
