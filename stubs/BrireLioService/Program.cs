@@ -89,7 +89,7 @@ namespace BrimeTra.BrireLioService
             MutualCertificate10Assertion a = new MutualCertificate10Assertion { ServiceX509TokenProvider = new CertificateProvider(receiver) };
             a.MessageProtectionOrder = MessageProtectionOrder.SignBeforeEncrypt;
             a.Protection.Request.EncryptBody = a.Protection.Response.EncryptBody = encrypt;
-            a.Protection.Fault.SignatureOptions = SignatureOptions.IncludeNone;
+            a.Protection.Fault.SignatureOptions = Microsoft.Web.Services3.Security.SignatureOptions.IncludeNone;
             return new Pipeline(new[] { a.CreateServiceInputFilter(null) }, new[] { a.CreateServiceOutputFilter(null) });
         }
 

@@ -337,8 +337,10 @@ namespace Microsoft.Web.Services3.Addressing
 
     public class To : AddressingValue
     {
-        public To(Uri value) : base(value.ToString()) { }
-        public static explicit operator Uri(To to) { return to == null ? null : new Uri(to.Value); }
+        private readonly Uri uri;
+        public To(Uri value) : base(value.ToString()) { uri = value; }
+        public new Uri Value { get { return uri; } }
+        public static explicit operator Uri(To to) { return to == null ? null : to.uri; }
         public static implicit operator To(Uri value) { return value == null ? null : new To(value); }
     }
 
@@ -353,6 +355,13 @@ namespace Microsoft.Web.Services3.Addressing
         public ReplyTo ReplyTo { get; set; }
 
         public void SetMessageID(MessageID messageID) { MessageID = messageID; }
+        public void SetAction(string action) { Action = new Action(action); }
+        /// <summary>Headers of a request as its transport received it: where it came (if it named no wsa:To) and where from.</summary>
+        public void SetRequestHeaders(Microsoft.Web.Services3.Referral.Via via, Microsoft.Web.Services3.Referral.Via from)
+        {
+            if (To == null && via != null) To = new To(via.Value);
+            if (from != null) From = new From(from.Value);
+        }
 
         /// <summary>Headers of the response to a request: a new message id, sent back on the request's connection (the anonymous address).</summary>
         public void SetResponseHeaders(AddressingHeaders request)

@@ -13,6 +13,15 @@ namespace Microsoft.Web.Services3
 {
     internal static class ContentIdHelper
     {
+        /// <summary>A content ID as a MIME header gives it (&lt;id&gt;, %xx escaped) turned into the ID itself.</summary>
+        public static string DecodeUri(string contentId)
+        {
+            if (contentId == null) return null;
+            string id = contentId.Trim();
+            if (id.StartsWith("<", StringComparison.Ordinal) && id.EndsWith(">", StringComparison.Ordinal)) id = id.Substring(1, id.Length - 2);
+            return Uri.UnescapeDataString(id);
+        }
+
         /// <summary>True for an MTOM package: multipart/related whose type parameter is application/xop+xml.</summary>
         public static bool MatchesContentType(string contentType)
         {
@@ -26,6 +35,20 @@ namespace Microsoft.Web.Services3
                     return string.Equals(kv[1].Trim().Trim('"'), SoapHelper.MtomContentType, StringComparison.OrdinalIgnoreCase);
             }
             return false;
+        }
+    }
+}
+
+namespace Microsoft.Web.Services3
+{
+    /// <summary>The form in which content IDs of MIME parts and cid: references are compared.</summary>
+    internal static class ContentIdNormalizer
+    {
+        public static string Normalize(string contentId)
+        {
+            string id = ContentIdHelper.DecodeUri(contentId);
+            if (id != null && id.StartsWith("cid:", StringComparison.OrdinalIgnoreCase)) id = Uri.UnescapeDataString(id.Substring(4));
+            return id;
         }
     }
 }

@@ -48,6 +48,11 @@ namespace Microsoft.Web.Services3.Design
     {
     }
 
+    public enum MessageProtectionOrder { SignBeforeEncrypt, SignBeforeEncryptAndEncryptSignature, EncryptBeforeSign }
+}
+
+namespace Microsoft.Web.Services3.Security
+{
     [System.Flags]
     public enum SignatureOptions
     {
@@ -55,6 +60,4 @@ namespace Microsoft.Web.Services3.Design
         IncludeMessageId = 0x8, IncludeRelatesTo = 0x10, IncludeReplyTo = 0x20, IncludeTo = 0x40,
         IncludeReferenceProperties = 0x80, IncludeReferenceParameters = 0x100, IncludeTimestamp = 0x200, IncludeSoapBody = 0x400
     }
-
-    public enum MessageProtectionOrder { SignBeforeEncrypt, SignBeforeEncryptAndEncryptSignature, EncryptBeforeSign }
 }

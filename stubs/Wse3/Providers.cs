@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
 using Microsoft.Web.Services3.Security.Tokens;
+using Microsoft.Web.Services3.Security;
 
 namespace Microsoft.Web.Services3.Design
 {

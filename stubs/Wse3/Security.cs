@@ -42,7 +42,7 @@ namespace Microsoft.Web.Services3.Security
         public MessageSignature(SecurityToken signingToken) { this.signingToken = signingToken; SignedInfo = new X.SignedInfo(); }
         public SecurityToken SigningToken { get { return signingToken; } }
         /// <summary>The parts of the message the signature covers.</summary>
-        public Microsoft.Web.Services3.Design.SignatureOptions SignatureOptions { get; set; }
+        public SignatureOptions SignatureOptions { get; set; }
         public Security Container { get; set; }
     }
 
@@ -303,21 +303,21 @@ namespace Microsoft.Web.Services3.Security
         }
 
         /// <summary>The signature option a signed element stands for: the body, the timestamp or a WS-Addressing header.</summary>
-        private static Microsoft.Web.Services3.Design.SignatureOptions SignedPart(XmlElement e)
+        private static SignatureOptions SignedPart(XmlElement e)
         {
             if (e == null) return 0;
-            if (e.LocalName == "Body" && e.ParentNode == e.OwnerDocument.DocumentElement) return Microsoft.Web.Services3.Design.SignatureOptions.IncludeSoapBody;
-            if (e.LocalName == "Timestamp" && e.NamespaceURI == Wsu) return Microsoft.Web.Services3.Design.SignatureOptions.IncludeTimestamp;
+            if (e.LocalName == "Body" && e.ParentNode == e.OwnerDocument.DocumentElement) return SignatureOptions.IncludeSoapBody;
+            if (e.LocalName == "Timestamp" && e.NamespaceURI == Wsu) return SignatureOptions.IncludeTimestamp;
             if (e.NamespaceURI != Microsoft.Web.Services3.Addressing.WSAddressing.NamespaceIdentifier) return 0;
             switch (e.LocalName)
             {
-                case "Action": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeAction;
-                case "To": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeTo;
-                case "FaultTo": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeFaultTo;
-                case "From": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeFrom;
-                case "MessageID": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeMessageId;
-                case "RelatesTo": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeRelatesTo;
-                case "ReplyTo": return Microsoft.Web.Services3.Design.SignatureOptions.IncludeReplyTo;
+                case "Action": return SignatureOptions.IncludeAction;
+                case "To": return SignatureOptions.IncludeTo;
+                case "FaultTo": return SignatureOptions.IncludeFaultTo;
+                case "From": return SignatureOptions.IncludeFrom;
+                case "MessageID": return SignatureOptions.IncludeMessageId;
+                case "RelatesTo": return SignatureOptions.IncludeRelatesTo;
+                case "ReplyTo": return SignatureOptions.IncludeReplyTo;
             }
             return 0;
         }

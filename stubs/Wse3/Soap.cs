@@ -84,6 +84,12 @@ namespace Microsoft.Web.Services3
         public static readonly Soap12 Soap12 = new Soap12();
         public static Soap DefaultSoap { get { return Soap11; } }
         public const string MtomContentType = "application/xop+xml";
+        /// <summary>The SOAPAction HTTP header of the request, without its quotes; null when it has none.</summary>
+        public static string GetAction(System.Web.HttpContext context)
+        {
+            string action = context.Request.Headers["SOAPAction"];
+            return action == null ? null : action.Trim().Trim('"');
+        }
         public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }
         public static bool IsSoapContentType(string contentType)
         {

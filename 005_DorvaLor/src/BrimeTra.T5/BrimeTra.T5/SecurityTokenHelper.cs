@@ -202,7 +202,7 @@ internal sealed class SecurityTokenHelper {
 /// <summary>
 /// XmlTextWriter that drops the prefix of names without a namespace.
 /// </summary>
-internal sealed class NamespaceSafeXmlWriter : XmlTextWriter {
+internal sealed partial class NamespaceSafeXmlWriter : XmlTextWriter {
     /// <summary>
     /// Write a start of element, dropping the prefix when the namespace is empty.
     /// </summary>
