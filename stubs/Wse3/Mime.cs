@@ -27,5 +27,20 @@ namespace Microsoft.Web.Services3
             }
             return false;
         }
+
+        /// <summary>A fresh MIME boundary for an MTOM package.</summary>
+        public static string GenerateMimeBoundary() { return "MIMEBoundary" + Guid.NewGuid().ToString("N"); }
+
+        /// <summary>The Content-ID of the package's part at this index, in angle brackets.</summary>
+        public static string GenerateContentID(int index)
+        {
+            return "<" + index.ToString(System.Globalization.CultureInfo.InvariantCulture) + "." + Guid.NewGuid().ToString("N") + "@example.org>";
+        }
+
+        /// <summary>The multipart/related content type of an MTOM package: boundary, root part id, root part's type.</summary>
+        public static string CreateMtomContentType(string boundary, string startId, string startInfo)
+        {
+            return "multipart/related; type=\"" + SoapHelper.MtomContentType + "\"; boundary=\"" + boundary + "\"; start=\"" + startId + "\"; start-info=\"" + startInfo + "\"";
+        }
     }
 }

@@ -18,6 +18,13 @@ namespace Microsoft.Web.Services3
             AppendChild(CreateElement(soap.Prefix, "Envelope", soap.NamespaceURI));
         }
 
+        /// <summary>A document on this context (a new one when null); when empty it holds no Envelope yet, to be loaded or written whole.</summary>
+        public SoapEnvelope(SoapProtocolVersion version, SoapContext context, bool empty) : this(version)
+        {
+            if (empty) RemoveAll();
+            if (context != null) { SetContext(context); context.SetEnvelope(this); }
+        }
+
         /// <summary>The security header the last security filter wrote or read.</summary>
         public Microsoft.Web.Services3.Security.Security Security { get; set; }
         private SoapContext context;

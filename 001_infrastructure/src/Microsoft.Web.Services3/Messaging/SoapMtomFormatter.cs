@@ -7,14 +7,14 @@ namespace Microsoft.Web.Services3.Messaging
 	{
 		bool ISoapFormatter.MatchContentType(string contentType)
 		{
-			return MimePackaging.MatchContentType(contentType);
+			return ContentIdHelper.MatchesContentType(contentType);
 		}
 		void ISoapFormatter.Serialize(SoapEnvelope envelope, System.IO.Stream stream)
 		{
-			string boundary = MimePackaging.CreateMimeBoundary();
-			string start = MimePackaging.CreateContentId(0);
+			string boundary = ContentIdHelper.GenerateMimeBoundary();
+			string start = ContentIdHelper.GenerateContentID(0);
 			string contentType = envelope.Context.ContentType;
-			string uri = MimePackaging.CreateMtomContentType(boundary, start, contentType);
+			string uri = ContentIdHelper.CreateMtomContentType(boundary, start, contentType);
 			string s = string.Format(System.Globalization.CultureInfo.InvariantCulture, "--{0}\r\n", new object[0]);
 			string s2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "Content-Type {0}\r\n", new object[]
 			{
@@ -31,10 +31,10 @@ namespace Microsoft.Web.Services3.Messaging
 		}
 		SoapEnvelope ISoapFormatter.Deserialize(System.IO.Stream stream)
 		{
-			PackageReader partReader = new PackageReader(stream);
-			MimePackage rootPart = partReader.GetRootPart();
-			NamedValue header = rootPart.GetContentTypeHeader();
-			NamedValue header2 = rootPart.GetContentIdHeader();
+			HeaderStreamReader partReader = new HeaderStreamReader(stream);
+			NamedItemCollection rootPart = partReader.ReadHeaders();
+			HeaderEntry header = rootPart.GetQuinary();
+			HeaderEntry header2 = rootPart.GetQuaternary();
 			if (header == null || header.GetValue() != SoapHelper.MtomContentType)
 			{
 				throw new System.ApplicationException(LocalizedStrings.GetString("Xop_ContentTypeNotFoundInRootPart"));
@@ -46,7 +46,7 @@ namespace Microsoft.Web.Services3.Messaging
 					"Content-ID"
 				}));
 			}
-			return this.DeserializeMessage(partReader.GetPartStream(), header2.GetValue());
+			return this.DeserializeMessage(partReader.TakeBodyStream(), header2.GetValue());
 		}
 		public SoapEnvelope DeserializeMessage(System.IO.Stream stream, string contentType)
 		{
