@@ -48,6 +48,13 @@ namespace Microsoft.Web.Services3.Referral
     public class ReferralCollection : CollectionBase
     {
         public ReferralCollection Clone() { ReferralCollection c = new ReferralCollection(); foreach (object o in List) c.List.Add(o); return c; }
+        /// <summary>The r:referrals header holding each referral's XML.</summary>
+        public System.Xml.XmlElement GetXml(System.Xml.XmlDocument document)
+        {
+            System.Xml.XmlElement e = document.CreateElement(WSReferral.ns_prefix, "referrals", WSReferral.REFERRAL_NAMESPACE_URI);
+            foreach (Xml.IXmlElement r in List) e.AppendChild(r.GetXml(document));
+            return e;
+        }
     }
 }
 
