@@ -7,12 +7,25 @@ namespace Microsoft.Web.Services3.Mime
     {
         public XopDocumentException(string message) : base(message) { }
     }
+
+    /// <summary>A reader that can hand the binary contents of its current node over as a stream.</summary>
+    public interface IStreamXmlReader
+    {
+        bool CanStreamContents { get; }
+        System.IO.Stream ReadContentsAsStream();
+    }
 }
 
 namespace Microsoft.Web.Services3
 {
     internal static class ContentIdHelper
     {
+        /// <summary>The content ID an xop:Include's href (cid:...) names.</summary>
+        public static string GetContentId(string href)
+        {
+            return ContentIdNormalizer.Normalize(href);
+        }
+
         /// <summary>A content ID as a MIME header gives it (&lt;id&gt;, %xx escaped) turned into the ID itself.</summary>
         public static string DecodeUri(string contentId)
         {
@@ -64,6 +77,19 @@ namespace Microsoft.Web.Services3
             string id = ContentIdHelper.DecodeUri(contentId);
             if (id != null && id.StartsWith("cid:", StringComparison.OrdinalIgnoreCase)) id = Uri.UnescapeDataString(id.Substring(4));
             return id;
+        }
+    }
+}
+
+namespace Microsoft.Web.Services3
+{
+    /// <summary>The encoding a charset parameter names; null when it names none.</summary>
+    internal static class CharsetMapper
+    {
+        public static System.Text.Encoding GetEncoding(string charset)
+        {
+            string name = CharsetNames.GetEncodingName(charset);
+            return name == null ? null : System.Text.Encoding.GetEncoding(name);
         }
     }
 }

@@ -12,18 +12,18 @@ internal sealed class XopBinaryReader
 		ElementContent
 	}
 
-	private XmlNodeReader2 reader;
+	private XopNodeReader reader;
 	private XopBinaryReader.ReaderState state;
 	private bool contentEnded;
 	private Stream bufferedStream;
-	internal XopBinaryReader(XmlNodeReader2 reader)
+	internal XopBinaryReader(XopNodeReader reader)
 	{
 		this.reader = reader;
 	}
 
 	private static uint contentNodeTypeMask = 123324u;
 
-	public static XopBinaryReader Create(XopBinaryReader binaryReader, XmlNodeReader2 reader)
+	public static XopBinaryReader Create(XopBinaryReader binaryReader, XopNodeReader reader)
 	{
 		if (binaryReader == null)
 		{
@@ -140,15 +140,15 @@ internal sealed class XopBinaryReader
 
 	private Stream GetContentStream(Microsoft.Web.Services3.Mime.XopContentsNode node)
 	{
-		switch (node.GetXopContent().GetKind())
+		switch (node.GetContents().GetState())
 		{
-			case XopContent.XopContentKind.Stream:
-			case XopContent.XopContentKind.FileStream:
+			case XopContent.ContentState.Stream:
+			case XopContent.ContentState.Reference:
 			{
 				return node.BinaryStream;
 			}
-			case XopContent.XopContentKind.ByteArray:
-			case XopContent.XopContentKind.Base64String:
+			case XopContent.ContentState.ByteArray:
+			case XopContent.ContentState.Base64:
 			{
 				if (bufferedStream == null)
 				{

@@ -116,7 +116,7 @@ namespace Microsoft.Web.Services3.Mime
 		public override void WriteTo(System.Xml.XmlWriter w)
 		{
 			XopWriter writer = w as XopWriter;
-			if (w == null || writer == null || content.GetState() == XopContentState.Text || w.WriteState != System.Xml.WriteState.Element)
+			if (w == null || writer == null || content.GetState() == XopContent.ContentState.Base64 || w.WriteState != System.Xml.WriteState.Element)
 			{
 				base.WriteTo(w);
 				return;

@@ -73,7 +73,7 @@ namespace Microsoft.Web.Services3.Mime
 			}
 			ResetPackage();
 			ResetIncludes();
-			MimeContext context = new MimeContext(contentType);
+			XopPartParameters context = new XopPartParameters(contentType);
 			MultipartReader reader = new MultipartReader(stream, context.GetBoundary());
 			SetPackage(new MtomPartReader(reader, context.GetStartId()));
 			return LoadRootPart(GetPackage().GetStartPart());
@@ -179,25 +179,25 @@ namespace Microsoft.Web.Services3.Mime
 		private string LoadRootPart(ReportFileBase part)
 		{
 			string contentType = part.GetName();
-			RootPartParser parser = new RootPartParser(contentType);
-			if (parser.GetMediaType() != StringDecryptor.GetString(-1958898800))
+			KeyValueParser parser = new KeyValueParser(contentType);
+			if (parser.GetIdentity() != StringDecryptor.GetString(-1958898800))
 			{
 				string format = StringDecryptor.GetString(-1958899124);
 				object[] args = new object[1];
 				args[0] = contentType;
 				throw new XopDocumentException(MessageFormatter.Format(format, args));
 			}
-			if (!parser.GetParameters().ContainsKey(StringDecryptor.GetString(-1958872566)))
+			if (!parser.GetValues().ContainsKey(StringDecryptor.GetString(-1958872566)))
 			{
 				string format = StringDecryptor.GetString(-1958899110);
 				object[] args = new object[1];
 				args[0] = contentType;
 				throw new XopDocumentException(MessageFormatter.Format(format, args));
 			}
-			string type = parser.GetParameters()[StringDecryptor.GetString(-1958872566)];
-			if (parser.GetParameters().ContainsKey(StringDecryptor.GetString(-1958884161)))
+			string type = parser.GetValues()[StringDecryptor.GetString(-1958872566)];
+			if (parser.GetValues().ContainsKey(StringDecryptor.GetString(-1958884161)))
 			{
-				Encoding = GetEncodingByName(parser.GetParameters()[StringDecryptor.GetString(-1958884161)]);
+				Encoding = GetEncodingByName(parser.GetValues()[StringDecryptor.GetString(-1958884161)]);
 			}
 			ValidateRootPart(part);
 			System.IO.Stream input = bufferedStream != null ? bufferedStream : part.GetDataStream();

@@ -8,7 +8,7 @@ internal sealed class XopNodeReader : System.Xml.XmlReader, System.Xml.IXmlNames
     private bool resolveEntity;
     private bool startsAtDocument;
     private bool isReadingBinary;
-    private Base64ContentDecoder base64Decoder;
+    private XopBinaryReader base64Decoder;
     public XopNodeReader(System.Xml.XmlNode node)
     {
         Initialize(node);
@@ -581,11 +581,11 @@ internal sealed class XopNodeReader : System.Xml.XmlReader, System.Xml.IXmlNames
             if (xopContentsNode != null)
             {
                 contentsNode = xopContentsNode;
-                if (contentsNode.GetContents().GetState() == XopContent.ContentState.Loaded)
+                if (contentsNode.GetContents().GetState() == XopContent.ContentState.ByteArray)
                 {
                     return true;
                 }
-                return contentsNode.GetContents().GetState() == XopContent.ContentState.Streaming;
+                return contentsNode.GetContents().GetState() == XopContent.ContentState.Stream;
             }
             return false;
         }
@@ -610,13 +610,13 @@ internal sealed class XopNodeReader : System.Xml.XmlReader, System.Xml.IXmlNames
         }
         if (!isReadingBinary)
         {
-            base64Decoder = Base64ContentDecoder.GetDecoder(base64Decoder, this);
+            base64Decoder = XopBinaryReader.Create(base64Decoder, this);
         }
         int bytesRead = 0;
         isReadingBinary = false;
         try
         {
-            bytesRead = base64Decoder.ReadContent(buffer, index, count);
+            bytesRead = base64Decoder.ReadBase64Binary(buffer, index, count);
         }
         finally
         {
@@ -632,13 +632,13 @@ internal sealed class XopNodeReader : System.Xml.XmlReader, System.Xml.IXmlNames
         }
         if (!isReadingBinary)
         {
-            base64Decoder = Base64ContentDecoder.GetDecoder(base64Decoder, this);
+            base64Decoder = XopBinaryReader.Create(base64Decoder, this);
         }
         isReadingBinary = false;
         int bytesRead = 0;
         try
         {
-            bytesRead = base64Decoder.ReadElementContent(buffer, index, count);
+            bytesRead = base64Decoder.ReadElementBinary(buffer, index, count);
         }
         finally
         {
@@ -649,7 +649,7 @@ internal sealed class XopNodeReader : System.Xml.XmlReader, System.Xml.IXmlNames
     private void EndBinaryRead()
     {
         isReadingBinary = false;
-        base64Decoder.EndRead();
+        base64Decoder.Finish();
     }
     System.Collections.Generic.IDictionary<string, string> System.Xml.IXmlNamespaceResolver.GetNamespacesInScope(System.Xml.XmlNamespaceScope scope)
     {

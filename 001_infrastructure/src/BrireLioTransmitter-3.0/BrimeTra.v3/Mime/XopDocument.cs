@@ -4,7 +4,7 @@ using Microsoft.Web.Services3.Mime;
 /// <summary>
 /// Reads the parameters of a XOP/MIME packaged content type.
 /// </summary>
-internal sealed class XopPartParameters : KeyValueParser
+internal sealed partial class XopPartParameters : KeyValueParser
 {
     private String _startId;
     private String _startInfo;
