@@ -47,7 +47,7 @@ internal sealed class PaddedDecryptor : BlockTransform, IDisposable
         return this.dataEnd;
     }
 
-    public int DecryptBlock(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset, RandomNumberGenerator rng)
+    public int ProcessBlocks(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset, RandomNumberGenerator rng)
     {
         return this.DecryptCore(input, inputOffset, inputCount, output, outputOffset, rng);
     }

@@ -19,7 +19,7 @@ sealed class BlockTransformWrapper : BlockTransform, IDisposable
 		_Encrypt = Encrypt;
 		_Symm = symm;
 		_AllowWeak = true;
-		Int32 KeyBitSize = symm.GetKey().GetBitLength();
+		Int32 KeyBitSize = symm.bqz().buh();
 		_InputBlockSize = ComputeInputBlockSize(KeyBitSize, Encrypt);
 		_OutputBlockSize = ComputeOutputBlockSize(KeyBitSize, Encrypt);
 	}

@@ -100,7 +100,7 @@ internal sealed partial class CipherBase : BlockTransform, IDisposable
 		this.outputBuffer = new byte[this.blockBytes];
 		this.buffersReady = true;
 	}
-	public int Encrypt(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset, RandomNumberGenerator random)
+	public int ProcessBlocks(byte[] input, int inputOffset, int inputCount, byte[] output, int outputOffset, RandomNumberGenerator random)
 	{
 		this.EnsureBuffers();
 		byte[] array = this.inputBuffer;
