@@ -4,7 +4,7 @@ using System.Xml;
 
 namespace Microsoft.Web.Services3
 {
-    public class SoapEnvelope : XmlDocument
+    public class SoapEnvelope : Microsoft.Web.Services3.Mime.XopDocument
     {
         public const string Soap11Namespace = "http://schemas.xmlsoap.org/soap/envelope/";
         private bool processed;
