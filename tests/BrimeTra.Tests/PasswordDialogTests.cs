@@ -4,6 +4,7 @@ using Xunit;
 
 namespace BrimeTra.Tests
 {
+    [Collection("forms")]
     public class PasswordDialogTests
     {
         [Fact]

@@ -2,6 +2,7 @@ using Xunit;
 
 namespace BrimeTra.Tests
 {
+    [Collection("forms")]
     public class PlaceholderTextBoxTests
     {
         [Fact]
