@@ -12,6 +12,17 @@ namespace Microsoft.Web.Services3
         public StateManager() { }
         public StateManager(StateManager other) { if (other != null) foreach (DictionaryEntry e in other.items) items[e.Key] = e.Value; }
         public object this[string key] { get { return items[key]; } set { items[key] = value; } }
+        /// <summary>The state object kept under its type.</summary>
+        public T Get<T>() { object o = items[typeof(T)]; return o == null ? default(T) : (T)o; }
+        public void Set<T>(T value) { items[typeof(T)] = value; }
+    }
+
+    public sealed partial class SoapContext
+    {
+        /// <summary>Whether a Security header with no tokens and no elements is left out of the message: set by the
+        /// caller as the context item "OmitEmptySecurityHeader" (true); by default the header is written.</summary>
+        internal bool OmitEmptySecurityHeader() { return Contains("OmitEmptySecurityHeader") && true.Equals(this["OmitEmptySecurityHeader"]); }
+        internal bool IsSecurityHeaderOptional() { return OmitEmptySecurityHeader(); }
     }
 
     /// <summary>Keeps the envelope a filter pipeline is working on.</summary>

@@ -16,17 +16,46 @@ namespace Microsoft.Web.Services3.Security
         Security Container { get; set; }
     }
 
-    public partial class Security
+    /// <summary>The wsse:Security header; a SOAP header, so it carries mustUnderstand (set by default) and DidUnderstand.</summary>
+    public partial class Security : System.Web.Services.Protocols.SoapHeader
     {
-        private readonly string actor;
         private readonly SecurityElementCollection elements = new SecurityElementCollection();
         private readonly SecurityTokenCollection tokens = new SecurityTokenCollection();
 
         public Security() : this(string.Empty) { }
-        public Security(string actor) { this.actor = actor ?? string.Empty; elements.SetContainer(this); }
-        public string Actor { get { return actor; } }
+        public Security(string actor) { Actor = actor ?? string.Empty; MustUnderstand = true; elements.SetContainer(this); }
         public SecurityElementCollection Elements { get { return elements; } }
         public SecurityTokenCollection Tokens { get { return tokens; } }
+        /// <summary>The security of the request this message answers (or belongs to).</summary>
+        public Security RequestSecurity { get; set; }
+
+        /// <summary>Writes the header into the envelope: its actor, mustUnderstand and the X.509 tokens not yet in the message
+        /// (signatures and encrypted keys are written when they are computed).</summary>
+        public void SerializeXml(SoapEnvelope envelope)
+        {
+            if (envelope == null) throw new ArgumentNullException("envelope");
+            XmlElement header = WsSecurity.Header(envelope, true);
+            string ns = envelope.Envelope.NamespaceURI, prefix = envelope.Envelope.Prefix;
+            if (Actor.Length > 0) { XmlAttribute a = envelope.CreateAttribute(prefix, envelope.CurrentSoap.AttributeNameActor, ns); a.Value = Actor; header.Attributes.Append(a); }
+            XmlAttribute mu = envelope.CreateAttribute(prefix, "mustUnderstand", ns);
+            mu.Value = SoapHelper.GetEncodedStringFromBoolean(MustUnderstand);
+            header.Attributes.Append(mu);
+            foreach (SecurityToken t in tokens)
+            {
+                X509SecurityToken x = t as X509SecurityToken;
+                if (x != null && WsSecurity.FindById(envelope, x.Id) == null) WsSecurity.AddBinaryToken(header, x);
+            }
+        }
+
+        /// <summary>Reads a wsse:Security header of a message: its tokens (decrypting what is encrypted for them) and checked signatures.</summary>
+        public void LoadXml(XmlElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            SoapEnvelope envelope = element.OwnerDocument as SoapEnvelope;
+            if (envelope == null || element.LocalName != "Security" || element.NamespaceURI != WsSecurity.Wsse)
+                throw new SecurityFormatException(SecurityFault.InvalidSecurityMessage);
+            WsSecurity.Load(envelope, element, this, null);
+        }
     }
 
     public class SignatureReference : X.Reference
@@ -245,6 +274,14 @@ namespace Microsoft.Web.Services3.Security
             Security result = new Security(actor);
             XmlElement header = Header(envelope, false);
             if (header == null) return result;
+            Load(envelope, header, result, decryptionTokens);
+            header.ParentNode.RemoveChild(header);
+            return result;
+        }
+
+        /// <summary>Reads the header's tokens, decrypts what their keys open and checks the signatures, into the Security given.</summary>
+        public static void Load(SoapEnvelope envelope, XmlElement header, Security result, IEnumerable<SecurityToken> decryptionTokens)
+        {
             XmlNamespaceManager ns = new XmlNamespaceManager(envelope.NameTable);
             ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl);
             foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns))
@@ -290,8 +327,6 @@ namespace Microsoft.Web.Services3.Security
                 ms.SignatureValue = signed.SignatureValue;
                 result.Elements.Add(ms);
             }
-            header.ParentNode.RemoveChild(header);
-            return result;
         }
 
         /// <summary>The token a signature's SecurityTokenReference names: by Id, a token of the message; by key identifier, a certificate

@@ -2,9 +2,9 @@ using System;
 using Microsoft.Web.Services3;
 using Microsoft.Web.Services3.Security;
 
-internal sealed class SecurityHeaderFilter : SoapOutputProcessor
+internal sealed class SecurityHeaderFilter : SoapEnvelopeAttributeWriter
 {
-	public override void BeforeSerialize(SoapEnvelope env)
+	public override void ApplyToEnvelope(SoapEnvelope env)
 	{
 		ISecurityElement msg = null;
 
@@ -48,8 +48,8 @@ internal sealed class SecurityHeaderFilter : SoapOutputProcessor
 	{
 		if (!env.Context.IsSecurityHeaderOptional() || security.Tokens.Count > 0 || security.Elements.Count > 0)
 		{
-			CreateHeader(env, StringDecryptor.GetString(-1958891802), StringDecryptor.GetString(-1958888609));
-			CreateHeader(env, StringDecryptor.GetString(-1958893938), StringDecryptor.GetString(-1958891829));
+			SetEnvelopeAttribute(env, StringDecryptor.GetString(-1958891802), StringDecryptor.GetString(-1958888609));
+			SetEnvelopeAttribute(env, StringDecryptor.GetString(-1958893938), StringDecryptor.GetString(-1958891829));
 			if (security.Tokens.Count == 0)
 			{
 				if (security.Elements.Count == 0)

@@ -33,15 +33,15 @@ sealed class FilterPolicy : Policy
 
     sealed class SoapFilterAdapter : SoapFilter
     {
-        private SoapInputProcessor _input;
-        private SoapOutputProcessor _output;
+        private SoapEnvelopeProcessor _input;
+        private SoapEnvelopeAttributeWriter _output;
 
-        public SoapFilterAdapter(SoapOutputProcessor handler)
+        public SoapFilterAdapter(SoapEnvelopeAttributeWriter handler)
         {
             _output = handler;
         }
 
-        public SoapFilterAdapter(SoapInputProcessor handler)
+        public SoapFilterAdapter(SoapEnvelopeProcessor handler)
         {
             _input = handler;
         }
@@ -49,9 +49,9 @@ sealed class FilterPolicy : Policy
         public override SoapFilterResult ProcessMessage(SoapEnvelope envelope)
         {
             if (_input != null)
-                _input.Process(envelope);
+                _input.ProcessRequest(envelope);
             else
-                _output.Process(envelope);
+                _output.ApplyToEnvelope(envelope);
 
             return SoapFilterResult.Continue;
         }
@@ -69,7 +69,7 @@ sealed class FilterPolicy : Policy
 
         public override SoapFilter CreateClientInputFilter(FilterCreationContext context)
         {
-            return new SoapFilterAdapter(new SecureInputProcessor());
+            return new SoapFilterAdapter(new SecurityHeaderProcessor());
         }
         public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
         {
@@ -77,7 +77,7 @@ sealed class FilterPolicy : Policy
         }
         public override SoapFilter CreateServiceInputFilter(FilterCreationContext context)
         {
-            return new SoapFilterAdapter(new SecureInputProcessor());
+            return new SoapFilterAdapter(new SecurityHeaderProcessor());
         }
         public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)
         {

@@ -18,7 +18,7 @@ namespace Microsoft.Web.Services3
 	/// <summary>
 	/// Contains the current SOAP message information, along with the state of the SOAP service.
 	/// </summary>
-	public sealed class SoapContext 
+	public sealed partial class SoapContext 
 	{
 		//thread static storage to let this application access the context outside aspnet.
 		[ThreadStatic]
