@@ -44,6 +44,13 @@ namespace Microsoft.Web.Services3.Design
         }
     }
 
+    /// <summary>The named policies a [Policy("name")] attribute refers to (WSE read them from its policy file; here they are added in code).</summary>
+    public sealed class Policies : Dictionary<string, Policy>
+    {
+        private static readonly Policies defaultPolicies = new Policies();
+        public static Policies Default { get { return defaultPolicies; } }
+    }
+
     public abstract class SecurityPolicyAssertion : PolicyAssertion
     {
     }
