@@ -147,6 +147,8 @@ namespace Microsoft.Web.Services3.Addressing
         public EndpointReference(Uri address) { this.address = new Address(address); }
 
         public Address Address { get { return address; } set { address = value; } }
+        /// <summary>The address messages to the endpoint are sent to.</summary>
+        public Uri TransportAddress { get { return address == null ? null : address.Value; } }
         public AttributeList AnyAttributes { get { return anyAttributes; } }
         public ElementList AnyElements { get { return anyElements; } }
 
@@ -230,6 +232,27 @@ namespace Microsoft.Web.Services3.Addressing
         }
 
         public override int GetHashCode() { return address == null || address.Value == null ? 0 : address.Value.GetHashCode(); }
+
+        /// <summary>Whether a message is for this endpoint: sent to its address (any, for the any role), carrying the reference
+        /// properties and parameters as headers.</summary>
+        public bool Matches(SoapEnvelope message)
+        {
+            if (message == null) throw new ArgumentNullException("message");
+            To to = message.Context.Addressing.To;
+            if (address == null || to == null || (address.Value != WSAddressing.AnyRole && to.Value.ToString() != address.Value.ToString())) return false;
+            foreach (XmlElement e in anyElements)
+                if (e.NamespaceURI == WSAddressing.NamespaceIdentifier && (e.LocalName == WSAddressing.Elements.ReferenceProperties || e.LocalName == WSAddressing.Elements.ReferenceParameters))
+                    foreach (XmlNode p in e.ChildNodes)
+                    {
+                        if (!(p is XmlElement)) continue;
+                        bool found = false;
+                        if (message.Header != null)
+                            foreach (XmlNode h in message.Header.ChildNodes)
+                                found |= h is XmlElement && h.LocalName == p.LocalName && h.NamespaceURI == p.NamespaceURI && h.InnerXml == p.InnerXml;
+                        if (!found) return false;
+                    }
+            return true;
+        }
 
         /// <summary>Orders references by their address, then by their other children.</summary>
         public int CompareTo(object obj)

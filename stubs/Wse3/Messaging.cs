@@ -24,10 +24,39 @@ namespace Microsoft.Web.Services3.Messaging
         Addressing.EndpointReference RemoteEndpoint { get; }
     }
 
+    /// <summary>A channel that receives for a local endpoint.</summary>
+    public interface ISoapInputChannel : ISoapChannel
+    {
+        Addressing.EndpointReference LocalEndpoint { get; }
+    }
+
+    /// <summary>An input channel; the transport hands it the messages sent to its endpoint.</summary>
+    public abstract class SoapInputChannel : SoapChannel, ISoapInputChannel
+    {
+        public abstract Addressing.EndpointReference LocalEndpoint { get; }
+        public abstract void Enqueue(SoapEnvelope message);
+    }
+
+    /// <summary>The input channels of a transport, by the address of their endpoint.</summary>
+    public class SoapInputChannelCollection
+    {
+        private readonly System.Collections.Specialized.HybridDictionary channels = new System.Collections.Specialized.HybridDictionary();
+        public object SyncRoot { get { return channels.SyncRoot; } }
+        public System.Collections.IEnumerator GetEnumerator(System.Uri address)
+        {
+            System.Collections.ArrayList list = channels[address] as System.Collections.ArrayList;
+            return (list ?? new System.Collections.ArrayList()).GetEnumerator();
+        }
+    }
+
+    public enum SoapChannelCapabilities { None }
+
     /// <summary>A transport for a URI scheme.</summary>
     public interface ISoapTransport
     {
         string SoapBindingTransportUri { get; }
+        ISoapInputChannel GetInputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities);
+        ISoapOutputChannel GetOutputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities);
     }
 
     public enum MtomSendMode { Off, On }

@@ -52,10 +52,31 @@ namespace Microsoft.Web.Services3.Messaging.Configuration
 
 namespace Microsoft.Web.Services3.Messaging
 {
-    /// <summary>SOAP over HTTP(S), the transport this program uses.</summary>
+    /// <summary>SOAP over HTTP(S), the transport this program uses. It sends one-way messages by POST; it listens for none.</summary>
     public class SoapHttpTransport : ISoapTransport
     {
         public string SoapBindingTransportUri { get { return "http://schemas.xmlsoap.org/soap/http"; } }
+        public ISoapInputChannel GetInputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities)
+        {
+            throw new System.NotSupportedException("This program does not listen for SOAP messages over HTTP.");
+        }
+        public ISoapOutputChannel GetOutputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities) { return new OutputChannel(endpoint); }
+
+        private sealed class OutputChannel : SoapOutputChannel
+        {
+            public OutputChannel(Addressing.EndpointReference endpoint) : base(endpoint) { }
+            public override bool IsClosed { get { return false; } }
+            public override void Send(SoapEnvelope message)
+            {
+                if (message == null) throw new System.ArgumentNullException("message");
+                System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(RemoteEndpoint.TransportAddress);
+                request.Method = "POST";
+                request.ContentType = CharsetNames.CheckContentTypeCharset(message.CurrentSoap.ContentType, System.Text.Encoding.UTF8);
+                if (message.Context.Addressing.Action != null) request.Headers["SOAPAction"] = "\"" + message.Context.Addressing.Action.Value + "\"";
+                using (System.IO.Stream s = request.GetRequestStream()) message.Save(s);
+                request.GetResponse().Close();
+            }
+        }
     }
 
     /// <summary>SOAP over WSE's TCP framing; this program sends nothing by it.</summary>
@@ -63,5 +84,8 @@ namespace Microsoft.Web.Services3.Messaging
     {
         public const string UriScheme = "soap.tcp";
         public string SoapBindingTransportUri { get { return "http://schemas.microsoft.com/wse/2003/06/tcp"; } }
+        public ISoapInputChannel GetInputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities) { throw NotUsed(); }
+        public ISoapOutputChannel GetOutputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities) { throw NotUsed(); }
+        private static System.NotSupportedException NotUsed() { return new System.NotSupportedException("This program sends and receives nothing by soap.tcp."); }
     }
 }

@@ -69,6 +69,10 @@ namespace Microsoft.Web.Services3
         public const string SoapTcpTransportOptionsConnectionLimit = "The connection limit {0} must be -1 or greater than 0.";
         public const string SoapTcpTransportOptionsDefaultPort = "DefaultPort";
         public const string SoapTcpTransportOptionsTimeout = "{0} must be -1 or at least {1} milliseconds.";
+        public const string SoapTransportUnableToLoadType = "The formatter type {0} could not be loaded.";
+        public const string SoapTransportNoDefaultCtor = "The formatter type {0} has no public constructor without parameters.";
+        public const string SoapTransportIncorrectFormatter = "The type {0} does not implement {1}.";
+        public const string SoapTransportDispatchFailed = "No input channel took the message: {0}";
     }
 
     /// <summary>Names of the XML Encryption, XML Signature and WS-Security utility elements.</summary>

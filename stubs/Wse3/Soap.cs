@@ -121,6 +121,8 @@ namespace Microsoft.Web.Services3.Addressing
         public const string Namespace = NamespaceIdentifier;
         public const string Prefix = "wsa";
         public static readonly Uri AnonymousRole = new Uri(NamespaceIdentifier + "/role/anonymous");
+        /// <summary>The address of an input channel that takes messages sent to any address.</summary>
+        public static readonly Uri AnyRole = new Uri(NamespaceIdentifier + "/role/any");
         public static class Elements
         {
             public const string PrefixWsa = "wsa", MessageID = "MessageID", RelatesTo = "RelatesTo", ReferenceProperties = "ReferenceProperties",

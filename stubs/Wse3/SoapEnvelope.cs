@@ -18,6 +18,13 @@ namespace Microsoft.Web.Services3
             AppendChild(CreateElement(soap.Prefix, "Envelope", soap.NamespaceURI));
         }
 
+        /// <summary>A fault message: the Body holds the SOAP fault the exception stands for.</summary>
+        public SoapEnvelope(System.Exception fault, System.Uri actor, SoapProtocolVersion version) : this(version)
+        {
+            if (fault == null) throw new System.ArgumentNullException("fault");
+            Envelope.AppendChild(CreateBody()).AppendChild(CurrentSoap.GetFaultXml(this, fault, actor == null ? null : actor.ToString()));
+        }
+
         /// <summary>The security header the last security filter wrote or read.</summary>
         public Microsoft.Web.Services3.Security.Security Security { get; set; }
         private SoapContext context;
