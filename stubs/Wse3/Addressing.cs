@@ -149,6 +149,8 @@ namespace Microsoft.Web.Services3.Addressing
         public Address Address { get { return address; } set { address = value; } }
         /// <summary>The address messages to the endpoint are sent to.</summary>
         public Uri TransportAddress { get { return address == null ? null : address.Value; } }
+        /// <summary>The element of the message the header was read from.</summary>
+        public XmlElement TargetElement { get; internal set; }
         public AttributeList AnyAttributes { get { return anyAttributes; } }
         public ElementList AnyElements { get { return anyElements; } }
 
@@ -278,6 +280,23 @@ namespace Microsoft.Web.Services3.Addressing
         public From(Uri address) : base(address) { }
     }
 
+    /// <summary>An endpoint reference header of its own name (wsa:FaultTo, wsa:ReplyTo).</summary>
+    public abstract class NamedEndpointReference : EndpointReference
+    {
+        protected abstract string Name { get; }
+        public override XmlElement GetXml(XmlDocument document)
+        {
+            if (document == null) throw new ArgumentNullException("document");
+            XmlElement e = document.CreateElement(WSAddressing.Prefix, Name, WSAddressing.NamespaceIdentifier);
+            GetXmlAttributes(document, e);
+            GetXmlElements(document, e);
+            return e;
+        }
+    }
+
+    public class FaultTo : NamedEndpointReference { protected override string Name { get { return WSAddressing.Elements.FaultTo; } } }
+    public class ReplyTo : NamedEndpointReference { protected override string Name { get { return WSAddressing.Elements.ReplyTo; } } }
+
     public partial class PortType
     {
         public PortType(string name, string ns) : base(new QualifiedName(name, ns)) { }
@@ -321,6 +340,8 @@ namespace Microsoft.Web.Services3.Addressing
         private readonly string value;
         protected AddressingValue(string value) { if (value == null) throw new ArgumentNullException("value"); this.value = value; }
         public string Value { get { return value; } }
+        /// <summary>The element of the message the header was read from.</summary>
+        public XmlElement TargetElement { get; internal set; }
         public override string ToString() { return value; }
         internal XmlElement GetXml(XmlDocument document, string name)
         {
@@ -339,8 +360,10 @@ namespace Microsoft.Web.Services3.Addressing
 
     public class To : AddressingValue
     {
-        public To(Uri value) : base(value.ToString()) { }
-        public static explicit operator Uri(To to) { return to == null ? null : new Uri(to.Value); }
+        private readonly Uri uri;
+        public To(Uri value) : base(value.ToString()) { uri = value; }
+        public new Uri Value { get { return uri; } }
+        public static explicit operator Uri(To to) { return to == null ? null : to.uri; }
         public static implicit operator To(Uri value) { return value == null ? null : new To(value); }
     }
 
@@ -350,8 +373,18 @@ namespace Microsoft.Web.Services3.Addressing
         public To To { get; set; }
         public MessageID MessageID { get; private set; }
         public RelatesTo RelatesTo { get; set; }
+        public FaultTo FaultTo { get; set; }
+        public From From { get; set; }
+        public ReplyTo ReplyTo { get; set; }
 
         public void SetMessageID(MessageID messageID) { MessageID = messageID; }
+        public void SetAction(string action) { Action = new Action(action); }
+        /// <summary>Headers of a request as its transport received it: where it came (if it named no wsa:To) and where from.</summary>
+        public void SetRequestHeaders(Microsoft.Web.Services3.Referral.Via via, Microsoft.Web.Services3.Referral.Via from)
+        {
+            if (To == null && via != null) To = new To(via.Value);
+            if (from != null) From = new From(from.Value);
+        }
 
         /// <summary>Headers of the response to a request: a new message id, sent back on the request's connection (the anonymous address).</summary>
         public void SetResponseHeaders(AddressingHeaders request)
@@ -361,10 +394,22 @@ namespace Microsoft.Web.Services3.Addressing
             To = new To(new Uri(WSAddressing.NamespaceIdentifier + "/role/anonymous"));
         }
 
+        /// <summary>Headers of a fault answering a request: a new message id and the fault action, related to the request, sent to its
+        /// wsa:FaultTo, else its wsa:ReplyTo, else back on the request's connection (the anonymous address).</summary>
+        public void SetFaultResponseHeaders(AddressingHeaders request)
+        {
+            if (request == null) throw new ArgumentNullException("request");
+            MessageID = new MessageID();
+            Action = new Action(WSAddressing.NamespaceIdentifier + "/fault");
+            if (request.MessageID != null) RelatesTo = new RelatesTo(request.MessageID.Value);
+            EndpointReference to = (EndpointReference)request.FaultTo ?? request.ReplyTo;
+            To = new To(to != null && to.Address != null ? to.Address.Value : WSAddressing.AnonymousRole);
+        }
+
         public AddressingHeaders Clone()
         {
             AddressingHeaders h = new AddressingHeaders();
-            h.Action = Action; h.To = To; h.RelatesTo = RelatesTo == null ? null : (RelatesTo)RelatesTo.Clone(); h.MessageID = MessageID == null ? null : (MessageID)MessageID.Clone();
+            h.Action = Action; h.To = To; h.FaultTo = FaultTo; h.From = From; h.ReplyTo = ReplyTo; h.RelatesTo = RelatesTo == null ? null : (RelatesTo)RelatesTo.Clone(); h.MessageID = MessageID == null ? null : (MessageID)MessageID.Clone();
             return h;
         }
 
@@ -377,6 +422,9 @@ namespace Microsoft.Web.Services3.Addressing
             if (MessageID != null) header.AppendChild(MessageID.GetXml(envelope));
             if (To != null) header.AppendChild(To.GetXml(envelope, WSAddressing.Elements.To));
             if (RelatesTo != null) header.AppendChild(RelatesTo.GetXml(envelope));
+            if (From != null) header.AppendChild(From.GetXml(envelope));
+            if (ReplyTo != null) header.AppendChild(ReplyTo.GetXml(envelope));
+            if (FaultTo != null) header.AppendChild(FaultTo.GetXml(envelope));
         }
 
         /// <summary>Reads the headers from the envelope.</summary>
@@ -386,10 +434,14 @@ namespace Microsoft.Web.Services3.Addressing
             foreach (XmlNode n in envelope.Header.ChildNodes)
             {
                 if (!(n is XmlElement) || n.NamespaceURI != WSAddressing.NamespaceIdentifier) continue;
-                if (n.LocalName == WSAddressing.Elements.Action) Action = new Action(n.InnerText.Trim());
-                else if (n.LocalName == WSAddressing.Elements.To) To = new To(new Uri(n.InnerText.Trim()));
-                else if (n.LocalName == WSAddressing.Elements.MessageID) MessageID = new MessageID((XmlElement)n);
-                else if (n.LocalName == WSAddressing.Elements.RelatesTo) { RelatesTo = new RelatesTo(); RelatesTo.LoadXml((XmlElement)n); }
+                XmlElement e = (XmlElement)n;
+                if (n.LocalName == WSAddressing.Elements.Action) Action = new Action(n.InnerText.Trim()) { TargetElement = e };
+                else if (n.LocalName == WSAddressing.Elements.To) To = new To(new Uri(n.InnerText.Trim())) { TargetElement = e };
+                else if (n.LocalName == WSAddressing.Elements.MessageID) MessageID = new MessageID(e);
+                else if (n.LocalName == WSAddressing.Elements.RelatesTo) { RelatesTo = new RelatesTo(); RelatesTo.LoadXml(e); }
+                else if (n.LocalName == WSAddressing.Elements.From) { From = new From(); From.LoadXml(e); }
+                else if (n.LocalName == WSAddressing.Elements.ReplyTo) { ReplyTo = new ReplyTo { TargetElement = e }; ReplyTo.LoadXml(e); }
+                else if (n.LocalName == WSAddressing.Elements.FaultTo) { FaultTo = new FaultTo { TargetElement = e }; FaultTo.LoadXml(e); }
             }
         }
 

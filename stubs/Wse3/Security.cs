@@ -70,6 +70,8 @@ namespace Microsoft.Web.Services3.Security
         private readonly SecurityToken signingToken;
         public MessageSignature(SecurityToken signingToken) { this.signingToken = signingToken; SignedInfo = new X.SignedInfo(); }
         public SecurityToken SigningToken { get { return signingToken; } }
+        /// <summary>The parts of the message the signature covers.</summary>
+        public SignatureOptions SignatureOptions { get; set; }
         public Security Container { get; set; }
     }
 
@@ -283,7 +285,7 @@ namespace Microsoft.Web.Services3.Security
         public static void Load(SoapEnvelope envelope, XmlElement header, Security result, IEnumerable<SecurityToken> decryptionTokens)
         {
             XmlNamespaceManager ns = new XmlNamespaceManager(envelope.NameTable);
-            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl);
+            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl); ns.AddNamespace("wsu", Wsu);
             foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns))
             {
                 X509SecurityToken t = new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(bst.InnerText.Trim())));
@@ -309,7 +311,10 @@ namespace Microsoft.Web.Services3.Security
                     X.EncryptedData ed = new X.EncryptedData(); ed.LoadXml(edx);
                     SymmetricAlgorithm alg = ed.EncryptionMethod.KeyAlgorithm == EncryptedXml.XmlEncTripleDESUrl ? (SymmetricAlgorithm)TripleDES.Create() : Aes.Create();
                     alg.Key = sessionKey;
+                    XmlNode parent = edx.ParentNode, before = edx.PreviousSibling;
                     new EncryptedXml(envelope).ReplaceData(edx, new EncryptedXml().DecryptData(ed, alg));
+                    XmlElement plain = (before == null ? parent.FirstChild : before.NextSibling) as XmlElement;
+                    if (plain != null && ed.Type != EncryptedXml.XmlEncElementContentUrl) result.Elements.Add(new EncryptedData(ekt, plain));
                 }
             }
             foreach (XmlElement sx in header.SelectNodes("ds:Signature", ns))
@@ -325,8 +330,31 @@ namespace Microsoft.Web.Services3.Security
                 foreach (X.Reference r in signed.SignedInfo.References)
                     ms.SignedInfo.AddReference(new SignatureReference(r.Uri, FindById(envelope, r.Uri.TrimStart('#'))));
                 ms.SignatureValue = signed.SignatureValue;
+                foreach (SignatureReference r in ms.SignedInfo.References) ms.SignatureOptions |= SignedPart(r.TargetElement);
                 result.Elements.Add(ms);
             }
+            XmlElement ts = (XmlElement)header.SelectSingleNode("wsu:Timestamp", ns);
+            if (ts != null) result.Timestamp = new Utility.Timestamp(ts);
+        }
+
+        /// <summary>The signature option a signed element stands for: the body, the timestamp or a WS-Addressing header.</summary>
+        private static SignatureOptions SignedPart(XmlElement e)
+        {
+            if (e == null) return 0;
+            if (e.LocalName == "Body" && e.ParentNode == e.OwnerDocument.DocumentElement) return SignatureOptions.IncludeSoapBody;
+            if (e.LocalName == "Timestamp" && e.NamespaceURI == Wsu) return SignatureOptions.IncludeTimestamp;
+            if (e.NamespaceURI != Microsoft.Web.Services3.Addressing.WSAddressing.NamespaceIdentifier) return 0;
+            switch (e.LocalName)
+            {
+                case "Action": return SignatureOptions.IncludeAction;
+                case "To": return SignatureOptions.IncludeTo;
+                case "FaultTo": return SignatureOptions.IncludeFaultTo;
+                case "From": return SignatureOptions.IncludeFrom;
+                case "MessageID": return SignatureOptions.IncludeMessageId;
+                case "RelatesTo": return SignatureOptions.IncludeRelatesTo;
+                case "ReplyTo": return SignatureOptions.IncludeReplyTo;
+            }
+            return 0;
         }
 
         /// <summary>The token a signature's SecurityTokenReference names: by Id, a token of the message; by key identifier, a certificate

@@ -84,6 +84,12 @@ namespace Microsoft.Web.Services3
         public static readonly Soap12 Soap12 = new Soap12();
         public static Soap DefaultSoap { get { return Soap11; } }
         public const string MtomContentType = "application/xop+xml";
+        /// <summary>The SOAPAction HTTP header of the request, without its quotes; null when it has none.</summary>
+        public static string GetAction(System.Web.HttpContext context)
+        {
+            string action = context.Request.Headers["SOAPAction"];
+            return action == null ? null : action.Trim().Trim('"');
+        }
         public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }
         public static bool IsSoapContentType(string contentType)
         {
@@ -127,7 +133,8 @@ namespace Microsoft.Web.Services3.Addressing
         {
             public const string PrefixWsa = "wsa", MessageID = "MessageID", RelatesTo = "RelatesTo", ReferenceProperties = "ReferenceProperties",
                 ReferenceParameters = "ReferenceParameters", PortType = "PortType", RelationshipType = "RelationshipType", Action = "Action", To = "To",
-                Address = "Address", EndpointReference = "EndpointReference";
+                Address = "Address", EndpointReference = "EndpointReference",
+                From = "From", ReplyTo = "ReplyTo", FaultTo = "FaultTo";
         }
         public static class AttributeValues
         {

@@ -25,6 +25,13 @@ namespace Microsoft.Web.Services3
             Envelope.AppendChild(CreateBody()).AppendChild(CurrentSoap.GetFaultXml(this, fault, actor == null ? null : actor.ToString()));
         }
 
+        /// <summary>A document on this context (a new one when null); when empty it holds no Envelope yet, to be loaded or written whole.</summary>
+        public SoapEnvelope(SoapProtocolVersion version, SoapContext context, bool empty) : this(version)
+        {
+            if (empty) RemoveAll();
+            if (context != null) { SetContext(context); context.SetEnvelope(this); }
+        }
+
         /// <summary>The security header the last security filter wrote or read.</summary>
         public Microsoft.Web.Services3.Security.Security Security { get; set; }
         private SoapContext context;
