@@ -15,6 +15,9 @@ namespace Microsoft.Web.Services3
         /// <summary>The state object kept under its type.</summary>
         public T Get<T>() { object o = items[typeof(T)]; return o == null ? default(T) : (T)o; }
         public void Set<T>(T value) { items[typeof(T)] = value; }
+        /// <summary>The state object kept under its type for a name (an actor, say).</summary>
+        public T Get<T>(string name) { object o = items[new DictionaryEntry(typeof(T), name)]; return o == null ? default(T) : (T)o; }
+        public void Set<T>(T value, string name) { items[new DictionaryEntry(typeof(T), name)] = value; }
     }
 
     public sealed partial class SoapContext
@@ -71,10 +74,29 @@ namespace Microsoft.Web.Services3.Referral
 
 namespace Microsoft.Web.Services3.Security
 {
+    /// <summary>The credentials of a message, by actor.</summary>
     public class CredentialContext
     {
         private readonly SoapContext context;
+        private readonly Hashtable sets = new Hashtable();
         internal CredentialContext(SoapContext context) { this.context = context; }
+        public void SetCredentials(CredentialSet credentials, string actor) { sets[actor ?? string.Empty] = credentials; }
+        internal CredentialSet GetCredentials(string actor) { return (CredentialSet)sets[actor ?? string.Empty]; }
+    }
+
+    /// <summary>The tokens that stand for a party.</summary>
+    public class CredentialSet : System.Collections.ObjectModel.Collection<Tokens.SecurityToken>
+    {
+        public CredentialSet(params Tokens.SecurityToken[] tokens) { foreach (Tokens.SecurityToken t in tokens) Add(t); }
+
+        /// <summary>The token given, else the token of the type in the current message's credentials for the actor.</summary>
+        public static T ResolveToken<T>(T token, string actor) where T : Tokens.SecurityToken
+        {
+            if (token != null) return token;
+            CredentialSet set = SoapContext.Current == null ? null : SoapContext.Current.Credentials.GetCredentials(actor);
+            if (set != null) foreach (Tokens.SecurityToken t in set) if (t is T) return (T)t;
+            throw new SecurityFault("No " + typeof(T).Name + " is set for the actor '" + actor + "'.", SecurityFault.SecurityTokenUnavailableCode);
+        }
     }
 
     public partial class Security

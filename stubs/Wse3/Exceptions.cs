@@ -24,6 +24,7 @@ namespace Microsoft.Web.Services3.Security
 
     public partial class SecurityFault
     {
+        public SecurityFault(string message) : base(message, InvalidSecurityCode) { }
         public SecurityFault(string message, XmlQualifiedName code) : base(message, code) { }
         public SecurityFault(string message, XmlQualifiedName code, Exception innerException) : base(message, code, innerException) { }
     }

@@ -1,5 +1,5 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Security.Tokens.KerberosToken): a Kerberos ticket for a service principal, obtained
-// through System.IdentityModel (SSPI).
+// through System.IdentityModel (SSPI); read from a message, the service's side of the same ticket (its AP-REQ).
 using System;
 using System.IdentityModel.Tokens;
 using System.Net;
@@ -10,7 +10,8 @@ namespace Microsoft.Web.Services3.Security.Tokens
     public class KerberosToken : SecurityToken
     {
         public const string GssKerberosV5ApReq = "http://docs.oasis-open.org/wss/oasis-wss-kerberos-token-profile-1.1#GSS_Kerberosv5_AP_REQ";
-        private readonly KerberosRequestorSecurityToken ticket;
+        private readonly System.IdentityModel.Tokens.SecurityToken ticket;
+        private byte[] request;
 
         public KerberosToken(string targetPrincipal, ImpersonationLevel impersonationLevel)
         {
@@ -20,7 +21,31 @@ namespace Microsoft.Web.Services3.Security.Tokens
             ticket = new KerberosRequestorSecurityToken(targetPrincipal, level, CredentialCache.DefaultNetworkCredentials, Id);
         }
 
+        /// <summary>The token a message carries (its AP-REQ), as the service receiving it sees it.</summary>
+        internal KerberosToken(byte[] apRequest, string id)
+        {
+            if (apRequest == null) throw new ArgumentNullException("apRequest");
+            Id = id;
+            request = apRequest;
+            ticket = new KerberosReceiverSecurityToken(apRequest, id);
+        }
+
         public override string TokenType { get { return GssKerberosV5ApReq; } }
+
+        /// <summary>The AP-REQ the token is sent as.</summary>
+        internal byte[] GetRequest() { return request ?? (request = ((KerberosRequestorSecurityToken)ticket).GetRequest()); }
+
+        /// <summary>The session key the ticket shares between client and service.</summary>
+        internal byte[] SessionKey
+        {
+            get
+            {
+                if (request == null) GetRequest();
+                foreach (SecurityKey k in ticket.SecurityKeys)
+                    if (k is SymmetricSecurityKey) return ((SymmetricSecurityKey)k).GetSymmetricKey();
+                return null;
+            }
+        }
     }
 
     internal static class ImpersonationValidator

@@ -10,16 +10,10 @@ namespace Microsoft.Web.Services3.Design
 {
     public class MutualCertificate10Assertion : SecurityPolicyAssertion
     {
-        private EndpointProtectionRequirements protection = new EndpointProtectionRequirements();
         public X509TokenProvider ClientX509TokenProvider { get; set; }
         public X509TokenProvider ServiceX509TokenProvider { get; set; }
-        public EndpointProtectionRequirements Protection { get { return protection; } }
         public bool EstablishSecurityContext { get; set; }
         public bool RenewExpiredSecurityContext { get; set; }
-        public bool RequireSignatureConfirmation { get; set; }
-        public MessageProtectionOrder MessageProtectionOrder { get; set; }
-        public bool RequireDerivedKeys { get; set; }
-        public int TtlInSeconds { get; set; } = 300;
 
         public override SoapFilter CreateClientOutputFilter(FilterCreationContext context) { return new ClientOutputFilter(this); }
         public override SoapFilter CreateClientInputFilter(FilterCreationContext context) { return new ClientInputFilter(this); }
@@ -58,7 +52,7 @@ namespace Microsoft.Web.Services3.Design
                 WsSecurity.Encrypt(envelope, header, recipient, session, url, manager.DefaultKeyAlgorithm, keyId, encrypted);
         }
 
-        private static List<XmlElement> Parts(SoapEnvelope envelope, XmlElement security, SignatureOptions options)
+        internal static List<XmlElement> Parts(SoapEnvelope envelope, XmlElement security, SignatureOptions options)
         {
             List<XmlElement> parts = new List<XmlElement>();
             if ((options & SignatureOptions.IncludeTimestamp) != 0)

@@ -42,6 +42,20 @@ namespace Microsoft.Web.Services3.Design
             if (text == null) return;
             value = typeof(T).IsEnum ? (T)System.Enum.Parse(typeof(T), text) : (T)System.Convert.ChangeType(text, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
         }
+
+        /// <summary>The element names a policy file gives this assertion and what it holds, and their types.</summary>
+        public virtual IEnumerable<KeyValuePair<string, System.Type>> GetExtensions() { return new KeyValuePair<string, System.Type>[0]; }
+        public virtual void ReadXml(System.Xml.XmlReader reader, IDictionary<string, System.Type> extensions) { throw new System.NotSupportedException(GetType().Name + " has no policy XML form."); }
+        public virtual void WriteXml(System.Xml.XmlWriter writer) { throw new System.NotSupportedException(GetType().Name + " has no policy XML form."); }
+
+        /// <summary>A new instance of the type the extensions give for an element name.</summary>
+        public static T CreateInstance<T>(string name, IDictionary<string, System.Type> extensions)
+        {
+            System.Type type;
+            if (name == null || extensions == null || !extensions.TryGetValue(name, out type))
+                throw new System.InvalidOperationException("The policy names no extension type for the element " + name + ".");
+            return (T)System.Activator.CreateInstance(type);
+        }
     }
 
     /// <summary>The named policies a [Policy("name")] attribute refers to (WSE read them from its policy file; here they are added in code).</summary>
@@ -51,8 +65,39 @@ namespace Microsoft.Web.Services3.Design
         public static Policies Default { get { return defaultPolicies; } }
     }
 
+    /// <summary>An assertion that secures messages: the protection of each operation's messages and how it is applied.</summary>
     public abstract class SecurityPolicyAssertion : PolicyAssertion
     {
+        private readonly EndpointProtectionRequirements protection = new EndpointProtectionRequirements();
+        public EndpointProtectionRequirements Protection { get { return protection; } }
+        public bool RequireSignatureConfirmation { get; set; }
+        public MessageProtectionOrder MessageProtectionOrder { get; set; }
+        public bool RequireDerivedKeys { get; set; }
+        public int TtlInSeconds { get; set; } = 300;
+
+        protected void ReadAttributes(System.Xml.XmlReader reader)
+        {
+            bool confirm = RequireSignatureConfirmation, derived = RequireDerivedKeys;
+            MessageProtectionOrder order = MessageProtectionOrder;
+            int ttl = TtlInSeconds;
+            ReadAttribute(reader, "requireSignatureConfirmation", ref confirm);
+            ReadAttribute(reader, "messageProtectionOrder", ref order);
+            ReadAttribute(reader, "requireDerivedKeys", ref derived);
+            ReadAttribute(reader, "ttlInSeconds", ref ttl);
+            RequireSignatureConfirmation = confirm; MessageProtectionOrder = order; RequireDerivedKeys = derived; TtlInSeconds = ttl;
+        }
+
+        protected void WriteAttributes(System.Xml.XmlWriter writer)
+        {
+            writer.WriteAttributeString("requireSignatureConfirmation", System.Xml.XmlConvert.ToString(RequireSignatureConfirmation));
+            writer.WriteAttributeString("messageProtectionOrder", MessageProtectionOrder.ToString());
+            writer.WriteAttributeString("requireDerivedKeys", System.Xml.XmlConvert.ToString(RequireDerivedKeys));
+            writer.WriteAttributeString("ttlInSeconds", System.Xml.XmlConvert.ToString(TtlInSeconds));
+        }
+
+        /// <summary>Reads the &lt;protection&gt; elements.</summary>
+        protected void ReadElements(System.Xml.XmlReader reader, IDictionary<string, System.Type> extensions) { protection.ReadInnerXml(reader); }
+        protected void WriteElements(System.Xml.XmlWriter writer) { protection.WriteInnerXml(writer); }
     }
 
     public enum MessageProtectionOrder { SignBeforeEncrypt, SignBeforeEncryptAndEncryptSignature, EncryptBeforeSign }

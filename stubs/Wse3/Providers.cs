@@ -55,6 +55,86 @@ namespace Microsoft.Web.Services3.Design
         public MessageProtectionRequirements(MessageProtectionRequirements other) { signatureOptions = other.signatureOptions; encryptBody = other.encryptBody; }
         public SignatureOptions SignatureOptions { get { return signatureOptions; } set { signatureOptions = value; } }
         public bool EncryptBody { get { return encryptBody; } set { encryptBody = value; } }
+
+        /// <summary>Secures a message as required: a timestamp (WSE's default life of 300 s), the tokens of the Security written, the
+        /// signing token's signature over the parts the options name, the body encrypted with the encrypting token, in the order given.
+        /// Tokens with a key of their own (Kerberos, issued, wrapped session keys) sign with HMAC-SHA1 and encrypt with AES, X.509
+        /// tokens with RSA. Derived keys, signature confirmation and supporting or endorsing tokens are not carried out here.</summary>
+        public void Protect(SoapEnvelope envelope, Security.Security security, SecurityToken signingToken, SecurityToken encryptingToken, bool requireDerivedKeys,
+            MessageProtectionOrder order, bool requireSignatureConfirmation, SecurityToken supportingToken, SecurityToken endorsingToken, Security.Security requestSecurity)
+        {
+            if (envelope == null) throw new ArgumentNullException("envelope");
+            if (security == null) throw new ArgumentNullException("security");
+            if (requireDerivedKeys || requireSignatureConfirmation || supportingToken != null || endorsingToken != null || requestSecurity != null)
+                throw new NotSupportedException("Derived keys, signature confirmation and supporting or endorsing tokens are not carried out by this stand-in.");
+            XmlElement header = WsSecurity.Header(envelope, true);
+            if ((signatureOptions & SignatureOptions.IncludeTimestamp) != 0) WsSecurity.AddTimestamp(header, 300);
+            foreach (SecurityToken t in security.Tokens) WsSecurity.AddToken(envelope, header, t);
+            List<XmlElement> parts = MutualCertificate10Assertion.Parts(envelope, header, signatureOptions);
+            bool encrypt = encryptBody && envelope.Body != null && encryptingToken != null;
+            if (encrypt && order == MessageProtectionOrder.EncryptBeforeSign) Encrypt(envelope, header, encryptingToken, new List<XmlElement> { envelope.Body });
+            if (parts.Count > 0 && signingToken != null)
+            {
+                byte[] key = WsSecurity.KeyOf(signingToken);
+                if (key == null && !(signingToken is X509SecurityToken)) throw new NotSupportedException("A " + signingToken.GetType().Name + " cannot sign here.");
+                security.Elements.Add(key != null ? WsSecurity.Sign(envelope, header, signingToken, key, signingToken.TokenType, parts) : WsSecurity.Sign(envelope, header, (X509SecurityToken)signingToken, parts));
+            }
+            if (encrypt && order != MessageProtectionOrder.EncryptBeforeSign)
+            {
+                List<XmlElement> encrypted = new List<XmlElement> { envelope.Body };
+                XmlNode signature = header.SelectSingleNode("*[local-name()='Signature'][last()]");
+                if (order == MessageProtectionOrder.SignBeforeEncryptAndEncryptSignature && signature != null) encrypted.Add((XmlElement)signature);
+                Encrypt(envelope, header, encryptingToken, encrypted);
+            }
+        }
+
+        private static void Encrypt(SoapEnvelope envelope, XmlElement header, SecurityToken token, IList<XmlElement> parts)
+        {
+            byte[] key = WsSecurity.KeyOf(token);
+            if (key != null) { WsSecurity.Encrypt(envelope, header, token, key, token.TokenType, parts); return; }
+            X509SecurityToken x509 = token as X509SecurityToken;
+            if (x509 == null) throw new NotSupportedException("A " + token.GetType().Name + " cannot encrypt here.");
+            X509SecurityTokenManager manager = (X509SecurityTokenManager)SecurityTokenManager.GetSecurityTokenManagerByTokenType(X509SecurityToken.X509v3);
+            string url;
+            System.Security.Cryptography.SymmetricAlgorithm session = WsSecurity.SessionKey(manager.DefaultSessionKeyAlgorithm, out url);
+            WsSecurity.Encrypt(envelope, header, x509, session, url, manager.DefaultKeyAlgorithm, "EncryptedKey-" + Guid.NewGuid().ToString(), parts);
+        }
+
+        /// <summary>Whether a received message meets the requirements: signed with a token of the signing type (the expected token when
+        /// one is given) over each part the options name that the message has (its timestamp in any case), and its body encrypted with a
+        /// token of the encrypting type when that is required. Derived keys, signature confirmation and supporting tokens are not
+        /// checked here, so a requirement of them is not met.</summary>
+        public bool AreRequirementsSatisfied(SoapFilter filter, SoapEnvelope envelope, Security.Security security, bool requireDerivedKeys, MessageProtectionOrder order,
+            bool requireSignatureConfirmation, Type signingTokenType, Type encryptingTokenType, Type supportingTokenType, SecurityToken expectedToken)
+        {
+            if (envelope == null) throw new ArgumentNullException("envelope");
+            if (security == null) throw new ArgumentNullException("security");
+            if (requireDerivedKeys || requireSignatureConfirmation || supportingTokenType != null) return false;
+            if (signatureOptions != SignatureOptions.IncludeNone)
+            {
+                SignatureOptions needed = signatureOptions & SignatureOptions.IncludeTimestamp;
+                foreach (XmlElement part in MutualCertificate10Assertion.Parts(envelope, envelope.CreateElement("parts"), signatureOptions)) needed |= WsSecurity.SignedPart(part);
+                bool signed = false;
+                foreach (ISecurityElement e in security.Elements)
+                {
+                    MessageSignature s = e as MessageSignature;
+                    signed |= s != null && Fits(s.SigningToken, signingTokenType, expectedToken) && (s.SignatureOptions & needed) == needed;
+                }
+                if (!signed) return false;
+            }
+            if (!encryptBody || envelope.Body == null) return true;
+            foreach (ISecurityElement e in security.Elements)
+            {
+                EncryptedData d = e as EncryptedData;
+                if (d != null && d.TargetElement == envelope.Body && Fits(d.SecurityToken, encryptingTokenType, expectedToken)) return true;
+            }
+            return false;
+        }
+
+        private static bool Fits(SecurityToken token, Type type, SecurityToken expected)
+        {
+            return token != null && (type == null || type.IsInstanceOfType(token)) && (expected == null || token.Id == expected.Id);
+        }
     }
 
     public class OperationProtectionRequirements

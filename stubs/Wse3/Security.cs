@@ -172,6 +172,19 @@ namespace Microsoft.Web.Services3.Security
             security.AppendChild(ts);
         }
 
+        /// <summary>Writes the token as a wsse:BinarySecurityToken unless the message has it already: an X.509 certificate or a Kerberos AP-REQ.</summary>
+        public static void AddToken(SoapEnvelope envelope, XmlElement security, SecurityToken token)
+        {
+            if (FindById(envelope, token.Id) != null) return;
+            if (token is X509SecurityToken) { AddBinaryToken(security, (X509SecurityToken)token); return; }
+            if (!(token is KerberosToken)) throw new NotSupportedException("A " + token.GetType().Name + " cannot be written as a binary security token.");
+            XmlElement bst = (XmlElement)security.AppendChild(envelope.CreateElement("wsse", "BinarySecurityToken", Wsse));
+            bst.SetAttribute("ValueType", KerberosToken.GssKerberosV5ApReq);
+            bst.SetAttribute("EncodingType", Base64);
+            XmlAttribute id = envelope.CreateAttribute("wsu", "Id", Wsu); id.Value = token.Id; bst.Attributes.Append(id);
+            bst.InnerText = Convert.ToBase64String(((KerberosToken)token).GetRequest());
+        }
+
         public static XmlElement AddBinaryToken(XmlElement security, X509SecurityToken token)
         {
             XmlDocument d = security.OwnerDocument;
@@ -196,6 +209,52 @@ namespace Microsoft.Web.Services3.Security
         public static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, byte[] sessionKey, string encryptedKeyId, IList<XmlElement> parts)
         {
             return Sign(envelope, security, null, parts, null, new HMACSHA1(sessionKey), encryptedKeyId, EncryptedKeyToken.EncryptedKeyTokenType);
+        }
+
+        /// <summary>Signs the given parts with a token's own key (HMAC-SHA1), referring to the token by its Id.</summary>
+        public static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, SecurityToken token, byte[] key, string valueType, IList<XmlElement> parts)
+        {
+            return Sign(envelope, security, token, parts, null, new HMACSHA1(key), token.Id, valueType);
+        }
+
+        /// <summary>Encrypts the content of each part with a token's own key (AES), each EncryptedData referring to the token by its Id,
+        /// listed in an xenc:ReferenceList placed before the signatures.</summary>
+        public static void Encrypt(SoapEnvelope envelope, XmlElement security, SecurityToken token, byte[] key, string valueType, IList<XmlElement> parts)
+        {
+            Aes aes = Aes.Create();
+            aes.Key = key;
+            string url = key.Length == 16 ? EncryptedXml.XmlEncAES128Url : key.Length == 24 ? EncryptedXml.XmlEncAES192Url : EncryptedXml.XmlEncAES256Url;
+            XmlElement list = envelope.CreateElement("xenc", "ReferenceList", EncryptedXml.XmlEncNamespaceUrl);
+            foreach (XmlElement part in parts)
+            {
+                X.EncryptedData d = new X.EncryptedData();
+                d.Type = EncryptedXml.XmlEncElementContentUrl;
+                d.Id = "EncryptedContent-" + Guid.NewGuid().ToString();
+                d.EncryptionMethod = new X.EncryptionMethod(url);
+                XmlElement str = envelope.CreateElement("wsse", "SecurityTokenReference", Wsse);
+                XmlElement re = (XmlElement)str.AppendChild(envelope.CreateElement("wsse", "Reference", Wsse));
+                re.SetAttribute("URI", "#" + token.Id); re.SetAttribute("ValueType", valueType);
+                d.KeyInfo.AddClause(new X.KeyInfoNode(str));
+                d.CipherData.CipherValue = new EncryptedXml().EncryptData(part, aes, true);
+                ((XmlElement)list.AppendChild(envelope.CreateElement("xenc", "DataReference", EncryptedXml.XmlEncNamespaceUrl))).SetAttribute("URI", "#" + d.Id);
+                EncryptedXml.ReplaceElement(part, d, true);
+            }
+            security.InsertBefore(list, security.SelectSingleNode("*[local-name()='Signature']"));
+        }
+
+        /// <summary>The symmetric key a token holds: a wrapped session key, an issued token's key or a Kerberos session key.</summary>
+        internal static byte[] KeyOf(SecurityToken token)
+        {
+            if (token is EncryptedKeyToken) return ((EncryptedKeyToken)token).KeyBytes;
+            if (token is IssuedToken) return ((IssuedToken)token).KeyBytes;
+            return token is KerberosToken ? ((KerberosToken)token).SessionKey : null;
+        }
+
+        private static SecurityToken ById(string id, IEnumerable<SecurityToken> tokens, IEnumerable<SecurityToken> unattached)
+        {
+            foreach (IEnumerable<SecurityToken> list in new[] { tokens, unattached })
+                if (list != null) foreach (SecurityToken t in list) if (t.Id == id) return t;
+            return null;
         }
 
         private static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, SecurityToken token, IList<XmlElement> parts, RSA key, KeyedHashAlgorithm mac, string tokenId, string valueType)
@@ -288,8 +347,10 @@ namespace Microsoft.Web.Services3.Security
             ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl); ns.AddNamespace("wsu", Wsu);
             foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns))
             {
-                X509SecurityToken t = new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(bst.InnerText.Trim())));
-                t.Id = bst.GetAttribute("Id", Wsu);
+                byte[] raw = Convert.FromBase64String(bst.InnerText.Trim());
+                string id = bst.GetAttribute("Id", Wsu);
+                SecurityToken t = bst.GetAttribute("ValueType") == KerberosToken.GssKerberosV5ApReq ? (SecurityToken)new KerberosToken(raw, id) : new X509SecurityToken(new X509Certificate2(raw));
+                t.Id = id;
                 result.Tokens.Add(t);
             }
             Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor = new Dictionary<EncryptedKeyToken, KeyIdentifier>();
@@ -317,14 +378,28 @@ namespace Microsoft.Web.Services3.Security
                     if (plain != null && ed.Type != EncryptedXml.XmlEncElementContentUrl) result.Elements.Add(new EncryptedData(ekt, plain));
                 }
             }
+            foreach (XmlElement dr in header.SelectNodes("xenc:ReferenceList/xenc:DataReference", ns))
+            {
+                XmlElement edx = FindById(envelope, dr.GetAttribute("URI").TrimStart('#'));
+                if (edx == null) throw new CryptographicException("Encrypted data not found: " + dr.GetAttribute("URI"));
+                X.EncryptedData ed = new X.EncryptedData(); ed.LoadXml(edx);
+                XmlElement re = (XmlElement)edx.SelectSingleNode("ds:KeyInfo/wsse:SecurityTokenReference/wsse:Reference", ns);
+                SecurityToken owner = re == null ? null : ById(re.GetAttribute("URI").TrimStart('#'), result.Tokens, decryptionTokens);
+                byte[] key = KeyOf(owner);
+                if (key == null) throw new CryptographicException("No token with a key for the message's encrypted data.");
+                Aes alg = Aes.Create(); alg.Key = key;
+                XmlElement parent = (XmlElement)edx.ParentNode;
+                new EncryptedXml(envelope).ReplaceData(edx, new EncryptedXml().DecryptData(ed, alg));
+                if (ed.Type == EncryptedXml.XmlEncElementContentUrl) result.Elements.Add(new EncryptedData(owner, parent));
+            }
             foreach (XmlElement sx in header.SelectNodes("ds:Signature", ns))
             {
                 IdSignedXml signed = new IdSignedXml(envelope);
                 signed.LoadXml(sx);
-                SecurityToken signer = SigningToken((XmlElement)sx.SelectSingleNode("ds:KeyInfo/wsse:SecurityTokenReference", ns), result.Tokens, wrappedFor);
+                SecurityToken signer = SigningToken((XmlElement)sx.SelectSingleNode("ds:KeyInfo/wsse:SecurityTokenReference", ns), result.Tokens, wrappedFor, decryptionTokens);
                 if (signer == null) throw new CryptographicException("The signature's token is not in the message.");
-                EncryptedKeyToken session = signer as EncryptedKeyToken;
-                if (!(session != null ? signed.CheckSignature(new HMACSHA1(session.KeyBytes)) : signed.CheckSignature(((X509SecurityToken)signer).Certificate.GetRSAPublicKey())))
+                byte[] macKey = KeyOf(signer);
+                if (!(macKey != null ? signed.CheckSignature(new HMACSHA1(macKey)) : signed.CheckSignature(((X509SecurityToken)signer).Certificate.GetRSAPublicKey())))
                     throw new CryptographicException("The message signature is not valid.");
                 MessageSignature ms = new MessageSignature(signer);
                 foreach (X.Reference r in signed.SignedInfo.References)
@@ -338,7 +413,7 @@ namespace Microsoft.Web.Services3.Security
         }
 
         /// <summary>The signature option a signed element stands for: the body, the timestamp or a WS-Addressing header.</summary>
-        private static SignatureOptions SignedPart(XmlElement e)
+        internal static SignatureOptions SignedPart(XmlElement e)
         {
             if (e == null) return 0;
             if (e.LocalName == "Body" && e.ParentNode == e.OwnerDocument.DocumentElement) return SignatureOptions.IncludeSoapBody;
@@ -359,15 +434,12 @@ namespace Microsoft.Web.Services3.Security
 
         /// <summary>The token a signature's SecurityTokenReference names: by Id, a token of the message; by key identifier, a certificate
         /// of the message or the session key wrapped in it for that certificate, else a certificate of the stores.</summary>
-        private static SecurityToken SigningToken(XmlElement str, IEnumerable<SecurityToken> tokens, Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor)
+        private static SecurityToken SigningToken(XmlElement str, IEnumerable<SecurityToken> tokens, Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor,
+            IEnumerable<SecurityToken> unattached)
         {
             if (str == null) return null;
             SecurityTokenReference reference = new SecurityTokenReference(str);
-            if (reference.KeyIdentifier == null)
-            {
-                foreach (SecurityToken t in tokens) if (reference.Reference != null && t.Id == reference.Reference) return t;
-                return null;
-            }
+            if (reference.KeyIdentifier == null) return reference.Reference == null ? null : ById(reference.Reference, tokens, unattached);
             foreach (SecurityToken t in tokens)
             {
                 EncryptedKeyToken ek = t as EncryptedKeyToken;

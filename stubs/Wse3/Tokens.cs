@@ -77,6 +77,14 @@ namespace Microsoft.Web.Services3.Security.Tokens
     {
         public SecurityTokenCollection() { }
         public SecurityTokenCollection(IEnumerable<SecurityToken> tokens) { if (tokens != null) foreach (SecurityToken t in tokens) Add(t); }
+        /// <summary>Whether the collection holds exactly one token of the type; token is the first found (null when none).</summary>
+        public bool Contains<T>(out T token) where T : SecurityToken
+        {
+            token = null;
+            int count = 0;
+            foreach (SecurityToken t in this) if (t is T) { if (count++ == 0) token = (T)t; }
+            return count == 1;
+        }
     }
 
     /// <summary>Key-wrapping and session-key choices by token type.</summary>
