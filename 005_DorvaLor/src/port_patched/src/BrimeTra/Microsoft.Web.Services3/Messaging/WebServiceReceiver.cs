@@ -114,9 +114,9 @@ namespace Microsoft.Web.Services3.Messaging
 			return Activator.CreateInstance(TargetType);
 		}
 
-		internal override ServiceDescriptorBase CreateTypeInfo()
+		internal override ActorInfo CreateTypeInfo()
 		{
-			return new ReflectedTypeDescriptor(this.serverType);
+			return new ServiceTypeProvider(this.serverType);
 		}
 
 		protected override Type GetTargetType()
@@ -156,7 +156,7 @@ namespace Microsoft.Web.Services3.Messaging
 			if (method != null)
 			{
 				object serverInstance = Activator.CreateInstance(method.MethodInfo.DeclaringType);
-				ReflectedTypeDescriptor converter = new ReflectedTypeDescriptor(method.MethodInfo.DeclaringType);
+				ServiceTypeProvider converter = new ServiceTypeProvider(method.MethodInfo.DeclaringType);
 				return new ServerMethodInvoker(serverInstance, converter, method);
 			}
 
@@ -228,7 +228,7 @@ namespace Microsoft.Web.Services3.Messaging
 
 		SoapServerType GetServerType()
 		{
-			return ((ReflectedTypeDescriptor)this.GetTypeInfo()).GetServerType();
+			return ((ServiceTypeProvider)this.GetTypeInfo()).GetServerType();
 		}
 	}
 }
