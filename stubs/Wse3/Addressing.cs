@@ -147,6 +147,8 @@ namespace Microsoft.Web.Services3.Addressing
         public EndpointReference(Uri address) { this.address = new Address(address); }
 
         public Address Address { get { return address; } set { address = value; } }
+        /// <summary>The address messages to the endpoint are sent to.</summary>
+        public Uri TransportAddress { get { return address == null ? null : address.Value; } }
         /// <summary>The element of the message the header was read from.</summary>
         public XmlElement TargetElement { get; internal set; }
         public AttributeList AnyAttributes { get { return anyAttributes; } }
@@ -232,6 +234,27 @@ namespace Microsoft.Web.Services3.Addressing
         }
 
         public override int GetHashCode() { return address == null || address.Value == null ? 0 : address.Value.GetHashCode(); }
+
+        /// <summary>Whether a message is for this endpoint: sent to its address (any, for the any role), carrying the reference
+        /// properties and parameters as headers.</summary>
+        public bool Matches(SoapEnvelope message)
+        {
+            if (message == null) throw new ArgumentNullException("message");
+            To to = message.Context.Addressing.To;
+            if (address == null || to == null || (address.Value != WSAddressing.AnyRole && to.Value.ToString() != address.Value.ToString())) return false;
+            foreach (XmlElement e in anyElements)
+                if (e.NamespaceURI == WSAddressing.NamespaceIdentifier && (e.LocalName == WSAddressing.Elements.ReferenceProperties || e.LocalName == WSAddressing.Elements.ReferenceParameters))
+                    foreach (XmlNode p in e.ChildNodes)
+                    {
+                        if (!(p is XmlElement)) continue;
+                        bool found = false;
+                        if (message.Header != null)
+                            foreach (XmlNode h in message.Header.ChildNodes)
+                                found |= h is XmlElement && h.LocalName == p.LocalName && h.NamespaceURI == p.NamespaceURI && h.InnerXml == p.InnerXml;
+                        if (!found) return false;
+                    }
+            return true;
+        }
 
         /// <summary>Orders references by their address, then by their other children.</summary>
         public int CompareTo(object obj)
@@ -369,6 +392,18 @@ namespace Microsoft.Web.Services3.Addressing
             if (request == null) throw new ArgumentNullException("request");
             MessageID = new MessageID();
             To = new To(new Uri(WSAddressing.NamespaceIdentifier + "/role/anonymous"));
+        }
+
+        /// <summary>Headers of a fault answering a request: a new message id and the fault action, related to the request, sent to its
+        /// wsa:FaultTo, else its wsa:ReplyTo, else back on the request's connection (the anonymous address).</summary>
+        public void SetFaultResponseHeaders(AddressingHeaders request)
+        {
+            if (request == null) throw new ArgumentNullException("request");
+            MessageID = new MessageID();
+            Action = new Action(WSAddressing.NamespaceIdentifier + "/fault");
+            if (request.MessageID != null) RelatesTo = new RelatesTo(request.MessageID.Value);
+            EndpointReference to = (EndpointReference)request.FaultTo ?? request.ReplyTo;
+            To = new To(to != null && to.Address != null ? to.Address.Value : WSAddressing.AnonymousRole);
         }
 
         public AddressingHeaders Clone()
