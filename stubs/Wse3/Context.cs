@@ -22,6 +22,7 @@ namespace Microsoft.Web.Services3
 
     public sealed partial class SoapContext
     {
+        public SoapContext() : this(null) { }
         /// <summary>Whether a Security header with no tokens and no elements is left out of the message: set by the
         /// caller as the context item "OmitEmptySecurityHeader" (true); by default the header is written.</summary>
         internal bool OmitEmptySecurityHeader() { return Contains("OmitEmptySecurityHeader") && true.Equals(this["OmitEmptySecurityHeader"]); }

@@ -90,6 +90,8 @@ namespace Microsoft.Web.Services3
             string action = context.Request.Headers["SOAPAction"];
             return action == null ? null : action.Trim().Trim('"');
         }
+        /// <summary>The SOAP action of a client's request as wsa:Action; null when it has none.</summary>
+        public static Addressing.Action GetAction(SoapClientMessage message) { return message.Action == null ? null : new Addressing.Action(message.Action); }
         public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }
         public static bool IsSoapContentType(string contentType)
         {

@@ -7,7 +7,7 @@ namespace Microsoft.Web.Services3
     public class SoapEnvelope : Microsoft.Web.Services3.Mime.XopDocument
     {
         public const string Soap11Namespace = "http://schemas.xmlsoap.org/soap/envelope/";
-        private bool processed;
+        private bool processed, createFault = true;
 
         public SoapEnvelope() : this(SoapProtocolVersion.Soap11) { }
         /// <summary>An empty Envelope element of the given SOAP version.</summary>
@@ -41,6 +41,8 @@ namespace Microsoft.Web.Services3
         public SoapProtocolVersion SoapVersion { get { return CurrentSoap.SoapVersion; } }
         public bool Processed { get { return processed; } }
         public void SetProcessed(bool value) { processed = value; }
+        /// <summary>Whether a failure in processing this message is answered with a fault envelope.</summary>
+        internal void SetCreateFault(bool value) { createFault = value; }
 
         public XmlElement Envelope { get { return DocumentElement; } }
         public XmlElement Header { get { return Child("Header"); } }

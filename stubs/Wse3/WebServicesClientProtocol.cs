@@ -17,10 +17,18 @@ namespace Microsoft.Web.Services3
         private SoapContext requestSoapContext = new SoapEnvelope().Context;
         private SoapContext responseSoapContext;
         private WebRequest webRequest;
+        private Stream requestStream;
 
         public Pipeline Pipeline { get { return pipeline; } set { if (value == null) throw new ArgumentNullException("value"); pipeline = value; } }
         public SoapContext RequestSoapContext { get { return requestSoapContext; } }
         public SoapContext ResponseSoapContext { get { return responseSoapContext; } }
+        /// <summary>Whether requests are sent as MTOM (XOP) packages.</summary>
+        public bool RequireMtom { get; set; }
+        /// <summary>The operation state the response is read with.</summary>
+        internal void SetOperationState(StateManager state) { requestSoapContext.OperationState = state; }
+        /// <summary>The request stream kept for a transport that is not HTTP.</summary>
+        internal Stream GetRequestStream() { return requestStream; }
+        internal void SetRequestStream(Stream value) { requestStream = value; }
 
         public void SetPolicy(Policy policy)
         {
