@@ -25,12 +25,10 @@ namespace Microsoft.Web.Services3
     public class SoapFilterResult
     {
         public static readonly SoapFilterResult Continue = new SoapFilterResult();
-        public static readonly SoapFilterResult Terminate = new SoapFilterResult(true);
         private readonly bool stop;
         private readonly SoapServerMethod targetMethod;
 
         public SoapFilterResult() { }
-        private SoapFilterResult(bool stop) { this.stop = stop; }
         public SoapFilterResult(SoapServerMethod targetMethod) { this.targetMethod = targetMethod; stop = true; }
 
         public bool Stop { get { return stop; } }

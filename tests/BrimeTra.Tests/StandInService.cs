@@ -38,8 +38,7 @@ namespace BrimeTra.Tests
         {
             Add(StoreName.Root, new X509Certificate2(File("root.cer")));
             Add(StoreName.TrustedPeople, new X509Certificate2(File("receiver.cer")));
-            // Mono keeps no private key of a certificate added with X509Store.Add: its certmgr keeps the key pair.
-            Run("certmgr", "-add -c -p " + Password + " My " + File("transmitter.pfx"));
+            Add(StoreName.My, new X509Certificate2(File("transmitter.pfx"), Password, X509KeyStorageFlags.UserKeySet | X509KeyStorageFlags.PersistKeySet));
         }
 
         private static void Add(StoreName name, X509Certificate2 certificate)
@@ -52,9 +51,8 @@ namespace BrimeTra.Tests
 
         private static void Run(string file, string arguments)
         {
-            using (var p = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var p = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false }))
             {
-                p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 if (p.ExitCode != 0) throw new InvalidOperationException(file + " " + arguments + " failed");
             }

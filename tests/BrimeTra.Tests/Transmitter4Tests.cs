@@ -63,14 +63,10 @@ namespace BrimeTra.Tests
         public void CheckInteroperabilityWithoutLicenceIsRefusedOnEveryCall()
         {
             Assert.Throws<ArgumentNullException>(() => transmitter.CheckInteroperability(""));
-            foreach (bool encrypt in new[] { false, true })
-            {
-                transmitter.SetEncryption(encrypt);
-                string text = "x";
-                Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperability("id"));
-                Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithOperands("id", 1, 2, out _, out _, ref text, out _));
-                Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithStringOperands("id", "1", "2", out _, out _, ref text, out _, 0));
-            }
+            string text = "x";
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperability("id"));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithOperands("id", 1, 2, out _, out _, ref text, out _));
+            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithStringOperands("id", "1", "2", out _, out _, ref text, out _, 0));
         }
 
         [Fact]

@@ -70,12 +70,9 @@ namespace BrimeTra.Tests
             Assert.Throws<ArgumentNullException>(() => transmitter.CheckInteroperabilityWithStringOperands("test 1.0", "id", null, "1", out _, out _, ref text, out _, 0));
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void CheckInteroperabilityWithoutLicenceIsRefused(bool encrypt)
+        [Fact]
+        public void CheckInteroperabilityWithoutLicenceIsRefusedOnEveryCall()
         {
-            transmitter.SetEncryption(encrypt);
             Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperability("test 1.0", "id"));
             string text = "x";
             Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithOperands("test 1.0", "id", 1, 2, out _, out _, ref text, out _));

@@ -22,9 +22,6 @@ namespace BrimeTra.Properties
         public string BrimeTra_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_BrireLioSvc_SalaryDeclarationService"];
 
         [ApplicationScopedSetting, DefaultSettingValue("http://localhost/SalaryDeclarationService"), SpecialSetting(SpecialSetting.WebServiceUrl)]
-        public string BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_Transmitter_BrireLioSvc_SalaryDeclarationService"];
-
-        [ApplicationScopedSetting, DefaultSettingValue("http://localhost/SalaryDeclarationService"), SpecialSetting(SpecialSetting.WebServiceUrl)]
         public string BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService => (string)this["BrimeTra_Transmitter5_BrireLioSvc_SalaryDeclarationService"];
     }
 }
