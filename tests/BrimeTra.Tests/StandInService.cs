@@ -14,13 +14,17 @@ namespace BrimeTra.Tests
         public const string Password = "test";
         public readonly string CertificateFolder = Path.Combine(Path.GetTempPath(), "brimetra-tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Url;
+        /// <summary>The example's declarations (examples/declaration.xml for Transmitter5, declaration4.xml for Transmitter4).</summary>
+        public readonly string Examples;
         private readonly Process process;
 
         public StandInService()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!System.IO.File.Exists(Path.Combine(root, "BrimeTra.csproj"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            Run("bash", Path.Combine(root, "examples", "make-certificates.sh") + " " + CertificateFolder + " " + Password);
+            Examples = Path.Combine(root, "examples");
+            Run("bash", Path.Combine(Examples, "make-certificates.sh") + " " + CertificateFolder + " " + Password);
+            AddToStores();
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -34,7 +38,7 @@ namespace BrimeTra.Tests
         public string File(string name) { return Path.Combine(CertificateFolder, name); }
 
         /// <summary>Puts the run's certificates where a payroll program's installer leaves them (the current user's stores).</summary>
-        public void AddToStores()
+        private void AddToStores()
         {
             Add(StoreName.Root, new X509Certificate2(File("root.cer")));
             Add(StoreName.TrustedPeople, new X509Certificate2(File("receiver.cer")));

@@ -18,7 +18,6 @@ namespace BrimeTra.Tests
         public Transmitter4Tests(StandInService service)
         {
             this.service = service;
-            service.AddToStores();
             string receiver = new X509Certificate2(service.File("receiver.cer")).Thumbprint;
             string sender = new X509Certificate2(service.File("transmitter.pfx"), StandInService.Password).Thumbprint;
             foreach (Transmitter4 t in new[] { transmitter, transmitter3 })
@@ -27,8 +26,7 @@ namespace BrimeTra.Tests
                 t.SetTransmitterCertificate(sender, Transmitter4.CertificateSearchMode.FindByThumbprint);
                 t.SetReceiverCertificate(receiver, Transmitter4.CertificateSearchMode.FindByThumbprint);
             }
-            declarationFile = service.File("declaration4.xml");
-            File.WriteAllText(declarationFile, "<DeclareSalary xmlns:sd='http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration'><sd:RequestContext/></DeclareSalary>");
+            declarationFile = Path.Combine(service.Examples, "declaration4.xml");
         }
 
         private XmlDocument Declaration()

@@ -14,7 +14,6 @@ namespace BrimeTra.Tests
     [Collection("service")]
     public class Transmitter5Tests
     {
-        internal const string Container = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer";
         private readonly StandInService service;
         private readonly Transmitter5 transmitter = new Transmitter5();
         private readonly string declarationFile;
@@ -22,13 +21,11 @@ namespace BrimeTra.Tests
         public Transmitter5Tests(StandInService service)
         {
             this.service = service;
-            service.AddToStores();
             transmitter.SetUrl(service.Url);
             var transmitterCertificate = new X509Certificate2(service.File("transmitter.pfx"), StandInService.Password);
             transmitter.SetTransmitterCertificate(transmitterCertificate.Thumbprint, Transmitter5.CertificateSearchMode.FindByThumbprint);
             transmitter.SetReceiverCertificate(new X509Certificate2(service.File("receiver.cer")).Thumbprint, Transmitter5.CertificateSearchMode.FindByThumbprint);
-            declarationFile = service.File("declaration.xml");
-            File.WriteAllText(declarationFile, "<DeclareSalary xmlns:sdc='" + Container + "'><sdc:RequestContext><sdc:RequestID>test</sdc:RequestID></sdc:RequestContext></DeclareSalary>");
+            declarationFile = Path.Combine(service.Examples, "declaration.xml");
         }
 
         private XmlDocument Declaration()

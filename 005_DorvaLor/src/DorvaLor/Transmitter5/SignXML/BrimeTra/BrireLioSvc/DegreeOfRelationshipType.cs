@@ -28,5 +28,8 @@ namespace BrimeTra.BrireLioSvc
 		
 		/// <remarks/>
 		OwnerFosterChild,
+		
+		/// <remarks/>
+		OwnerAdoptedChild,
 	}
 }

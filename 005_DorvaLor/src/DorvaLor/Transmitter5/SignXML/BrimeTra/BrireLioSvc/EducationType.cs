@@ -46,5 +46,14 @@ namespace BrimeTra.BrireLioSvc
 		
 		/// <remarks/>
 		doctorate,
+		
+		/// <remarks/>
+		university,
+		
+		/// <remarks/>
+		higherEducation,
+		
+		/// <remarks/>
+		other,
 	}
 }
