@@ -8,7 +8,6 @@ namespace Microsoft.Web.Services3
     [Serializable]
     public class WseSoapHeaderException : SoapHeaderException
     {
-        public WseSoapHeaderException() : base(string.Empty, ClientFaultCode) { }
         public WseSoapHeaderException(string message, XmlQualifiedName code) : base(message, code) { }
         public WseSoapHeaderException(string message, XmlQualifiedName code, Exception innerException) : base(message, code, innerException) { }
     }
@@ -37,7 +36,6 @@ namespace Microsoft.Web.Services3
     public class SoapFormatException : FormatException
     {
         public SoapFormatException(string message) : base(message) { }
-        public SoapFormatException(string message, Exception innerException) : base(message, innerException) { }
     }
 }
 
