@@ -46,10 +46,10 @@ sealed class NamedEntryCollection : ICollection
   public void SetPrimarySlot(HeaderEntry value)
   //---------------------------------------------------------------------
   {
-      if (value == null || value.GetName() == ResourceStrings.GetString(862033231))
+      if (value == null || value.pi() == ResourceStrings.GetString(862033231))
           SetKnown(ResourceStrings.GetString(862033231), value);
       else
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -63,10 +63,10 @@ sealed class NamedEntryCollection : ICollection
   public void SetSecondarySlot(HeaderEntry value)
   //---------------------------------------------------------------------
   {
-      if (value == null || value.GetName() == ResourceStrings.GetString(862033063))
+      if (value == null || value.pi() == ResourceStrings.GetString(862033063))
           SetKnown(ResourceStrings.GetString(862033063), value);
       else
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -80,10 +80,10 @@ sealed class NamedEntryCollection : ICollection
   public void SetTertiarySlot(HeaderEntry value)
   //---------------------------------------------------------------------
   {
-      if (value == null || value.GetName() == ResourceStrings.GetString(862033037))
+      if (value == null || value.pi() == ResourceStrings.GetString(862033037))
           SetKnown(ResourceStrings.GetString(862033037), value);
       else
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -97,10 +97,10 @@ sealed class NamedEntryCollection : ICollection
   public void SetQuaternarySlot(HeaderEntry value)
   //---------------------------------------------------------------------
   {
-      if (value == null || value.GetName() == ResourceStrings.GetString(862033133))
+      if (value == null || value.pi() == ResourceStrings.GetString(862033133))
           SetKnown(ResourceStrings.GetString(862033133), value);
       else
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -114,10 +114,10 @@ sealed class NamedEntryCollection : ICollection
   public void SetQuinarySlot(HeaderEntry value)
   //---------------------------------------------------------------------
   {
-      if (value == null || value.GetName() == ResourceStrings.GetString(862030993))
+      if (value == null || value.pi() == ResourceStrings.GetString(862030993))
           SetKnown(ResourceStrings.GetString(862030993), value);
       else
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -131,10 +131,10 @@ sealed class NamedEntryCollection : ICollection
   public void SetSenarySlot(HeaderEntry value)
   //---------------------------------------------------------------------
   {
-      if (value == null || value.GetName() == ResourceStrings.GetString(862033148))
+      if (value == null || value.pi() == ResourceStrings.GetString(862033148))
           SetKnown(ResourceStrings.GetString(862033148), value);
       else
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //-------------------------------------------------------------------
@@ -178,7 +178,7 @@ sealed class NamedEntryCollection : ICollection
       }
 
       // a predefined name holds a single entry
-      this.StoreEntry(nsDecl, IsKnownKey(nsDecl.GetName()));
+      this.StoreEntry(nsDecl, IsKnownKey(nsDecl.pi()));
   }
 
   // Stores an entry either as the single entry of its name or in the list of its name
@@ -188,18 +188,18 @@ sealed class NamedEntryCollection : ICollection
   {
       if(isSingle) {
           // add single entry only if it doesn't exist
-          if(newdclns[nsDecl.GetName()] == null) {
-              newdclns[nsDecl.GetName()] = nsDecl;
+          if(newdclns[nsDecl.pi()] == null) {
+              newdclns[nsDecl.pi()] = nsDecl;
               ++modificationFlag;
               return;
           }
-          throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033806)));
+          throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033806)));
       }
 
-      ArrayList list = newdclns[nsDecl.GetName()] as ArrayList;
+      ArrayList list = newdclns[nsDecl.pi()] as ArrayList;
       if (list == null) {
           list = new ArrayList();
-          newdclns[nsDecl.GetName()] = list;
+          newdclns[nsDecl.pi()] = list;
       }
       list.Add(nsDecl);
       if (list.Count > 1) {
@@ -227,18 +227,18 @@ sealed class NamedEntryCollection : ICollection
   public void RemoveEntry(HeaderEntry nsDecl)
   //-------------------------------------------------------------------
   {
-      if (IsKnownKey(nsDecl.GetName())) {
-          RemoveKey(nsDecl.GetName());
+      if (IsKnownKey(nsDecl.pi())) {
+          RemoveKey(nsDecl.pi());
       }
       else {
-          ArrayList list = newdclns[nsDecl.GetName()] as ArrayList;
+          ArrayList list = newdclns[nsDecl.pi()] as ArrayList;
           if (list != null && list.Contains(nsDecl)) {
               list.Remove(nsDecl);
               if (list.Count > 0) {
                   duplicateCount--;
               }
               else {
-                  newdclns.Remove(nsDecl.GetName());
+                  newdclns.Remove(nsDecl.pi());
               }
           }
       }
@@ -256,10 +256,10 @@ sealed class NamedEntryCollection : ICollection
   public bool ContainsEntry(HeaderEntry nsDecl)
   //-------------------------------------------------------------------
   {
-      if (IsKnownKey(nsDecl.GetName())) {
-          return ContainsKey(nsDecl.GetName());
+      if (IsKnownKey(nsDecl.pi())) {
+          return ContainsKey(nsDecl.pi());
       }
-      ArrayList list = newdclns[nsDecl.GetName()] as ArrayList;
+      ArrayList list = newdclns[nsDecl.pi()] as ArrayList;
       if (list != null) {
           return list.Contains(nsDecl);
       }
@@ -308,7 +308,7 @@ sealed class NamedEntryCollection : ICollection
   //---------------------------------------------------------------------
   {
       if (!IsKnownKey(key))
-          throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033792)));
+          throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033792)));
       return (HeaderEntry)newdclns[key];
   }
 
@@ -317,7 +317,7 @@ sealed class NamedEntryCollection : ICollection
   //---------------------------------------------------------------------
   {
       if (!IsKnownKey(key))
-          throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033792)));
+          throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033792)));
       if (value == null) {
           newdclns.Remove(key);
       }
@@ -390,9 +390,9 @@ sealed class NamedEntryCollection : ICollection
       if (array == null)
           throw new ArgumentNullException(ResourceStrings.GetString(862033097));
       if (index < 0 || index >= array.Length)
-          throw new ArgumentOutOfRangeException(ResourceStrings.GetString(862037684), MessageFormatter.Format(ResourceStrings.GetString(862033117)));
+          throw new ArgumentOutOfRangeException(ResourceStrings.GetString(862037684), MessageFormatter.bku(ResourceStrings.GetString(862033117)));
       if (array.Length - index < Count)
-          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862032943)), ResourceStrings.GetString(862033097));
+          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862032943)), ResourceStrings.GetString(862033097));
 
       foreach (Object entry in this)
           array.SetValue(entry, index++);
@@ -443,7 +443,7 @@ sealed class NamedEntryCollection : ICollection
       {
           get {
               if (cachedModificationFlag != nsh.modificationFlag)
-                  throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033277)));
+                  throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033277)));
               if (pos < 0)
                   return dummy;
               return iteratorlist[pos];
