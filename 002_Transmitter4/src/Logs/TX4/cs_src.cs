@@ -52,7 +52,7 @@ internal sealed class SecurityHolder
         return securityElement;
     }
 }
-internal sealed partial class MimePartWriter
+internal sealed class MimePartWriter
 {
     private static int endBoundaryFillup = 78;
     private static byte[] boundaryPrefix = { (byte)'-', (byte)'-' };
