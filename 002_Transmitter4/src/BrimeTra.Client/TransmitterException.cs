@@ -16,7 +16,6 @@ namespace BrimeTra
     public class TransmitterLicenseException : TransmitterException
     {
         public TransmitterLicenseException(string message) : base(message) { }
-        public TransmitterLicenseException(string message, Exception innerException) : base(message, innerException) { }
     }
 
     // The reports of a call could not be archived.

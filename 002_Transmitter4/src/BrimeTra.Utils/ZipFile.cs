@@ -33,7 +33,7 @@ namespace BrimeTra.Utils.Zip
     // Writes a zip archive (deflate, UTF-8 names) of the entries added from streams.
     public class ZipFile : IDisposable
     {
-        private static readonly uint[] crcTable = BuildCrcTable();
+        internal static readonly uint[] CrcTable = BuildCrcTable();
 
         public CompressionLevel CompressionLevel { get; set; } = CompressionLevel.Default;
         public string Comment { get; set; }
@@ -100,7 +100,7 @@ namespace BrimeTra.Utils.Zip
         {
             uint crc = 0xFFFFFFFF;
             foreach (byte b in data)
-                crc = crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
+                crc = CrcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
             return ~crc;
         }
 

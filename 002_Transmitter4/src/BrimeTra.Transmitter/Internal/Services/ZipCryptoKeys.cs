@@ -8,8 +8,6 @@ internal enum StreamDirection
 // The traditional PKZIP stream cipher: three keys, stirred by each plain byte, give the byte each data byte is XORed with.
 internal sealed class ZipCryptoKeys
 {
-	private static readonly uint[] crcTable = BuildCrcTable();
-
 	private uint key0 = 0x12345678, key1 = 0x23456789, key2 = 0x34567890;
 
 	public byte[] EncryptBytes(byte[] plain, int length)
@@ -49,19 +47,6 @@ internal sealed class ZipCryptoKeys
 
 	private static uint Crc(uint crc, byte b)
 	{
-		return crcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
-	}
-
-	private static uint[] BuildCrcTable()
-	{
-		uint[] table = new uint[256];
-		for (uint n = 0; n < 256; n++)
-		{
-			uint c = n;
-			for (int k = 0; k < 8; k++)
-				c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1;
-			table[n] = c;
-		}
-		return table;
+		return BrimeTra.Utils.Zip.ZipFile.CrcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
 	}
 }
