@@ -1858,7 +1858,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI }); // read in the namespace it was found in
+			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2114,7 +2114,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
+			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2294,7 +2294,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
+			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2513,7 +2513,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
+			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2820,7 +2820,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
+			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -3004,7 +3004,7 @@ namespace BrimeTra
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType), new XmlRootAttribute("RequestContext") { Namespace = elements[0].NamespaceURI });
+			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
