@@ -4,7 +4,7 @@ using System.Text;
 // The step of StreamTokenReader over MIME header lines "Name: value" CRLF (a line starting with a space or tab goes
 // on with the value) up to an empty line or the stream's end: name takes the name (lower-cased), text the value.
 // Init reads a name, InBodyStart skips blanks after ':', InBody reads a value, InBodyElement wants the LF after its CR,
-// AfterBodyElement looks whether the next line goes on with the value.
+// AfterBodyElement looks whether the next line goes on with the value; the empty line's CRLF closes.
 internal sealed partial class StreamTokenReader
 {
     private bool ass()
@@ -27,13 +27,10 @@ internal sealed partial class StreamTokenReader
                         buffer[i] = (byte)(b + 32);
                     else if (b < 33 || b > 126)
                     {
-                        if (name == null && b == '\r' && i + 1 < readCount && buffer[i + 1] == '\n')
-                        {
-                            state = ReaderState.Closed;
-                            position = i + 2;
-                            return true;
-                        }
-                        throw Invalid();
+                        if (name != null || i != start || b != '\r')
+                            throw Invalid();
+                        i++;
+                        goto case ReaderState.InBodyElement;
                     }
                 }
                 AppendName(Encoding.ASCII.GetString(buffer, start, i - start));
@@ -67,6 +64,12 @@ internal sealed partial class StreamTokenReader
                     if (buffer[i] != '\n')
                         throw Invalid();
                     i++;
+                    if (text == null)
+                    {
+                        state = ReaderState.Closed;
+                        position = i;
+                        return true;
+                    }
                     goto case ReaderState.AfterBodyElement;
                 }
                 state = ReaderState.InBodyElement;
