@@ -14,7 +14,8 @@ namespace Microsoft.Web.Services3
         public object this[string key] { get { return items[key]; } set { items[key] = value; } }
         /// <summary>The state object kept under its type.</summary>
         public T Get<T>() { object o = items[typeof(T)]; return o == null ? default(T) : (T)o; }
-        public void Set<T>(T value) { items[typeof(T)] = value; }
+        /// <summary>Keeps the state object under its type; gives back the one kept before.</summary>
+        public T Set<T>(T value) { T before = Get<T>(); items[typeof(T)] = value; return before; }
         /// <summary>The state object kept under its type for a name (an actor, say).</summary>
         public T Get<T>(string name) { object o = items[new DictionaryEntry(typeof(T), name)]; return o == null ? default(T) : (T)o; }
         public void Set<T>(T value, string name) { items[new DictionaryEntry(typeof(T), name)] = value; }

@@ -26,7 +26,7 @@ namespace Microsoft.Web.Services3.Security
     }
 
     /// <summary>An xenc:EncryptedData of the header: the element it encrypts (by reference when sent, the decrypted one when read).</summary>
-    public class EncryptedData : ISecurityElement
+    public partial class EncryptedData : ISecurityElement
     {
         private readonly SecurityToken token;
         private readonly string reference;
@@ -66,7 +66,11 @@ namespace Microsoft.Web.Services3.Security.Tokens
     /// <summary>A token issued by a security token service, with the key it shares with the service.</summary>
     public abstract class IssuedToken : SecurityToken
     {
+        private System.Web.Services.Protocols.SoapProtocolVersion soapVersion = System.Web.Services.Protocols.SoapProtocolVersion.Default;
         public virtual byte[] KeyBytes { get; set; }
+        /// <summary>The SOAP version messages about the token (its cancelling, say) are sent in.</summary>
+        internal System.Web.Services.Protocols.SoapProtocolVersion GetSoapVersion() { return soapVersion; }
+        internal void SetSoapVersion(System.Web.Services.Protocols.SoapProtocolVersion value) { soapVersion = value; }
     }
 }
 

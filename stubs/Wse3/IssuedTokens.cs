@@ -12,13 +12,41 @@ namespace Microsoft.Web.Services3.Security.Tokens
 
 namespace Microsoft.Web.Services3.Design
 {
-    public class AppliesTo { }
+    /// <summary>The endpoint an issued token is for, written as wsp:AppliesTo around its endpoint reference.</summary>
+    public class AppliesTo : Addressing.EndpointReference
+    {
+        public override XmlElement GetXml(XmlDocument document)
+        {
+            XmlElement e = document.CreateElement("wsp", "AppliesTo", "http://schemas.xmlsoap.org/ws/2004/09/policy");
+            e.AppendChild(base.GetXml(document));
+            return e;
+        }
+    }
 }
 
 namespace Microsoft.Web.Services3.Security
 {
     public class LifeTime
     {
+        private const string Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
+        private const string Wst = "http://schemas.xmlsoap.org/ws/2005/02/trust";
+        public DateTime Created { get; set; }
+        public DateTime Expires { get; set; }
+        public LifeTime(XmlElement element)
+        {
+            foreach (XmlNode n in element.ChildNodes)
+            {
+                if (n.LocalName == "Created") Created = XmlConvert.ToDateTime(n.InnerText.Trim(), XmlDateTimeSerializationMode.Utc);
+                else if (n.LocalName == "Expires") Expires = XmlConvert.ToDateTime(n.InnerText.Trim(), XmlDateTimeSerializationMode.Utc);
+            }
+        }
+        public XmlElement GetXml(XmlDocument document)
+        {
+            XmlElement e = document.CreateElement("wst", "Lifetime", Wst);
+            e.AppendChild(document.CreateElement("wsu", "Created", Wsu)).InnerText = XmlConvert.ToString(Created, XmlDateTimeSerializationMode.Utc);
+            e.AppendChild(document.CreateElement("wsu", "Expires", Wsu)).InnerText = XmlConvert.ToString(Expires, XmlDateTimeSerializationMode.Utc);
+            return e;
+        }
     }
 
 

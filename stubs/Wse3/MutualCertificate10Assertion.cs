@@ -60,7 +60,7 @@ namespace Microsoft.Web.Services3.Design
             string[] names = { "Action", "FaultTo", "From", "MessageID", "RelatesTo", "ReplyTo", "To" };
             SignatureOptions[] flags = { SignatureOptions.IncludeAction, SignatureOptions.IncludeFaultTo, SignatureOptions.IncludeFrom,
                 SignatureOptions.IncludeMessageId, SignatureOptions.IncludeRelatesTo, SignatureOptions.IncludeReplyTo, SignatureOptions.IncludeTo };
-            foreach (XmlNode n in envelope.Header.ChildNodes)
+            if (envelope.Header != null) foreach (XmlNode n in envelope.Header.ChildNodes)
                 if (n is XmlElement && n.NamespaceURI == WsSecurity.Wsa)
                 {
                     int i = Array.IndexOf(names, n.LocalName);

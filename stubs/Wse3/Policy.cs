@@ -8,6 +8,8 @@ namespace Microsoft.Web.Services3.Design
     {
         private readonly Collection<PolicyAssertion> assertions = new Collection<PolicyAssertion>();
         public Collection<PolicyAssertion> Assertions { get { return assertions; } }
+        public Policy() { }
+        public Policy(PolicyAssertion[] assertions) { if (assertions != null) foreach (PolicyAssertion a in assertions) this.assertions.Add(a); }
 
         public Pipeline CreateClientPipeline(PipelineCreationContext context) { return Create(context, true); }
         public Pipeline CreateServicePipeline(PipelineCreationContext context) { return Create(context, false); }

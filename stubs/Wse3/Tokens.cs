@@ -20,6 +20,8 @@ namespace Microsoft.Web.Services3.Security.Tokens
         public virtual SecurityTokenReference AttachedReference { get { return new SecurityTokenReference(this, SecurityTokenReference.SerializationOptions.Reference); } }
         /// <summary>A reference to the token by its key identifier, for a token outside the message.</summary>
         public virtual SecurityTokenReference UnattachedReference { get { return new SecurityTokenReference(this, SecurityTokenReference.SerializationOptions.KeyIdentifier); } }
+        /// <summary>The token's own XML element.</summary>
+        public virtual System.Xml.XmlElement GetXml(System.Xml.XmlDocument document) { throw new NotSupportedException("A " + GetType().Name + " has no XML form here."); }
     }
 
     /// <summary>A key derived from a parent token (WS-SecureConversation); this program makes none.</summary>
@@ -46,6 +48,14 @@ namespace Microsoft.Web.Services3.Security.Tokens
         }
 
         public X509Certificate2 Certificate { get { return certificate; } }
+        /// <summary>The certificate as a wsse:BinarySecurityToken.</summary>
+        public override System.Xml.XmlElement GetXml(System.Xml.XmlDocument document)
+        {
+            System.Xml.XmlElement e = document.CreateElement("wsse", "BinarySecurityToken", WsSecurity.Wsse);
+            e.SetAttribute("ValueType", X509v3);
+            e.InnerText = Convert.ToBase64String(certificate.RawData);
+            return e;
+        }
         public override string TokenType { get { return X509v3; } }
         public override bool IsCurrent { get { DateTime now = DateTime.Now; return certificate.NotBefore <= now && now <= certificate.NotAfter; } }
         /// <summary>The certificate's private key; null when it has none.</summary>
@@ -112,6 +122,16 @@ namespace Microsoft.Web.Services3.Security.Tokens
         }
 
         public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo) { return GetTokenFromKeyInfo(keyInfo, null); }
+
+        /// <summary>The token an element holds: an X.509 wsse:BinarySecurityToken or a wsc:SecurityContextToken.</summary>
+        public static SecurityToken GetTokenFromXml(System.Xml.XmlElement element)
+        {
+            if (element == null) throw new ArgumentNullException("element");
+            if (element.LocalName == "BinarySecurityToken" && element.NamespaceURI == WsSecurity.Wsse && element.GetAttribute("ValueType") == X509SecurityToken.X509v3)
+                return new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(element.InnerText.Trim())));
+            if (element.LocalName == "SecurityContextToken" && element.NamespaceURI == SecureConversationConstants.XmlNamespace) return new SecurityContextToken(element);
+            throw new SecurityFormatException("No token is known for the element " + element.NamespaceURI + ":" + element.LocalName + ".");
+        }
 
         /// <summary>The token a KeyInfo points at: one of the message's tokens by reference, or an X.509 certificate of the stores by key identifier.</summary>
         public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo, SoapContext context)
