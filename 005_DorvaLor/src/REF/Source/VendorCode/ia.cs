@@ -15,19 +15,19 @@ sealed class FilterPolicy : Policy
 
         public override SoapFilter CreateClientInputFilter(FilterCreationContext context)
         {
-            return new SoapFilterAdapter(new BasicInputProcessor());
+            return new SoapFilterAdapter(new SecurityHeaderProcessor());
         }
         public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
         {
-            return new SoapFilterAdapter(new BasicOutputProcessor());
+            return new SoapFilterAdapter(new SecurityHeaderFilter());
         }
         public override SoapFilter CreateServiceInputFilter(FilterCreationContext context)
         {
-            return new SoapFilterAdapter(new BasicInputProcessor());
+            return new SoapFilterAdapter(new SecurityHeaderProcessor());
         }
         public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)
         {
-            return new SoapFilterAdapter(new BasicOutputProcessor());
+            return new SoapFilterAdapter(new SecurityHeaderFilter());
         }
     }
 
