@@ -82,8 +82,8 @@ namespace Microsoft.Web.Services3.Security
             d.Id = id;
             d.Type = EncryptedXml.XmlEncElementContentUrl;
             d.EncryptionMethod = new System.Security.Cryptography.Xml.EncryptionMethod(key.Length == 16 ? EncryptedXml.XmlEncAES128Url : key.Length == 24 ? EncryptedXml.XmlEncAES192Url : EncryptedXml.XmlEncAES256Url);
-            if (encryptedKey != null) encryptedKey.KeyInfo = KeyInfo ?? token.UnattachedReference;
-            else if (KeyInfo != null) d.KeyInfo = KeyInfo;
+            System.Security.Cryptography.Xml.KeyInfo keyInfo = KeyInfo ?? token.UnattachedReference;
+            if (encryptedKey != null) encryptedKey.KeyInfo = keyInfo; else d.KeyInfo = keyInfo;
             using (Aes aes = Aes.Create()) { aes.Key = key; d.CipherData.CipherValue = new EncryptedXml().EncryptData(target, aes, true); }
             return (XmlElement)document.ImportNode(d.GetXml(), true);
         }
