@@ -8,7 +8,7 @@ internal sealed class Serializer
 {
     private bool closeInput;
     private System.Xml.XmlDocument document;
-    private DocumentBuilder builder;
+    private NodeFilter builder;
     private System.Xml.XmlReader reader;
     private System.Xml.XmlElement element;
     private bool fromNodeList;
@@ -86,7 +86,7 @@ internal sealed class Serializer
             throw new System.ArgumentNullException(StringDecryptor.ResolveString(1891766771));
         }
 
-        builder = new DocumentBuilder(preserveFlag);
+        builder = new NodeFilter(preserveFlag);
         document = xmlDocument;
     }
 
@@ -97,8 +97,8 @@ internal sealed class Serializer
             throw new System.ArgumentNullException(StringDecryptor.ResolveString(1891801462));
         }
 
-        builder = new DocumentBuilder(preserveFlag, nodes);
-        document = builder.ub();
+        builder = new NodeFilter(preserveFlag, nodes);
+        document = builder.GetDocument();
         if (document == null)
         {
             throw new System.ArgumentException(StringDecryptor.ResolveString(1891801447), StringDecryptor.ResolveString(1891801462));

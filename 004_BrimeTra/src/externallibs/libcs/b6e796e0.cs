@@ -105,7 +105,7 @@ internal sealed class AttributeBuffer {
             }
             writer.WriteRaw(LocalName);
             writer.WriteRaw(ResourceStrings.GetString(862035379));
-            writer.WriteEscaped(Value, EscapingTextWriter.AttributeMode.None);
+            writer.WriteEscaped(Value, EscapingTextWriter.AttributeMode.Attribute);
             writer.WriteChar('"');
         }
     }
