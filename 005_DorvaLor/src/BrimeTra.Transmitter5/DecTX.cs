@@ -125,7 +125,7 @@ internal sealed class FrameReader : FrameCodec
     int? nullable = count;
     int remaining = !nullable.HasValue ? ((Array) buffer).Length - offset : nullable.GetValueOrDefault();
     int read;
-    for (; (read = source.Read(buffer, offset, remaining)) > 0; remaining -= read)
+    for (; (read = source.Read2(buffer, offset, remaining)) > 0; remaining -= read)
       offset += read;
   }
 }

@@ -1,6 +1,6 @@
 using System;
 
-internal abstract class ValueBase
+internal abstract partial class ValueBase
 {
 	private readonly int typeCode;
 	private Type clrType;

@@ -28,7 +28,7 @@ sealed class ArrayElement : TypeDescriptor
 		x.SetClrType(GetClrType());
 		return x;
 	}
-	public override ValueBase CopyFrom(ValueBase x)
+	public override ValueBase Assign(ValueBase x)
 	{
 		this.SetClrType(x.GetClrType());
 		if (x.GetTypeCode() == 11)

@@ -6,7 +6,7 @@ sealed class ReferenceBox : ObjectBase
 	public ValueBase GetReference() { return this._Reference; }
 	public void SetReference(ValueBase value) { this._Reference = value; }
 
-	public override ValueBase CopyFrom(ValueBase other)
+	public override ValueBase Assign(ValueBase other)
 	{
 		SetClrType(other.GetClrType());
 		if (other.GetTypeCode() == 2)
