@@ -5,7 +5,7 @@ using System.Security;
 
 // A list of bytes kept for StoreFactory: ahp writes at an index (the next index appends) and wipes the caller's
 // copy, aho reads, ahn counts, ahq clears.
-interface IByteStore : IDisposable
+interface IByteStore
 {
 	void ahp(int index, ref byte value);
 	void aho(int index, out byte value);
@@ -55,6 +55,4 @@ sealed class FallbackStore : IByteStore
 	public int ahn() { return bytes.Count; }
 
 	public void ahq() { bytes.Clear(); }
-
-	public void Dispose() { bytes.Clear(); }
 }
