@@ -3,10 +3,12 @@ using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Xml;
 
-/// <summary>Writes a document, or the nodes of it that a NodeFilter made from a node list lets through, in exclusive canonical form by XmlDsigExcC14NTransform.</summary>
+/// <summary>Writes a document in exclusive canonical form by XmlNodeWriter, or the nodes of it that a NodeFilter made from a node list lets through by XmlDsigExcC14NTransform (XmlNodeWriter writes whole subtrees only).</summary>
 internal sealed class NodeListSerializer
 {
     private readonly IWriteTarget target;
+    private readonly NamespaceStack namespaces;
+    private readonly ElementScope scope;
     private readonly string inclusivePrefixes;
     private readonly NodeFilter filter;
     private readonly bool fromNodeList;
@@ -14,6 +16,8 @@ internal sealed class NodeListSerializer
     public NodeListSerializer(IWriteTarget target, NamespaceStack namespaces, ElementScope scope, string inclusivePrefixes, NodeFilter filter, bool fromNodeList)
     {
         this.target = target;
+        this.namespaces = namespaces;
+        this.scope = scope;
         this.inclusivePrefixes = inclusivePrefixes;
         this.filter = filter;
         this.fromNodeList = fromNodeList;
@@ -21,20 +25,15 @@ internal sealed class NodeListSerializer
 
     public void bau(XmlDocument document)
     {
-        XmlDsigExcC14NTransform transform;
-        if (fromNodeList)
+        if (!fromNodeList)
         {
-            XmlNodeArrayList nodes = new XmlNodeArrayList();
-            Collect(document, nodes);
-            transform = new XmlDsigExcC14NTransform(true, inclusivePrefixes);
-            transform.LoadInput(nodes);
+            new XmlNodeWriter(target, namespaces, scope, inclusivePrefixes, filter.IncludesComments()).Write(document);
+            return;
         }
-        else
-        {
-            // The whole document: the filter keeps every node, and comments only where it keeps a comment.
-            transform = new XmlDsigExcC14NTransform(filter.Matches(document.CreateComment(string.Empty)), inclusivePrefixes);
-            transform.LoadInput(document);
-        }
+        XmlNodeArrayList nodes = new XmlNodeArrayList();
+        Collect(document, nodes);
+        XmlDsigExcC14NTransform transform = new XmlDsigExcC14NTransform(true, inclusivePrefixes);
+        transform.LoadInput(nodes);
         using (StreamReader output = new StreamReader((Stream)transform.GetOutput(typeof(Stream)), Encoding.UTF8))
         {
             target.WriteString(output.ReadToEnd());
@@ -62,5 +61,14 @@ internal sealed class NodeListSerializer
         {
             Collect(child, nodes);
         }
+    }
+}
+
+internal sealed partial class NodeFilter
+{
+    /// <summary>Whether comments are let through: the modes made with includeComments (All, Targeted).</summary>
+    public bool IncludesComments()
+    {
+        return mode == NodeFilterMode.All || mode == NodeFilterMode.Targeted;
     }
 }

@@ -137,7 +137,7 @@ internal sealed class Serializer
 
     public void WriteWithHash(System.Security.Cryptography.HashAlgorithm hash)
     {
-        Execute(new HashWriteTarget(hash));
+        Execute(new HashingWriter(hash, true));
     }
 
     public void Execute(IWriteTarget target)

@@ -1,7 +1,7 @@
 using System.Security.Cryptography;
 
 //-----------------------------------------------------------------------
-sealed class HashingWriter : EscapingTextWriter
+sealed partial class HashingWriter : IWriteTarget
 //-----------------------------------------------------------------------
 {
   private HashAlgorithm hashAlgorithm = null;

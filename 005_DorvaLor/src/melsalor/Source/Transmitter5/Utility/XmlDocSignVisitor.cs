@@ -1,6 +1,6 @@
 using System.Xml;
 
-internal sealed class NodeFilter
+internal sealed partial class NodeFilter
 {
 	enum NodeFilterMode
 	{

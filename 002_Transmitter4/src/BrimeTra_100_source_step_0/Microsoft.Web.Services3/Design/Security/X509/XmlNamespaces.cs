@@ -3,8 +3,6 @@ using System.Xml;
 /// <summary>The namespace helpers NamespaceStack and XmlNodeWriter call: XmlAttributeHelper's, under their 002 names.</summary>
 internal static class XmlNamespaces
 {
-    private const string XmlnsPrefix = "xmlns", XmlnsNamespace = "http://www.w3.org/2000/xmlns/";
-
     public static bool IsXmlPrefixBinding(string prefix, string uri)
     {
         return XmlAttributeHelper.IsNamespacePair(prefix, uri);
@@ -12,7 +10,7 @@ internal static class XmlNamespaces
 
     public static bool IsXmlnsPrefixBinding(string prefix, string uri)
     {
-        return prefix == XmlnsPrefix && uri == XmlnsNamespace;
+        return XmlAttributeHelper.AreBothEmpty(prefix, uri);
     }
 
     public static string[] SplitPrefixList(string prefixList)
