@@ -1,7 +1,6 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Security.Tokens, .Design, .Addressing, .Security): the parts of an issued token
 // and an embedded token, read from and written to XML.
 using System;
-using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using Microsoft.Web.Services3.Security.Tokens;
 
@@ -59,20 +58,14 @@ namespace Microsoft.Web.Services3.Security
         public Embedded(XmlElement element)
         {
             foreach (XmlNode n in element.ChildNodes)
-                if (n.LocalName == "BinarySecurityToken")
-                    token = new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(n.InnerText.Trim())));
+                if (n.LocalName == "BinarySecurityToken") token = SecurityTokenManager.GetTokenFromXml((XmlElement)n);
         }
         public SecurityToken Token { get { return token; } }
         public XmlElement GetXml(XmlDocument document)
         {
             XmlElement e = document.CreateElement("wsse", "Embedded", Wsse);
             X509SecurityToken x = token as X509SecurityToken;
-            if (x != null)
-            {
-                XmlElement b = (XmlElement)e.AppendChild(document.CreateElement("wsse", "BinarySecurityToken", Wsse));
-                b.SetAttribute("ValueType", X509SecurityToken.X509v3);
-                b.InnerText = Convert.ToBase64String(x.Certificate.RawData);
-            }
+            if (x != null) e.AppendChild(x.GetXml(document));
             return e;
         }
         public override bool Equals(object obj) { Embedded o = obj as Embedded; return o != null && Equals(o.token, token); }

@@ -60,23 +60,7 @@ namespace Microsoft.Web.Services3.Messaging
         {
             throw new System.NotSupportedException("This program does not listen for SOAP messages over HTTP.");
         }
-        public ISoapOutputChannel GetOutputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities) { return new OutputChannel(endpoint); }
-
-        private sealed class OutputChannel : SoapOutputChannel
-        {
-            public OutputChannel(Addressing.EndpointReference endpoint) : base(endpoint) { }
-            public override bool IsClosed { get { return false; } }
-            public override void Send(SoapEnvelope message)
-            {
-                if (message == null) throw new System.ArgumentNullException("message");
-                System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(RemoteEndpoint.TransportAddress);
-                request.Method = "POST";
-                request.ContentType = CharsetNames.CheckContentTypeCharset(message.CurrentSoap.ContentType, System.Text.Encoding.UTF8);
-                if (message.Context.Addressing.Action != null) request.Headers["SOAPAction"] = "\"" + message.Context.Addressing.Action.Value + "\"";
-                using (System.IO.Stream s = request.GetRequestStream()) message.Save(s);
-                request.GetResponse().Close();
-            }
-        }
+        public ISoapOutputChannel GetOutputChannel(Addressing.EndpointReference endpoint, SoapChannelCapabilities capabilities) { return new SoapHttpOutputChannel(endpoint); }
     }
 
     /// <summary>SOAP over WSE's TCP framing; this program sends nothing by it.</summary>

@@ -178,11 +178,11 @@ namespace Microsoft.Web.Services3.Security.Tokens
             return e;
         }
 
-        /// <summary>Checks the enveloped ds:Signature the token's XML carries, if any, with the token's key.</summary>
+        /// <summary>Checks the enveloped ds:Signature the token's XML carries with the token's key; a token without one is refused.</summary>
         public void ValidateSignature()
         {
             XmlElement signature = element.SelectSingleNode("*[local-name()='Signature' and namespace-uri()='" + SignedXml.XmlDsigNamespaceUrl + "']") as XmlElement;
-            if (signature == null) return;
+            if (signature == null) throw new SecurityFault(LocalizedStrings.GetString("SecurityContextTokenDataNotSigned"), SecurityFault.FailedCheckCode);
             if (KeyBytes == null) throw new SecurityFault(SecurityFault.SecurityTokenUnavailableMessage, SecurityFault.SecurityTokenUnavailableCode);
             XmlDocument d = new XmlDocument { PreserveWhitespace = true };
             d.AppendChild(d.ImportNode(element, true));
@@ -389,12 +389,12 @@ namespace Microsoft.Web.Services3.Messaging
         public SoapHttpChannelOptions Options { get { return options; } }
         /// <summary>An HTTP channel holds no connection of its own, so it is never closed.</summary>
         public override bool IsClosed { get { return false; } }
-        public override void Send(SoapEnvelope message) { Post(message).Close(); }
+        public override void Send(SoapEnvelope message) { Post(message, false).Close(); }
 
         /// <summary>Posts the message and reads the answer (a SOAP fault comes with an HTTP error status).</summary>
         internal SoapEnvelope RequestResponse(SoapEnvelope message)
         {
-            using (WebResponse r = Post(message))
+            using (WebResponse r = Post(message, true))
             {
                 SoapEnvelope response = new SoapEnvelope();
                 using (Stream s = r.GetResponseStream()) response.Load(s);
@@ -402,18 +402,17 @@ namespace Microsoft.Web.Services3.Messaging
             }
         }
 
-        private WebResponse Post(SoapEnvelope message)
+        private WebResponse Post(SoapEnvelope message, bool faultAnswered)
         {
             if (message == null) throw new ArgumentNullException("message");
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(RemoteEndpoint.TransportAddress);
             request.Method = "POST";
             options.ApplyTo(request);
-            string action = message.Context.Addressing.Action == null ? string.Empty : message.Context.Addressing.Action.Value;
-            if (message.SoapVersion == SoapProtocolVersion.Soap12) request.ContentType = "application/soap+xml; charset=utf-8; action=\"" + action + "\"";
-            else { request.ContentType = "text/xml; charset=utf-8"; request.Headers["SOAPAction"] = "\"" + action + "\""; }
+            request.ContentType = CharsetNames.CheckContentTypeCharset(message.CurrentSoap.ContentType, System.Text.Encoding.UTF8);
+            if (message.Context.Addressing.Action != null) request.Headers["SOAPAction"] = "\"" + message.Context.Addressing.Action.Value + "\"";
             using (Stream s = request.GetRequestStream()) message.Save(s);
             try { return request.GetResponse(); }
-            catch (WebException e) when (e.Response != null) { return e.Response; }
+            catch (WebException e) when (faultAnswered && e.Response != null) { return e.Response; }
         }
     }
 }

@@ -120,7 +120,7 @@ namespace Microsoft.Web.Services3.Security
         public const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
         public const string Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
         public const string Wsa = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
-        const string Base64 = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary";
+        internal const string Base64 = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary";
 
         private sealed class IdSignedXml : SignedXml
         {
@@ -185,17 +185,7 @@ namespace Microsoft.Web.Services3.Security
             bst.InnerText = Convert.ToBase64String(((KerberosToken)token).GetRequest());
         }
 
-        public static XmlElement AddBinaryToken(XmlElement security, X509SecurityToken token)
-        {
-            XmlDocument d = security.OwnerDocument;
-            XmlElement bst = d.CreateElement("wsse", "BinarySecurityToken", Wsse);
-            bst.SetAttribute("ValueType", X509SecurityToken.X509v3);
-            bst.SetAttribute("EncodingType", Base64);
-            XmlAttribute id = d.CreateAttribute("wsu", "Id", Wsu); id.Value = token.Id; bst.Attributes.Append(id);
-            bst.InnerText = Convert.ToBase64String(token.Certificate.RawData);
-            security.AppendChild(bst);
-            return bst;
-        }
+        public static XmlElement AddBinaryToken(XmlElement security, X509SecurityToken token) { return (XmlElement)security.AppendChild(token.GetXml(security.OwnerDocument)); }
 
         /// <summary>Signs the given parts with the token's private key (exclusive c14n, RSA-SHA1 as WSE 3.0 does).</summary>
         public static MessageSignature Sign(SoapEnvelope envelope, XmlElement security, X509SecurityToken token, IList<XmlElement> parts)
@@ -345,14 +335,7 @@ namespace Microsoft.Web.Services3.Security
         {
             XmlNamespaceManager ns = new XmlNamespaceManager(envelope.NameTable);
             ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl); ns.AddNamespace("wsu", Wsu);
-            foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns))
-            {
-                byte[] raw = Convert.FromBase64String(bst.InnerText.Trim());
-                string id = bst.GetAttribute("Id", Wsu);
-                SecurityToken t = bst.GetAttribute("ValueType") == KerberosToken.GssKerberosV5ApReq ? (SecurityToken)new KerberosToken(raw, id) : new X509SecurityToken(new X509Certificate2(raw));
-                t.Id = id;
-                result.Tokens.Add(t);
-            }
+            foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns)) result.Tokens.Add(SecurityTokenManager.GetTokenFromXml(bst));
             Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor = new Dictionary<EncryptedKeyToken, KeyIdentifier>();
             foreach (XmlElement ekx in header.SelectNodes("xenc:EncryptedKey", ns))
             {

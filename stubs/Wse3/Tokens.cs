@@ -48,11 +48,13 @@ namespace Microsoft.Web.Services3.Security.Tokens
         }
 
         public X509Certificate2 Certificate { get { return certificate; } }
-        /// <summary>The certificate as a wsse:BinarySecurityToken.</summary>
+        /// <summary>The certificate as a wsse:BinarySecurityToken (base64, with the token's wsu:Id).</summary>
         public override System.Xml.XmlElement GetXml(System.Xml.XmlDocument document)
         {
             System.Xml.XmlElement e = document.CreateElement("wsse", "BinarySecurityToken", WsSecurity.Wsse);
             e.SetAttribute("ValueType", X509v3);
+            e.SetAttribute("EncodingType", WsSecurity.Base64);
+            e.Attributes.Append(document.CreateAttribute("wsu", "Id", WsSecurity.Wsu)).Value = Id;
             e.InnerText = Convert.ToBase64String(certificate.RawData);
             return e;
         }
@@ -123,12 +125,18 @@ namespace Microsoft.Web.Services3.Security.Tokens
 
         public static SecurityToken GetTokenFromKeyInfo(System.Security.Cryptography.Xml.KeyInfo keyInfo) { return GetTokenFromKeyInfo(keyInfo, null); }
 
-        /// <summary>The token an element holds: an X.509 wsse:BinarySecurityToken or a wsc:SecurityContextToken.</summary>
+        /// <summary>The token an element holds: a wsse:BinarySecurityToken (a Kerberos AP-REQ, else an X.509 certificate) with its wsu:Id, or a wsc:SecurityContextToken.</summary>
         public static SecurityToken GetTokenFromXml(System.Xml.XmlElement element)
         {
             if (element == null) throw new ArgumentNullException("element");
-            if (element.LocalName == "BinarySecurityToken" && element.NamespaceURI == WsSecurity.Wsse && element.GetAttribute("ValueType") == X509SecurityToken.X509v3)
-                return new X509SecurityToken(new X509Certificate2(Convert.FromBase64String(element.InnerText.Trim())));
+            if (element.LocalName == "BinarySecurityToken" && element.NamespaceURI == WsSecurity.Wsse)
+            {
+                byte[] raw = Convert.FromBase64String(element.InnerText.Trim());
+                string id = element.GetAttribute("Id", WsSecurity.Wsu);
+                SecurityToken t = element.GetAttribute("ValueType") == KerberosToken.GssKerberosV5ApReq ? (SecurityToken)new KerberosToken(raw, id) : new X509SecurityToken(new X509Certificate2(raw));
+                if (id.Length > 0) t.Id = id;
+                return t;
+            }
             if (element.LocalName == "SecurityContextToken" && element.NamespaceURI == SecureConversationConstants.XmlNamespace) return new SecurityContextToken(element);
             throw new SecurityFormatException("No token is known for the element " + element.NamespaceURI + ":" + element.LocalName + ".");
         }
