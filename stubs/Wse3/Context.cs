@@ -43,7 +43,7 @@ namespace Microsoft.Web.Services3
         /// <summary>Gives the content type a charset parameter when it has none.</summary>
         public static string CheckContentTypeCharset(string contentType, Encoding encoding)
         {
-            return contentType.IndexOf("charset", StringComparison.OrdinalIgnoreCase) >= 0 ? contentType : contentType + "; charset=" + encoding.WebName;
+            return ContentTypeHelper.ReadPrimaryParameter(contentType) != null ? contentType : ContentTypeHelper.BuildContentType(contentType, encoding);
         }
 
         /// <summary>The encoding name a content type's charset parameter gives (unquoted); null when there is none.</summary>

@@ -38,9 +38,8 @@ namespace Microsoft.Web.Services3
         /// <summary>True for an MTOM package: multipart/related whose type parameter is application/xop+xml.</summary>
         public static bool MatchesContentType(string contentType)
         {
-            if (contentType == null) return false;
+            if (contentType == null || !ContentTypeHelper.MatchesMediaType(contentType, "multipart/related")) return false;
             string[] parts = contentType.Split(';');
-            if (!string.Equals(parts[0].Trim(), "multipart/related", StringComparison.OrdinalIgnoreCase)) return false;
             for (int i = 1; i < parts.Length; i++)
             {
                 string[] kv = parts[i].Split(new[] { '=' }, 2);
@@ -77,19 +76,6 @@ namespace Microsoft.Web.Services3
             string id = ContentIdHelper.DecodeUri(contentId);
             if (id != null && id.StartsWith("cid:", StringComparison.OrdinalIgnoreCase)) id = Uri.UnescapeDataString(id.Substring(4));
             return id;
-        }
-    }
-}
-
-namespace Microsoft.Web.Services3
-{
-    /// <summary>The encoding a charset parameter names; null when it names none.</summary>
-    internal static class CharsetMapper
-    {
-        public static System.Text.Encoding GetEncoding(string charset)
-        {
-            string name = CharsetNames.GetEncodingName(charset);
-            return name == null ? null : System.Text.Encoding.GetEncoding(name);
         }
     }
 }

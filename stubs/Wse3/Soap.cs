@@ -95,9 +95,7 @@ namespace Microsoft.Web.Services3
         public static string GetContentType(SoapProtocolVersion version) { return version == SoapProtocolVersion.Soap12 ? "application/soap+xml" : Soap11.ContentType; }
         public static bool IsSoapContentType(string contentType)
         {
-            if (contentType == null) return false;
-            string t = contentType.Split(';')[0].Trim().ToLowerInvariant();
-            return t == "text/xml" || t == "application/soap+xml";
+            return contentType != null && (ContentTypeHelper.IsSingleMediaType(contentType) || ContentTypeHelper.MatchesMediaType(contentType, GetContentType(SoapProtocolVersion.Soap12)));
         }
         public static bool IsSoapNamespace(string uri) { return uri == Soap11.NamespaceURI || uri == Soap12.NamespaceURI; }
         public static bool GetBooleanFromEncodedString(string value) { return value != null && (value.Trim() == "1" || value.Trim() == "true"); }

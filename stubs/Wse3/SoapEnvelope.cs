@@ -64,42 +64,13 @@ namespace Microsoft.Web.Services3
         /// <summary>A reader on the Body element; null when there is none.</summary>
         public XmlReader GetBodyReader() { return ReaderOn(Body); }
         /// <summary>A writer appending to the Header element, made when missing.</summary>
-        public XmlWriter GetHeaderWriter() { return new ContentWriter(CreateHeader().CreateNavigator().AppendChild()); }
+        public XmlWriter GetHeaderWriter() { return ContentWriter(CreateHeader()); }
         /// <summary>A writer appending to the Body element, made when missing.</summary>
-        public XmlWriter GetBodyWriter() { return new ContentWriter((Body ?? (XmlElement)Envelope.AppendChild(CreateBody())).CreateNavigator().AppendChild()); }
+        public XmlWriter GetBodyWriter() { return ContentWriter(Body ?? (XmlElement)Envelope.AppendChild(CreateBody())); }
         public void RemoveHeader(XmlElement header) { if (header != null && header.ParentNode != null) header.ParentNode.RemoveChild(header); }
 
         /// <summary>A writer of an element's content: the start and end of a document (XmlSerializer writes them) are left out.</summary>
-        private sealed class ContentWriter : XmlWriter
-        {
-            private readonly XmlWriter w;
-            public ContentWriter(XmlWriter inner) { w = inner; }
-            public override WriteState WriteState { get { return w.WriteState; } }
-            public override void WriteStartDocument() { }
-            public override void WriteStartDocument(bool standalone) { }
-            public override void WriteEndDocument() { }
-            public override void WriteDocType(string name, string pubid, string sysid, string subset) { }
-            public override void WriteStartElement(string prefix, string localName, string ns) { w.WriteStartElement(prefix, localName, ns); }
-            public override void WriteEndElement() { w.WriteEndElement(); }
-            public override void WriteFullEndElement() { w.WriteFullEndElement(); }
-            public override void WriteStartAttribute(string prefix, string localName, string ns) { w.WriteStartAttribute(prefix, localName, ns); }
-            public override void WriteEndAttribute() { w.WriteEndAttribute(); }
-            public override void WriteCData(string text) { w.WriteCData(text); }
-            public override void WriteComment(string text) { w.WriteComment(text); }
-            public override void WriteProcessingInstruction(string name, string text) { w.WriteProcessingInstruction(name, text); }
-            public override void WriteEntityRef(string name) { w.WriteEntityRef(name); }
-            public override void WriteCharEntity(char ch) { w.WriteCharEntity(ch); }
-            public override void WriteWhitespace(string ws) { w.WriteWhitespace(ws); }
-            public override void WriteString(string text) { w.WriteString(text); }
-            public override void WriteSurrogateCharEntity(char lowChar, char highChar) { w.WriteSurrogateCharEntity(lowChar, highChar); }
-            public override void WriteChars(char[] buffer, int index, int count) { w.WriteChars(buffer, index, count); }
-            public override void WriteRaw(char[] buffer, int index, int count) { w.WriteRaw(buffer, index, count); }
-            public override void WriteRaw(string data) { w.WriteRaw(data); }
-            public override void WriteBase64(byte[] buffer, int index, int count) { w.WriteBase64(buffer, index, count); }
-            public override void Close() { w.Close(); }
-            public override void Flush() { w.Flush(); }
-            public override string LookupPrefix(string ns) { return w.LookupPrefix(ns); }
-        }
+        private static XmlWriter ContentWriter(XmlElement e) { return new TrackingXmlWriter(e.CreateNavigator().AppendChild(), true, false); }
 
         private static XmlReader ReaderOn(XmlElement e)
         {

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Text;
 using System.Web.Services.Protocols;
 using System.Xml;
 using Microsoft.Web.Services3.Addressing;
@@ -16,7 +15,6 @@ namespace Microsoft.Web.Services3
         private Pipeline pipeline = new Pipeline(null, null);
         private SoapContext requestSoapContext = new SoapEnvelope().Context;
         private SoapContext responseSoapContext;
-        private WebRequest webRequest;
         private Stream requestStream;
 
         public Pipeline Pipeline { get { return pipeline; } set { if (value == null) throw new ArgumentNullException("value"); pipeline = value; } }
@@ -36,17 +34,17 @@ namespace Microsoft.Web.Services3
             Pipeline = policy.CreateClientPipeline(new PipelineCreationContext(GetType()));
         }
 
+        /// <summary>The request, kept with the address on RequestSoapContext, which each request's context is copied from.</summary>
         protected override WebRequest GetWebRequest(Uri uri)
         {
-            return webRequest = base.GetWebRequest(uri);
+            WebRequest request = base.GetWebRequest(uri);
+            requestSoapContext.WebRequest = request;
+            requestSoapContext.Addressing.To = uri;
+            return request;
         }
 
-        /// <summary>The serializer writes into a buffer; when it flushes the whole envelope, the output filters run over it and the result goes out.</summary>
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
-        {
-            Encoding encoding = RequestEncoding ?? new UTF8Encoding(false);
-            return new XmlTextWriter(new StreamWriter(new OutputStream(this, message, encoding), encoding, Math.Max(bufferSize, 512)));
-        }
+        /// <summary>The serializer writes into a SoapEnvelope; when it is done, the output filters run over it and the result goes out.</summary>
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize) { return new SoapRequestWriter(message); }
 
         /// <summary>Reads the response into a SoapEnvelope, runs the input filters over it, and hands the result to the deserializer.</summary>
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)
@@ -71,44 +69,6 @@ namespace Microsoft.Web.Services3
             reader.Normalization = true;
             reader.XmlResolver = null;
             return reader;
-        }
-
-        /// <summary>Runs the output filters over the serialized request, with the method's SOAP action as wsa:Action and the state set
-        /// on RequestSoapContext before the call, and writes it out.</summary>
-        private void Send(SoapClientMessage message, byte[] body, Encoding encoding)
-        {
-            SoapEnvelope request = new SoapEnvelope();
-            request.Load(new MemoryStream(body));
-            SoapContext context = request.Context;
-            context.MessageState = requestSoapContext.MessageState;
-            context.OperationState = requestSoapContext.OperationState;
-            context.SessionState = requestSoapContext.SessionState;
-            context.Addressing.Action = new Addressing.Action(message.Action ?? string.Empty);
-            context.Addressing.To = new Uri(message.Url);
-            context.Addressing.SetMessageID(new MessageID());
-            context.WebRequest = webRequest;
-            requestSoapContext = context;
-            pipeline.ProcessOutputMessage(request);
-            using (XmlWriter w = XmlWriter.Create(message.Stream, new XmlWriterSettings { Encoding = encoding, CloseOutput = false })) request.Save(w);
-        }
-
-        private sealed class OutputStream : MemoryStream
-        {
-            private readonly WebServicesClientProtocol owner;
-            private readonly SoapClientMessage message;
-            private readonly Encoding encoding;
-            private bool sent;
-
-            public OutputStream(WebServicesClientProtocol owner, SoapClientMessage message, Encoding encoding) { this.owner = owner; this.message = message; this.encoding = encoding; }
-
-            public override void Flush()
-            {
-                if (sent || Length == 0) return;
-                try { new XmlDocument().Load(new MemoryStream(GetBuffer(), 0, (int)Length)); }
-                catch (XmlException) { return; }
-                sent = true;
-                owner.Send(message, ToArray(), encoding);
-            }
         }
     }
 }

@@ -1,32 +1,14 @@
 using System;
-using System.Threading;
 
 // An asynchronous call that completed synchronously with its result at hand.
-internal sealed class _AsyncResult<T0> : IAsyncResult
+internal sealed class _AsyncResult<T0> : Microsoft.Web.Services3.AsyncResult
 {
 	private readonly T0 _result;
-	private readonly object _state;
-	private ManualResetEvent _handle;
 
-	public _AsyncResult(T0 result, AsyncCallback callback, object state)
+	public _AsyncResult(T0 result, AsyncCallback callback, object state) : base(callback, state)
 	{
 		_result = result;
-		_state = state;
-		if (callback != null) callback(this);
-	}
-
-	public object AsyncState => _state;
-
-	public bool CompletedSynchronously => true;
-
-	public bool IsCompleted => true;
-
-	public WaitHandle AsyncWaitHandle
-	{
-		get
-		{
-			lock (this) return _handle ?? (_handle = new ManualResetEvent(true));
-		}
+		Complete(true);
 	}
 
 	public static T0 End(IAsyncResult asyncResult)
@@ -34,6 +16,7 @@ internal sealed class _AsyncResult<T0> : IAsyncResult
 		if (asyncResult == null) throw new ArgumentNullException(nameof(asyncResult));
 		_AsyncResult<T0> result = asyncResult as _AsyncResult<T0>;
 		if (result == null) throw new ArgumentException("The IAsyncResult was not returned by this class.", nameof(asyncResult));
+		Microsoft.Web.Services3.AsyncResult.End(result);
 		return result._result;
 	}
 }

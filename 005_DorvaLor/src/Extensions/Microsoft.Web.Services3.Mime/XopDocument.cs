@@ -281,7 +281,7 @@ namespace Microsoft.Web.Services3.Mime
 		}
 		internal void ApplyCharset(string charset, bool strict)
 		{
-			Encoding charsetEncoding = CharsetMapper.GetEncoding(charset);
+			Encoding charsetEncoding = EncodingResolver.GetEncoding(charset);
 			if (encoding != null)
 			{
 				if (charsetEncoding != null && encoding.EncodingName != charsetEncoding.EncodingName)
