@@ -48,10 +48,9 @@ namespace Microsoft.Web.Services3.Security
     /// <summary>A WS-Trust fault.</summary>
     public class TrustFault : WseSoapHeaderException
     {
-        private const string Wst = "http://schemas.xmlsoap.org/ws/2005/02/trust";
-        public static readonly XmlQualifiedName InvalidRequestCode = new XmlQualifiedName("InvalidRequest", Wst);
-        public static readonly XmlQualifiedName RequestFailedCode = new XmlQualifiedName("RequestFailed", Wst);
-        public static readonly XmlQualifiedName BadRequestCode = new XmlQualifiedName("BadRequest", Wst);
+        public static readonly XmlQualifiedName InvalidRequestCode = new XmlQualifiedName("InvalidRequest", WSTrust.NamespaceURI);
+        public static readonly XmlQualifiedName RequestFailedCode = new XmlQualifiedName("RequestFailed", WSTrust.NamespaceURI);
+        public static readonly XmlQualifiedName BadRequestCode = new XmlQualifiedName("BadRequest", WSTrust.NamespaceURI);
         public TrustFault(string message, XmlQualifiedName code, Exception innerException) : base(message, code, innerException) { }
     }
 

@@ -27,8 +27,6 @@ namespace Microsoft.Web.Services3.Security
 {
     public class LifeTime
     {
-        private const string Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
-        private const string Wst = "http://schemas.xmlsoap.org/ws/2005/02/trust";
         public DateTime Created { get; set; }
         public DateTime Expires { get; set; }
         public LifeTime(XmlElement element)
@@ -41,9 +39,9 @@ namespace Microsoft.Web.Services3.Security
         }
         public XmlElement GetXml(XmlDocument document)
         {
-            XmlElement e = document.CreateElement("wst", "Lifetime", Wst);
-            e.AppendChild(document.CreateElement("wsu", "Created", Wsu)).InnerText = XmlConvert.ToString(Created, XmlDateTimeSerializationMode.Utc);
-            e.AppendChild(document.CreateElement("wsu", "Expires", Wsu)).InnerText = XmlConvert.ToString(Expires, XmlDateTimeSerializationMode.Utc);
+            XmlElement e = document.CreateElement("wst", "Lifetime", WSTrust.NamespaceURI);
+            e.AppendChild(document.CreateElement("wsu", "Created", WsSecurity.Wsu)).InnerText = XmlConvert.ToString(Created, XmlDateTimeSerializationMode.Utc);
+            e.AppendChild(document.CreateElement("wsu", "Expires", WsSecurity.Wsu)).InnerText = XmlConvert.ToString(Expires, XmlDateTimeSerializationMode.Utc);
             return e;
         }
     }
@@ -52,7 +50,6 @@ namespace Microsoft.Web.Services3.Security
     /// <summary>A token carried inside a SecurityTokenReference.</summary>
     public class Embedded
     {
-        private const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
         private readonly SecurityToken token;
         public Embedded(SecurityToken token) { this.token = token; }
         public Embedded(XmlElement element)
@@ -63,7 +60,7 @@ namespace Microsoft.Web.Services3.Security
         public SecurityToken Token { get { return token; } }
         public XmlElement GetXml(XmlDocument document)
         {
-            XmlElement e = document.CreateElement("wsse", "Embedded", Wsse);
+            XmlElement e = document.CreateElement("wsse", "Embedded", WsSecurity.Wsse);
             X509SecurityToken x = token as X509SecurityToken;
             if (x != null) e.AppendChild(x.GetXml(document));
             return e;

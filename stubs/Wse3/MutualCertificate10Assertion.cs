@@ -61,7 +61,7 @@ namespace Microsoft.Web.Services3.Design
             SignatureOptions[] flags = { SignatureOptions.IncludeAction, SignatureOptions.IncludeFaultTo, SignatureOptions.IncludeFrom,
                 SignatureOptions.IncludeMessageId, SignatureOptions.IncludeRelatesTo, SignatureOptions.IncludeReplyTo, SignatureOptions.IncludeTo };
             if (envelope.Header != null) foreach (XmlNode n in envelope.Header.ChildNodes)
-                if (n is XmlElement && n.NamespaceURI == WsSecurity.Wsa)
+                if (n is XmlElement && n.NamespaceURI == Microsoft.Web.Services3.Addressing.WSAddressing.NamespaceIdentifier)
                 {
                     int i = Array.IndexOf(names, n.LocalName);
                     if (i >= 0 && (options & flags[i]) != 0) parts.Add((XmlElement)n);
@@ -87,7 +87,7 @@ namespace Microsoft.Web.Services3.Design
 
         private static bool IsFault(SoapEnvelope envelope)
         {
-            return envelope.Body != null && envelope.Body.SelectSingleNode("*[local-name()='Fault' and namespace-uri()='" + SoapEnvelope.Soap11Namespace + "']") != null;
+            return envelope.Body != null && envelope.Body.SelectSingleNode("*[local-name()='Fault' and namespace-uri()='" + SoapWsUtility.WSU_Constants.NamespaceURI_SOAP + "']") != null;
         }
 
         private sealed class ClientOutputFilter : SendSecurityFilter

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Security.Cryptography.Xml;
 using System.Xml;
 
 namespace Microsoft.Web.Services3
@@ -78,11 +79,11 @@ namespace Microsoft.Web.Services3
     /// <summary>Names of the XML Encryption, XML Signature and WS-Security utility elements.</summary>
     internal static class SoapSecurityNames
     {
-        public const string EncryptionNamespace = "xenc", EncryptionNamespaceUri = "http://www.w3.org/2001/04/xmlenc#";
-        public const string XmlSigNamespaceUri = "http://www.w3.org/2000/09/xmldsig#";
-        public const string WsuPreFixProposed = "wsu", WsuNamespaceProposed = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
+        public const string EncryptionNamespace = "xenc", EncryptionNamespaceUri = EncryptedXml.XmlEncNamespaceUrl;
+        public const string XmlSigNamespaceUri = Security.XmlSignature.NamespaceURI;
+        public const string WsuPreFixProposed = "wsu", WsuNamespaceProposed = SoapWsUtility.WSU_Constants.NamespaceURI;
         public const string WsuIdNode = "wsu:Id";
-        public const string EncryptedElementTypeUri = EncryptionNamespaceUri + "Element", EncryptedDataTypeUri = EncryptionNamespaceUri + "Content";
+        public const string EncryptedElementTypeUri = EncryptedXml.XmlEncElementUrl, EncryptedDataTypeUri = EncryptedXml.XmlEncElementContentUrl;
         public const string EncryptedKeyNode = "EncryptedKey", EncryptionMethodNode = "EncryptionMethod", EncryptionMethodAlg = "Algorithm";
         public const string CipherDataNode = "CipherData", ReferencedListNode = "ReferenceList", CarriedKeyName = "CarriedKeyName";
         public const string DsigKeyInfoNode = "KeyInfo", BinarySecretNode = "BinarySecret", EntropyNode = "Entropy";

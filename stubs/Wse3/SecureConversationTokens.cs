@@ -181,7 +181,7 @@ namespace Microsoft.Web.Services3.Security.Tokens
         /// <summary>Checks the enveloped ds:Signature the token's XML carries with the token's key; a token without one is refused.</summary>
         public void ValidateSignature()
         {
-            XmlElement signature = element.SelectSingleNode("*[local-name()='Signature' and namespace-uri()='" + SignedXml.XmlDsigNamespaceUrl + "']") as XmlElement;
+            XmlElement signature = element.SelectSingleNode("*[local-name()='Signature' and namespace-uri()='" + XmlSignature.NamespaceURI + "']") as XmlElement;
             if (signature == null) throw new SecurityFault(LocalizedStrings.GetString("SecurityContextTokenDataNotSigned"), SecurityFault.FailedCheckCode);
             if (KeyBytes == null) throw new SecurityFault(SecurityFault.SecurityTokenUnavailableMessage, SecurityFault.SecurityTokenUnavailableCode);
             XmlDocument d = new XmlDocument { PreserveWhitespace = true };
@@ -250,7 +250,6 @@ namespace Microsoft.Web.Services3.Security.Tokens
     /// <summary>Asks a token issuer for a SecurityContextToken and cancels one (WS-Trust RST/RSTR), through the pipeline of the policy set.</summary>
     public class SecurityContextTokenServiceClient
     {
-        private const string Wsse = WsSecurity.Wsse;
         private readonly EndpointReference issuer;
         private readonly SoapHttpOutputChannel channel;
         private readonly SoapContext requestSoapContext = new SoapEnvelope().Context;
@@ -295,7 +294,7 @@ namespace Microsoft.Web.Services3.Security.Tokens
             XmlDocument d = new XmlDocument();
             XmlElement rst = Request(d, WSTrust.Cancel);
             XmlElement reference = (XmlElement)rst.AppendChild(d.CreateElement("wst", "CancelTarget", WSTrust.NamespaceURI))
-                .AppendChild(d.CreateElement("wsse", "SecurityTokenReference", Wsse)).AppendChild(d.CreateElement("wsse", "Reference", Wsse));
+                .AppendChild(d.CreateElement("wsse", "SecurityTokenReference", WsSecurity.Wsse)).AppendChild(d.CreateElement("wsse", "Reference", WsSecurity.Wsse));
             reference.SetAttribute("URI", token.Identifier);
             reference.SetAttribute("ValueType", SoapSecurityConstants.SecurityContextToken);
             requestSoapContext.OperationState.Set<SecurityContextToken>(token);

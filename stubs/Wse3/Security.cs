@@ -117,9 +117,8 @@ namespace Microsoft.Web.Services3.Security
 
     internal static class WsSecurity
     {
-        public const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
-        public const string Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
-        public const string Wsa = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
+        public const string Wsse = SoapWsUtility.WSSE_Constants.NamespaceURI;
+        public const string Wsu = SoapWsUtility.WSU_Constants.NamespaceURI;
         internal const string Base64 = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary";
 
         private sealed class IdSignedXml : SignedXml
@@ -334,7 +333,7 @@ namespace Microsoft.Web.Services3.Security
         public static void Load(SoapEnvelope envelope, XmlElement header, Security result, IEnumerable<SecurityToken> decryptionTokens)
         {
             XmlNamespaceManager ns = new XmlNamespaceManager(envelope.NameTable);
-            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl); ns.AddNamespace("wsu", Wsu);
+            ns.AddNamespace("wsse", Wsse); ns.AddNamespace("xenc", EncryptedXml.XmlEncNamespaceUrl); ns.AddNamespace("ds", XmlSignature.NamespaceURI); ns.AddNamespace("wsu", Wsu);
             foreach (XmlElement bst in header.SelectNodes("wsse:BinarySecurityToken", ns)) result.Tokens.Add(SecurityTokenManager.GetTokenFromXml(bst));
             Dictionary<EncryptedKeyToken, KeyIdentifier> wrappedFor = new Dictionary<EncryptedKeyToken, KeyIdentifier>();
             foreach (XmlElement ekx in header.SelectNodes("xenc:EncryptedKey", ns))
@@ -448,20 +447,8 @@ namespace Microsoft.Web.Services3.Security
                     if (x != null && x.Certificate.HasPrivateKey && wanted.Equals(x.KeyIdentifier)) return x;
                 }
             foreach (StoreLocation loc in new[] { StoreLocation.CurrentUser, StoreLocation.LocalMachine })
-            {
-                X509Store store = new X509Store(StoreName.My, loc);
-                try
-                {
-                    store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
-                    foreach (X509Certificate2 c in store.Certificates)
-                    {
-                        X509SecurityToken x = new X509SecurityToken(c);
-                        if (c.HasPrivateKey && wanted.Equals(x.KeyIdentifier)) return x;
-                    }
-                }
-                catch (CryptographicException) { }
-                finally { store.Close(); }
-            }
+                foreach (X509Certificate2 c in X509.X509Util.FindCertificateByKeyIdentifier(ski, loc, StoreName.My.ToString()))
+                    if (c.HasPrivateKey) return new X509SecurityToken(c);
             return null;
         }
     }

@@ -27,7 +27,7 @@ namespace Microsoft.Web.Services3
 
     public sealed class Soap11 : Soap
     {
-        public override string NamespaceURI { get { return "http://schemas.xmlsoap.org/soap/envelope/"; } }
+        public override string NamespaceURI { get { return SoapWsUtility.WSU_Constants.NamespaceURI_SOAP; } }
         public override string EncodingStyle { get { return "http://schemas.xmlsoap.org/soap/encoding/"; } }
         public override string Prefix { get { return "soap"; } }
         public override string ContentType { get { return "text/xml"; } }
@@ -110,7 +110,7 @@ namespace Microsoft.Web.Services3
         public static bool IsBodyElement(XmlElement element) { return IsSoapElement(element, "Body"); }
         private static bool IsSoapElement(XmlElement e, string name)
         {
-            return e != null && e.LocalName == name && (e.NamespaceURI == Soap11.NamespaceURI || e.NamespaceURI == "http://www.w3.org/2003/05/soap-envelope");
+            return e != null && e.LocalName == name && (e.NamespaceURI == Soap11.NamespaceURI || e.NamespaceURI == Soap12.NamespaceURI);
         }
         public static void SetMustUnderstand(XmlDocument document, XmlElement element, bool value)
         {

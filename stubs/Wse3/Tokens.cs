@@ -167,20 +167,7 @@ namespace Microsoft.Web.Services3.Security.Tokens
         {
             foreach (StoreLocation loc in new[] { StoreLocation.CurrentUser, StoreLocation.LocalMachine })
                 foreach (StoreName name in new[] { StoreName.My, StoreName.TrustedPeople, StoreName.AddressBook })
-                {
-                    X509Store store = new X509Store(name, loc);
-                    try
-                    {
-                        store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
-                        foreach (X509Certificate2 c in store.Certificates)
-                        {
-                            X509SecurityToken t = new X509SecurityToken(c);
-                            if (id.Equals(t.KeyIdentifier)) return t;
-                        }
-                    }
-                    catch (System.Security.Cryptography.CryptographicException) { }
-                    finally { store.Close(); }
-                }
+                    foreach (X509Certificate2 c in X509.X509Util.FindCertificateByKeyIdentifier(id.Identifier, loc, name.ToString())) return new X509SecurityToken(c);
             return null;
         }
 
@@ -218,7 +205,6 @@ namespace Microsoft.Web.Services3.Security
     public class KeyIdentifier
     {
         public const string SubjectKeyIdentifier = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-x509-token-profile-1.0#X509SubjectKeyIdentifier";
-        private const string Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
         private readonly byte[] identifier;
         private readonly string valueType = SubjectKeyIdentifier;
         public KeyIdentifier(byte[] identifier) { this.identifier = identifier; }
@@ -230,9 +216,9 @@ namespace Microsoft.Web.Services3.Security
         public string ValueType { get { return valueType; } }
         public System.Xml.XmlElement GetXml(System.Xml.XmlDocument document)
         {
-            System.Xml.XmlElement e = document.CreateElement("wsse", "KeyIdentifier", Wsse);
+            System.Xml.XmlElement e = document.CreateElement("wsse", "KeyIdentifier", WsSecurity.Wsse);
             e.SetAttribute("ValueType", valueType);
-            e.SetAttribute("EncodingType", "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary");
+            e.SetAttribute("EncodingType", WsSecurity.Base64);
             e.InnerText = Convert.ToBase64String(identifier);
             return e;
         }

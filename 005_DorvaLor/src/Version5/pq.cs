@@ -13,8 +13,8 @@ internal sealed class ByteArrayKey
 	{
 		if (obj == null || obj.GetType() != typeof(ByteArrayKey)) return false;
 		ByteArrayKey c = (ByteArrayKey)obj;
-		return KeyInfoConverter.AreEqual(b, c.b);
+		return SecurityXmlHelper.BytesEqual(b, c.b);
 	}
 
-	public override int GetHashCode() => KeyInfoConverter.ComputeHashCode(b);
+	public override int GetHashCode() => SecurityXmlHelper.ComputeByteHash(b);
 }

@@ -262,7 +262,7 @@ namespace Microsoft.Web.Services3.Addressing
           {
             if (headerElement.ChildNodes[i] is XmlElement)
             {
-              foundEqual = KeyInfoConverter.CompareNodes(myElement, headerElement.ChildNodes[i] as XmlElement, message.CurrentSoap.ExcludedAttributesList) == 0;
+              foundEqual = SecurityXmlHelper.CompareElementsExcluding(myElement, headerElement.ChildNodes[i] as XmlElement, message.CurrentSoap.ExcludedAttributesList) == 0;
             }
 
             i++;

@@ -264,7 +264,7 @@ namespace Microsoft.Web.Services3.Addressing
           int i = 0;
           while (i < otherRelatesTo.AnyAttributes.Count && !foundEqual)
           {
-            foundEqual = KeyInfoConverter.CompareAttributes(attr, otherRelatesTo.AnyAttributes[i]) == 0;
+            foundEqual = SecurityXmlHelper.CompareAttributes(attr, otherRelatesTo.AnyAttributes[i]) == 0;
             i++;
           }
 
