@@ -153,7 +153,7 @@ namespace BrimeTra.BrireLioService
         {
             SoapException s = e as SoapException;
             SoapEnvelope f = new SoapEnvelope();
-            f.LoadXml("<soap:Envelope xmlns:soap='" + SoapEnvelope.Soap11Namespace + "'><soap:Body><soap:Fault><faultcode/><faultstring/></soap:Fault></soap:Body></soap:Envelope>");
+            f.LoadXml("<soap:Envelope xmlns:soap='" + SoapHelper.Soap11.NamespaceURI + "'><soap:Body><soap:Fault><faultcode/><faultstring/></soap:Fault></soap:Body></soap:Envelope>");
             f.SelectSingleNode("//faultcode").InnerText = "soap:" + (s != null ? s.Code.Name : "Client");
             f.SelectSingleNode("//faultstring").InnerText = new string(e.Message.Where(XmlConvert.IsXmlChar).ToArray());
             return f;
@@ -318,8 +318,8 @@ namespace BrimeTra.BrireLioService
             StringWriter text = new StringWriter();
             using (XmlWriter w = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
             {
-                w.WriteStartElement("soap", "Envelope", SoapEnvelope.Soap11Namespace);
-                w.WriteStartElement("soap", "Body", SoapEnvelope.Soap11Namespace);
+                w.WriteStartElement("soap", "Envelope", SoapHelper.Soap11.NamespaceURI);
+                w.WriteStartElement("soap", "Body", SoapHelper.Soap11.NamespaceURI);
                 writer.Serialize(w, values);
                 w.WriteEndElement();
                 w.WriteEndElement();

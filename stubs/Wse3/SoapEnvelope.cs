@@ -6,7 +6,6 @@ namespace Microsoft.Web.Services3
 {
     public class SoapEnvelope : Microsoft.Web.Services3.Mime.XopDocument
     {
-        public const string Soap11Namespace = "http://schemas.xmlsoap.org/soap/envelope/";
         private bool processed, createFault = true;
 
         public SoapEnvelope() : this(SoapProtocolVersion.Soap11) { }
@@ -30,6 +29,12 @@ namespace Microsoft.Web.Services3
         {
             if (empty) RemoveAll();
             if (context != null) { SetContext(context); context.SetEnvelope(this); }
+        }
+
+        /// <summary>Writes the message in its Encoding (the client's RequestEncoding), not only UTF-8.</summary>
+        public override void Save(System.IO.Stream outStream)
+        {
+            using (XmlWriter writer = XmlWriter.Create(outStream, new XmlWriterSettings { Encoding = Encoding, CloseOutput = false, NewLineHandling = NewLineHandling.None })) Save(writer);
         }
 
         /// <summary>The security header the last security filter wrote or read.</summary>

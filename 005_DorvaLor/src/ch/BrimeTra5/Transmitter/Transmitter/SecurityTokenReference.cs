@@ -47,8 +47,8 @@ namespace Microsoft.Web.Services3.Security {
             LoadXml(element);
         }
 
-        public static implicit operator SecurityTokenReference(KeyInfo         obj) { return SecurityXmlHelper.GetSecurityTokenReference(obj); }
-        public static implicit operator KeyInfo(SecurityTokenReference str)        { return SecurityXmlHelper.CreateKeyInfo(str); }
+        public static implicit operator SecurityTokenReference(KeyInfo         obj) { return SecurityXmlHelper.GetSecurityTokenReference(obj);   }
+        public static implicit operator KeyInfo(SecurityTokenReference str)        { return SecurityXmlHelper.CreateKeyInfo(str);  }
 
         public string AbsoluteReference {
             get { return (options == SerializationOptions.AbsoluteReference) ? reference : null; }
