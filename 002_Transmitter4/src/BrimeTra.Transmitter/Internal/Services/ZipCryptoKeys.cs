@@ -45,8 +45,10 @@ internal sealed class ZipCryptoKeys
 		key2 = Crc(key2, (byte)(key1 >> 24));
 	}
 
+	private static readonly Ionic.Crc.CRC32 crc32 = new Ionic.Crc.CRC32();
+
 	private static uint Crc(uint crc, byte b)
 	{
-		return BrimeTra.Utils.Zip.ZipFile.CrcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
+		return (uint)crc32.ComputeCrc32((int)crc, b);
 	}
 }
