@@ -12,8 +12,11 @@ namespace Microsoft.Web.Services3
     {
         protected XmlWriterStream(XmlWriter writer, bool skipDocument, bool closeOnFlush) : base(writer, skipDocument, closeOnFlush)
         {
-            AddClosedHandler(delegate { FinishRequest(); });
+            AddClosedHandler(delegate { try { FinishRequest(); } catch { if (Failed != null) Failed(); throw; } });
         }
+
+        /// <summary>Runs when finishing the request fails: the protocol aborts the request, so that its connection is given back.</summary>
+        internal Action Failed;
 
         protected XmlWriter GetWriter() { return GetInnerWriter(); }
         protected void SetWriter(XmlWriter value) { if (value == null) throw new ArgumentNullException("value"); SetInnerWriter(value); }

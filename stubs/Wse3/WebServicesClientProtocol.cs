@@ -43,8 +43,13 @@ namespace Microsoft.Web.Services3
             return request;
         }
 
-        /// <summary>The serializer writes into a SoapEnvelope; when it is done, the output filters run over it and the result goes out.</summary>
-        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize) { return new SoapRequestWriter(message); }
+        /// <summary>The serializer writes into a SoapEnvelope; when it is done, the output filters run over it and the result goes out.
+        /// When they fail, the request is aborted: a request written but never answered would keep its connection.</summary>
+        protected override XmlWriter GetWriterForMessage(SoapClientMessage message, int bufferSize)
+        {
+            WebRequest request = requestSoapContext.WebRequest;
+            return new SoapRequestWriter(message) { Failed = request.Abort };
+        }
 
         /// <summary>Reads the response into a SoapEnvelope, runs the input filters over it, and hands the result to the deserializer.</summary>
         protected override XmlReader GetReaderForMessage(SoapClientMessage message, int bufferSize)

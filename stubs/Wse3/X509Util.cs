@@ -40,7 +40,7 @@ namespace Microsoft.Web.Services3.Security.X509
             try
             {
                 store.Open(OpenFlags.ReadOnly | OpenFlags.OpenExistingOnly);
-                return store.Certificates;
+                return new X509Certificate2Collection(store.Certificates); // Mono's Close() empties the store's own collection
             }
             catch (CryptographicException) { return new X509Certificate2Collection(); }
             finally { store.Close(); }

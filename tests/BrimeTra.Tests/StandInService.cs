@@ -42,7 +42,7 @@ namespace BrimeTra.Tests
         {
             Add(StoreName.Root, new X509Certificate2(File("root.cer")));
             Add(StoreName.TrustedPeople, new X509Certificate2(File("receiver.cer")));
-            Add(StoreName.My, new X509Certificate2(File("transmitter.pfx"), Password, X509KeyStorageFlags.UserKeySet | X509KeyStorageFlags.PersistKeySet));
+            Run("certmgr", "-add -c -p " + Password + " My " + File("transmitter.pfx"));
         }
 
         private static void Add(StoreName name, X509Certificate2 certificate)

@@ -68,6 +68,37 @@ namespace BrimeTra.Tests
         }
 
         [Fact]
+        public void CheckInteroperabilityGetsTheSumsSignedAndEncrypted()
+        {
+            using (new Licence())
+            {
+                transmitter.CheckInteroperability("test 1.0", "id");
+                string text = "A test text";
+                transmitter.CheckInteroperabilityWithOperands("test 1.0", "id", 999000000000.00M, 12.5M, out decimal sum, out decimal difference, ref text, out _);
+                Assert.Equal((999000000012.50M, 998999999987.50M, "A test text"), (sum, difference, text));
+                transmitter.SetEncryption(true);
+                transmitter.CheckInteroperabilityWithStringOperands("test 1.0", "id", "999000000000.00", "0.5", out string stringSum, out string stringDifference, ref text, out _, 1033);
+                Assert.Equal(("999000000000.50", "998999999999.50"), (stringSum, stringDifference));
+            }
+        }
+
+        [Fact]
+        public void ACallThatFailsToSignGivesItsConnectionBack()
+        {
+            var keyless = new X509Certificate2(service.File("receiver.cer"));
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Add(keyless);
+            store.Close();
+            transmitter.SetTransmitterCertificate(keyless.Thumbprint, Transmitter5.CertificateSearchMode.FindByThumbprint);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            using (new Licence())
+                for (int i = 0; i < 3; i++)
+                    Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => transmitter.CheckInteroperability("test 1.0", "id"));
+            Assert.InRange(watch.Elapsed.TotalSeconds, 0, 30);
+        }
+
+        [Fact]
         public void CheckInteroperabilityWithoutLicenceIsRefusedOnEveryCall()
         {
             Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperability("test 1.0", "id"));

@@ -11,7 +11,7 @@ namespace BrimeTra.Licensing
     public class License
     {
         [XmlIgnore]
-        public LicenseStatus Status = LicenseStatus.NotChecked;
+        internal LicenseStatus Status = LicenseStatus.NotChecked;
 
         [XmlIgnore]
         public LicenseStatus LicenseStatus => Status;
