@@ -14,7 +14,7 @@ namespace BrimeTra.Tests
         public const string Password = "test";
         public readonly string CertificateFolder = Path.Combine(Path.GetTempPath(), "brimetra-tests-" + Guid.NewGuid().ToString("N"));
         public readonly string Url;
-        /// <summary>The example's declarations (examples/declaration.xml for Transmitter5, declaration4.xml for Transmitter4).</summary>
+        /// <summary>The example's folder (examples/declaration.xml, the declaration every transmitter takes).</summary>
         public readonly string Examples;
         private readonly Process process;
 

@@ -26,7 +26,7 @@ namespace BrimeTra.Tests
                 t.SetTransmitterCertificate(sender, Transmitter4.CertificateSearchMode.FindByThumbprint);
                 t.SetReceiverCertificate(receiver, Transmitter4.CertificateSearchMode.FindByThumbprint);
             }
-            declarationFile = Path.Combine(service.Examples, "declaration4.xml");
+            declarationFile = Path.Combine(service.Examples, "declaration.xml");
         }
 
         private XmlDocument Declaration()

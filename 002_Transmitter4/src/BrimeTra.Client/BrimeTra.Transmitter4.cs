@@ -792,9 +792,9 @@ namespace BrimeTra
                 lastRequestID = requestContext.RequestID;
 
                 XmlNamespaceManager nsm = new XmlNamespaceManager((tx.NameTable ?? new NameTable()));
-                nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
-
-                XmlNode element = tx.SelectSingleNode("//sdec:RequestContext/sdec:RequestID", nsm);
+                nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
+                nsm.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
+                XmlNode element = tx.SelectSingleNode("//sdec:RequestContext/cm:RequestID", nsm);
                 if (element != null)
                 {
                     element.InnerText = requestContext.RequestID;
@@ -836,9 +836,9 @@ namespace BrimeTra
         private static void SetRequestId(string text, XmlDocument tx)
         {
             XmlNamespaceManager nsm = new XmlNamespaceManager((tx.NameTable ?? new NameTable()));
-            nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
-
-            XmlNode element = tx.SelectSingleNode("//sdec:RequestContext/sdec:RequestID", nsm);
+            nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
+            nsm.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
+            XmlNode element = tx.SelectSingleNode("//sdec:RequestContext/cm:RequestID", nsm);
             if (element != null)
             {
                 element.InnerText = text ?? string.Empty;
@@ -966,9 +966,9 @@ namespace BrimeTra
             if (string.Compare(domainString, "Distributor", true) == 0)
             {
                 XmlNamespaceManager nsm = new XmlNamespaceManager(new NameTable());
-                nsm.AddNamespace("sdc", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclarationContainer");
-                nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
-                nsm.AddNamespace("sdst", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclarationServiceTypes");
+                nsm.AddNamespace("sdc", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
+                nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration");
+                nsm.AddNamespace("sdst", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationServiceTypes");
 
                 XmlNode domainNode = plausibility.SelectSingleNode(string.Format("//sdst:Distributor"), nsm);
                 if (domainNode == null)
@@ -1020,16 +1020,16 @@ namespace BrimeTra
             selectedIndex = -1;
             count = 0;
 
-            XmlNodeList institutionsElements = xmlDoc.GetElementsByTagName("Institutions", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclarationContainer");
+            XmlNodeList institutionsElements = xmlDoc.GetElementsByTagName("Institutions", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration");
             if (institutionsElements == null || institutionsElements.Count == 0)
             {
                 throw new TransmitterException("The element 'Institutions' is missing.");
             }
 
             XmlNamespaceManager nsm = new XmlNamespaceManager(new NameTable());
-            nsm.AddNamespace("sdc", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclarationContainer");
-            nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
-            nsm.AddNamespace("sdst", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclarationServiceTypes");
+            nsm.AddNamespace("sdc", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
+            nsm.AddNamespace("sdec", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration");
+            nsm.AddNamespace("sdst", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationServiceTypes");
 
             XmlNodeList institutions = institutionsElements[0].ChildNodes;
             if (institutions == null || institutions.Count == 0)
@@ -1676,7 +1676,7 @@ namespace BrimeTra
 						if (onav != null)
 						{
 							XmlNamespaceManager nm = new XmlNamespaceManager(onav.NameTable);
-							nm.AddNamespace("sd", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+							nm.AddNamespace("sd", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 							XPathNavigator nname = onav.SelectSingleNode("sd:Name", nm);
 							if (nname != null)
 							{
@@ -1852,13 +1852,13 @@ namespace BrimeTra
 			messageSent = new XmlDocument {PreserveWhitespace = true};
 			cryptedMessageSent = new XmlDocument { PreserveWhitespace = true };
 			messageReceived = new XmlDocument {PreserveWhitespace = true};
-			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 			if (elements == null || elements.Count == 0)
 			{
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -1984,7 +1984,7 @@ namespace BrimeTra
 				SalaryDeclarationType salaryDeclaration = null;
 				if (!dumpOnly)
 				{
-                    XmlNodeList jobElements = xmlDoc.GetElementsByTagName("Job", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                    XmlNodeList jobElements = xmlDoc.GetElementsByTagName("Job", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
                     if (jobElements.Count == 0)
 					{
 						throw new TransmitterException("The element 'Job' is missing.");
@@ -1995,7 +1995,7 @@ namespace BrimeTra
 						jobType = ((JobType) serializer.Deserialize(stringReader2));
 					}
 
-                    XmlNodeList substitutionElements = xmlDoc.GetElementsByTagName("Substitution", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                    XmlNodeList substitutionElements = xmlDoc.GetElementsByTagName("Substitution", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 					if (substitutionElements.Count > 0)
 					{
 						using (StringReader stringReader3 = new StringReader(substitutionElements[0].OuterXml))
@@ -2005,7 +2005,7 @@ namespace BrimeTra
 						}
 					}
 
-                    XmlNodeList sdElements = xmlDoc.GetElementsByTagName("SalaryDeclaration", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                    XmlNodeList sdElements = xmlDoc.GetElementsByTagName("SalaryDeclaration", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 					if (sdElements.Count == 0)
 					{
 						throw new TransmitterException("The element 'SalaryDeclaration' is missing.");
@@ -2036,8 +2036,9 @@ namespace BrimeTra
                             sav.Context.Addressing.To = new To(new Uri("http://www.brirelio.ch/ws/200707/SalaryDeclarationService/"));
 
                             XmlNamespaceManager nm = new XmlNamespaceManager(sav.NameTable);
-                            nm.AddNamespace("sd", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
-                            XmlNode node2 = sav.SelectSingleNode("//sd:RequestContext/sd:UserAgent/sd:Name", nm);
+                            nm.AddNamespace("sd", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
+                            nm.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
+                            XmlNode node2 = sav.SelectSingleNode("//sd:RequestContext/cm:UserAgent/cm:Name", nm);
                             if (node2 != null)
                             {
                                 node2.InnerText = requestContext.UserAgent.Name;
@@ -2108,13 +2109,13 @@ namespace BrimeTra
 			{
 				throw new ArgumentNullException("jobKey");
 			}
-			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 			if (elements == null || elements.Count == 0)
 			{
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2288,13 +2289,13 @@ namespace BrimeTra
 			messageSent = new XmlDocument {PreserveWhitespace = true};
 			messageReceived = new XmlDocument {PreserveWhitespace = true};
 			declareSalaryResult = new XmlDocument();
-			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 			if (elements == null || elements.Count == 0)
 			{
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2507,13 +2508,13 @@ namespace BrimeTra
 			cryptedMessageSent = new XmlDocument { PreserveWhitespace = true };
             messageReceived = new XmlDocument { PreserveWhitespace = true };
             
-			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 			if (elements == null || elements.Count == 0)
 			{
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2642,7 +2643,7 @@ namespace BrimeTra
 
 				if (!dumpOnly)
 				{
-					XmlNodeList jobElements = xmlDoc.GetElementsByTagName("Job", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+					XmlNodeList jobElements = xmlDoc.GetElementsByTagName("Job", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 					if (jobElements == null || jobElements.Count == 0)
 					{
 						throw new TransmitterException("The element 'Job' is missing.");
@@ -2654,7 +2655,7 @@ namespace BrimeTra
 						job = (JobType)serializer.Deserialize(reader);
 					}
 
-					XmlNodeList substitutionElements = xmlDoc.GetElementsByTagName("Substitution", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+					XmlNodeList substitutionElements = xmlDoc.GetElementsByTagName("Substitution", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 					if (substitutionElements.Count > 0)
 					{
 						using (StringReader reader = new StringReader(substitutionElements[0].OuterXml))
@@ -2664,7 +2665,7 @@ namespace BrimeTra
 						}
 					}
 
-                    XmlNodeList salaryDeclarationElements = xmlDoc.GetElementsByTagName("SalaryDeclaration", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                    XmlNodeList salaryDeclarationElements = xmlDoc.GetElementsByTagName("SalaryDeclaration", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 					if (salaryDeclarationElements == null || salaryDeclarationElements.Count == 0)
 					{
 						throw new TransmitterException("The element 'SalaryDeclaration' is missing.");
@@ -2697,7 +2698,7 @@ namespace BrimeTra
                             }
 
                             // append RequestContext element
-                            XmlNodeList elements2 = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                            XmlNodeList elements2 = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
                             if (elements == null || elements.Count == 0)
                             {
                                 throw new TransmitterException("The element 'RequestContext' is missing.");
@@ -2706,7 +2707,7 @@ namespace BrimeTra
                             node.AppendChild(node.OwnerDocument.ImportNode(elements2[0], true));
 
                             // append Job element
-                            XmlNodeList jobElements = xmlDoc.GetElementsByTagName("Job", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                            XmlNodeList jobElements = xmlDoc.GetElementsByTagName("Job", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
                             if (jobElements.Count == 0)
                             {
                                 throw new TransmitterException("The element 'Job' is missing.");
@@ -2715,14 +2716,14 @@ namespace BrimeTra
                             node.AppendChild(node.OwnerDocument.ImportNode(jobElements[0], true));
 
                             // append Substitution element
-                            XmlNodeList substitutionElements = xmlDoc.GetElementsByTagName("Substitution", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                            XmlNodeList substitutionElements = xmlDoc.GetElementsByTagName("Substitution", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
                             if (substitutionElements.Count > 0)
                             {
                                 node.AppendChild(node.OwnerDocument.ImportNode(substitutionElements[0], true));
                             }
 
                             // append Salary Declaration element
-                            XmlNodeList salaryDeclarationElements = xmlDoc.GetElementsByTagName("SalaryDeclaration", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+                            XmlNodeList salaryDeclarationElements = xmlDoc.GetElementsByTagName("SalaryDeclaration", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
                             if (salaryDeclarationElements.Count == 0)
                             {
                                 throw new TransmitterException("The element 'SalaryDeclaration' is missing.");
@@ -2738,8 +2739,9 @@ namespace BrimeTra
                             sav.Context.Addressing.To = new To(new Uri("http://www.brirelio.ch/ws/200707/SalaryDeclarationService/"));
 
                             XmlNamespaceManager nm = new XmlNamespaceManager(sav.NameTable);
-                            nm.AddNamespace("sd", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
-                            XmlNode node2 = sav.SelectSingleNode("//sd:RequestContext/sd:UserAgent/sd:Name", nm);
+                            nm.AddNamespace("sd", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
+                            nm.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
+                            XmlNode node2 = sav.SelectSingleNode("//sd:RequestContext/cm:UserAgent/cm:Name", nm);
                             if (node2 != null)
                             {
                                 node2.InnerText = requestContext.UserAgent.Name;
@@ -2814,13 +2816,13 @@ namespace BrimeTra
 			{
 				throw new ArgumentNullException("jobKey");
 			}
-			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 			if (elements == null || elements.Count == 0)
 			{
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
@@ -2998,13 +3000,13 @@ namespace BrimeTra
             messageSent = new XmlDocument { PreserveWhitespace = true };
 			messageReceived = new XmlDocument {PreserveWhitespace = true};
 			synchronizeContractResult = new XmlDocument();
-			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20110831/SalaryDeclaration");
+			XmlNodeList elements = xmlDoc.GetElementsByTagName("RequestContext", "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer");
 			if (elements == null || elements.Count == 0)
 			{
 				throw new TransmitterException("The element 'RequestContext' is missing.");
 			}
 
-			XmlSerializer serializer = RequestContextSerializer(elements[0].NamespaceURI);
+			XmlSerializer serializer = new XmlSerializer(typeof(RequestContextType));
 
 			RequestContextType requestContext;
 			using (StringReader stringReader = new StringReader(elements[0].OuterXml))
