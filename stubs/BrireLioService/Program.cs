@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Web.Services.Protocols;
@@ -55,6 +56,15 @@ namespace BrimeTra.BrireLioService
     {
         public string Key, Operation;
         public Dictionary<string, object> Request;
+        public List<Entry> Entries = new List<Entry>();
+    }
+
+    /// <summary>The key and password under which a job's result for one addressee (an institution the job addresses, or the
+    /// distributor) is asked for, and the dialog messages replied to it.</summary>
+    internal sealed class Entry
+    {
+        public Job Job;
+        public string Domain, InstitutionIDRef, Key, Password;
         public List<object> Replies = new List<object>();
     }
 
@@ -64,6 +74,8 @@ namespace BrimeTra.BrireLioService
         private readonly Pipeline signing, encrypting, plain = new Pipeline(null, null);
         private readonly Dictionary<XmlQualifiedName, Operation> operations = new Dictionary<XmlQualifiedName, Operation>();
         private readonly Dictionary<string, Job> jobs = new Dictionary<string, Job>();
+        private readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
+        private readonly RandomNumberGenerator random = RandomNumberGenerator.Create();
 
         public int Operations { get { return operations.Count; } }
 
@@ -115,7 +127,8 @@ namespace BrimeTra.BrireLioService
                 Dictionary<string, object> input;
                 try { input = op.Read(call); }
                 catch (InvalidOperationException e) { throw new SoapException("The request cannot be read: " + Innermost(e).Message, SoapException.ClientFaultCode); }
-                lock (jobs) response = op.Write(Answer(op, input));
+                try { lock (jobs) response = op.Write(Answer(op, input)); }
+                catch (InvalidOperationException e) { throw new SoapException("The answer cannot be written: " + Innermost(e).Message, SoapException.ServerFaultCode); }
                 action = (string)request.Context.Addressing.Action;
                 action = string.IsNullOrEmpty(action) ? null : action + "Response";
                 Console.WriteLine("{0:u} {1}{2}", DateTime.Now, op.Request.Name, pipeline == encrypting ? " (encrypted)" : pipeline == plain ? " (unsigned)" : "");
@@ -176,26 +189,26 @@ namespace BrimeTra.BrireLioService
             }
             if (op.Name == "Ping") return output;
             Job job;
-            string domain = null;
+            Entry entry = null;
             if (!input.ContainsKey("JobKey") && !input.Keys.Any(k => k.StartsWith("Domain")))
             {
                 job = new Job { Key = Guid.NewGuid().ToString(), Operation = op.Name, Request = input };
                 jobs[job.Key] = job;
                 output["JobKey"] = job.Key;
+                foreach (object v in input.Values) if (v != null && Get(v, "Addressees") != null) AddEntries(job, Get(v, "Addressees"));
+                AddEntry(job, "Distributor", null);
+            }
+            else if (input.ContainsKey("JobKey"))
+            {
+                string key = input["JobKey"] as string;
+                if (key == null || !jobs.TryGetValue(key, out job))
+                    throw new SoapException("No job with the key '" + key + "'.", SoapException.ClientFaultCode);
             }
             else
             {
-                string key = input.ContainsKey("JobKey") ? input["JobKey"] as string : null;
-                foreach (KeyValuePair<string, object> p in input)
-                    if (key == null && p.Key.StartsWith("Domain") && p.Value != null)
-                    {
-                        object item = Get(p.Value, "Item");
-                        key = item == null ? null : Get(item, "Key") as string;
-                        domain = ChoiceName(p.Value).Replace("Identification", "").TrimEnd('-');
-                    }
-                if (key == null || !jobs.TryGetValue(key, out job))
-                    throw new SoapException("No job with the key '" + key + "'.", SoapException.ClientFaultCode);
-                foreach (KeyValuePair<string, object> p in input) if (p.Value is Array) job.Replies.Add(p.Value);
+                entry = Identified(input.First(p => p.Key.StartsWith("Domain")).Value);
+                job = entry.Job;
+                foreach (KeyValuePair<string, object> p in input) if (p.Value is Array) entry.Replies.AddRange(((Array)p.Value).Cast<object>());
             }
             foreach (string name in op.Outputs)
             {
@@ -203,10 +216,155 @@ namespace BrimeTra.BrireLioService
                 if (output[name] != null || t == typeof(string) || !t.IsClass || t.IsArray) continue;
                 object value = Activator.CreateInstance(t);
                 if (name == op.Result) FillResponseContext(value, input, job);
-                else Choose(value, domain ?? "Plausible");
+                else if (entry == null) { Choose(value, "Plausible"); FillJobState(Get(value, "Item"), job); }
+                else FillResult(value, entry);
                 output[name] = value;
             }
             return output;
+        }
+
+        /// <summary>An entry for each institution the job's Addressees name (by institutionIDRef).</summary>
+        private void AddEntries(Job job, object addressees)
+        {
+            foreach (PropertyInfo p in addressees.GetType().GetProperties())
+            {
+                Array institutions = p.GetValue(addressees, null) as Array;
+                if (institutions == null) continue;
+                XmlElementAttribute x = (XmlElementAttribute)Attribute.GetCustomAttribute(p, typeof(XmlElementAttribute));
+                foreach (object institution in institutions)
+                {
+                    string reference = Get(institution, "institutionIDRef") as string;
+                    foreach (PropertyInfo a in institution.GetType().GetProperties())
+                        if (a.PropertyType == typeof(XmlAttribute[]) && a.GetValue(institution, null) != null)
+                            foreach (XmlAttribute attribute in (XmlAttribute[])a.GetValue(institution, null))
+                                if (attribute.LocalName == "institutionIDRef") reference = attribute.Value;
+                    if (reference != null) AddEntry(job, x != null && !string.IsNullOrEmpty(x.ElementName) ? x.ElementName : p.Name, reference);
+                }
+            }
+        }
+
+        private void AddEntry(Job job, string domain, string institutionIDRef)
+        {
+            byte[] password = new byte[18];
+            random.GetBytes(password);
+            Entry entry = new Entry { Job = job, Domain = domain, InstitutionIDRef = institutionIDRef, Key = Guid.NewGuid().ToString(), Password = Convert.ToBase64String(password) };
+            job.Entries.Add(entry);
+            entries[entry.Key] = entry;
+        }
+
+        /// <summary>The entry a domain identification's Key and Password name; the distributor's is asked for as the statistic.</summary>
+        private Entry Identified(object domain)
+        {
+            object item = domain == null ? null : Get(domain, "Item");
+            string key = item == null ? null : Get(item, "Key") as string, name = domain == null ? "" : ChoiceName(domain).Replace("Identification", "").TrimEnd('-');
+            Entry entry;
+            if (key == null || !entries.TryGetValue(key, out entry))
+                throw new SoapException("No job with the key '" + key + "'.", SoapException.ClientFaultCode);
+            if (Get(item, "Password") as string != entry.Password)
+                throw new SoapException("The password for the key '" + key + "' is wrong.", SoapException.ClientFaultCode);
+            if (name != (entry.InstitutionIDRef == null ? "Statistic" : entry.Domain))
+                throw new SoapException("The key '" + key + "' is not one of the domain '" + name + "'.", SoapException.ClientFaultCode);
+            return entry;
+        }
+
+        /// <summary>The job's state for each entry, in JobState: the institution's element with its institutionIDRef, the distributor's
+        /// as Statistic; its Success names the entry (AddresseeContext) and carries, in its Credentials, the entry's key and password
+        /// in the element the transmitters look up (sdst:Distributor, or the institution's sdst element with its institutionIDRef).</summary>
+        private void FillJobState(object plausible, Job job)
+        {
+            PropertyInfo states = plausible == null ? null : plausible.GetType().GetProperty("JobState");
+            if (states == null) return;
+            object jobState = Activator.CreateInstance(states.PropertyType);
+            states.SetValue(plausible, jobState, null);
+            foreach (Entry entry in job.Entries)
+            {
+                PropertyInfo p = entry.InstitutionIDRef == null ? jobState.GetType().GetProperty("Statistic")
+                    : jobState.GetType().GetProperties().FirstOrDefault(q => q.PropertyType.IsArray &&
+                        q.GetCustomAttributes(typeof(XmlElementAttribute), false).Cast<XmlElementAttribute>().Any(x => x.ElementName == entry.Domain));
+                if (p == null) continue;
+                Type t = p.PropertyType.IsArray ? p.PropertyType.GetElementType() : p.PropertyType;
+                object state = Activator.CreateInstance(t);
+                Set(state, "institutionIDRef", entry.InstitutionIDRef);
+                Choose(state, "Success");
+                object success = Get(state, "Item");
+                if (success != null)
+                {
+                    object context = Addressee(success, entry);
+                    PropertyInfo c = context == null ? null : context.GetType().GetProperty("Credentials");
+                    if (c != null)
+                    {
+                        object credentials = Activator.CreateInstance(c.PropertyType);
+                        c.SetValue(context, credentials, null);
+                        Carry(credentials, Credentials(entry));
+                    }
+                }
+                if (!p.PropertyType.IsArray) { p.SetValue(jobState, state, null); continue; }
+                Array old = (Array)p.GetValue(jobState, null) ?? Array.CreateInstance(t, 0), all = Array.CreateInstance(t, old.Length + 1);
+                old.CopyTo(all, 0);
+                all.SetValue(state, old.Length);
+                p.SetValue(jobState, all, null);
+            }
+        }
+
+        /// <summary>The entry as the transmitters look it up: <sdst:Distributor> or <sdst:AHV-AVS institutionIDRef='...'>, with Key and Password.</summary>
+        private static XmlElement Credentials(Entry entry)
+        {
+            const string sdst = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationServiceTypes";
+            XmlDocument d = new XmlDocument();
+            XmlElement e = d.CreateElement("sdst", entry.Domain, sdst);
+            if (entry.InstitutionIDRef != null) e.SetAttribute("institutionIDRef", entry.InstitutionIDRef);
+            e.AppendChild(d.CreateElement("sdst", "Key", sdst)).InnerText = entry.Key;
+            e.AppendChild(d.CreateElement("sdst", "Password", sdst)).InnerText = entry.Password;
+            return e;
+        }
+
+        /// <summary>Puts elements into an object's XmlAnyElement member, when its class has one.</summary>
+        private static void Carry(object o, params XmlElement[] elements)
+        {
+            foreach (PropertyInfo p in o.GetType().GetProperties())
+                if (p.CanWrite && Attribute.IsDefined(p, typeof(XmlAnyElementAttribute)))
+                {
+                    if (p.PropertyType.IsAssignableFrom(typeof(XmlElement[]))) p.SetValue(o, elements, null);
+                    else if (p.PropertyType == typeof(XmlNode[])) p.SetValue(o, elements.Cast<XmlNode>().ToArray(), null);
+                    return;
+                }
+        }
+
+        /// <summary>A state's AddresseeContext, naming the entry's institution and the job's request.</summary>
+        private object Addressee(object state, Entry entry)
+        {
+            PropertyInfo p = state.GetType().GetProperty("AddresseeContext");
+            if (p == null) return null;
+            object context = Activator.CreateInstance(p.PropertyType);
+            p.SetValue(state, context, null);
+            object request;
+            if (entry.Job.Request.TryGetValue("RequestContext", out request) && request != null) Set(context, "RequestID", Get(request, "RequestID"));
+            Set(context, "InstitutionName", entry.InstitutionIDRef == null ? institution : entry.Domain + " " + entry.InstitutionIDRef);
+            Set(context, "TransmissionDate", DateTime.Now);
+            Set(context, "ResponseID", Guid.NewGuid().ToString());
+            return context;
+        }
+
+        /// <summary>GetResult's and the dialogs' answer for the entry's domain: its Success naming the entry and the job's request;
+        /// a dialog carries the messages replied to the entry.</summary>
+        private void FillResult(object value, Entry entry)
+        {
+            Choose(value, entry.InstitutionIDRef == null ? "Statistic" : entry.Domain);
+            object result = Get(value, "Item");
+            if (result != null)
+            {
+                Choose(result, "Success");
+                if (Get(result, "Item") != null) Addressee(Get(result, "Item"), entry);
+            }
+            if (entry.Replies.Count > 0) Carry(value, entry.Replies.Select(Element).ToArray());
+        }
+
+        private static XmlElement Element(object o)
+        {
+            XmlDocument d = new XmlDocument();
+            using (XmlWriter w = d.CreateNavigator().AppendChild())
+                new XmlSerializer(o.GetType(), new XmlRootAttribute("DialogMessage") { Namespace = "http://www.brirelio.ch/schema/common/20200220/Common" }).Serialize(w, o);
+            return d.DocumentElement;
         }
 
         /// <summary>The first operand both transmitters' CheckInteroperability expects the service to accept.</summary>
@@ -237,8 +395,11 @@ namespace BrimeTra.BrireLioService
             object v = Get(o, "ItemElementName");
             if (v == null) return string.Empty;
             XmlEnumAttribute e = (XmlEnumAttribute)Attribute.GetCustomAttribute(v.GetType().GetField(v.ToString()), typeof(XmlEnumAttribute));
-            return e != null ? e.Name : v.ToString();
+            return LocalName(e != null ? e.Name : v.ToString());
         }
+
+        /// <summary>An element name without the namespace a choice's enum value may qualify it with ("namespace:name").</summary>
+        private static string LocalName(string name) { return name.Substring(name.LastIndexOf(':') + 1); }
 
         /// <summary>Sets a choice's Item to a new instance of the alternative with the given element name, when it has one.</summary>
         private static void Choose(object o, string element)
@@ -253,7 +414,7 @@ namespace BrimeTra.BrireLioService
                         foreach (FieldInfo f in choice.PropertyType.GetFields(BindingFlags.Public | BindingFlags.Static))
                         {
                             XmlEnumAttribute e = (XmlEnumAttribute)Attribute.GetCustomAttribute(f, typeof(XmlEnumAttribute));
-                            if ((e != null ? e.Name : f.Name) == element) choice.SetValue(o, f.GetValue(null), null);
+                            if (LocalName(e != null ? e.Name : f.Name) == element) choice.SetValue(o, f.GetValue(null), null);
                         }
                     return;
                 }
