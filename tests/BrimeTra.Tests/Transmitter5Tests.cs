@@ -181,5 +181,62 @@ namespace BrimeTra.Tests
             Assert.Throws<TransmitterLicenseException>(() => transmitter.InstallCertificates(null, null, service.File("transmitter.pfx"), StandInService.Password, false));
             Assert.Throws<ArgumentException>(() => transmitter.InstallCertificates(null, "", null, null, false));
         }
+    
+
+        private string DeclaredJob(out XmlDocument plausibility)
+        {
+            transmitter.DeclareSalary(Declaration(), out _, out _, out _, out string jobKey, out _);
+            transmitter.GetStatusFromDeclareSalary(Declaration(), jobKey, out _, out _, out _, out plausibility, out bool finished);
+            Assert.True(finished);
+            return jobKey;
+        }
+
+        [Fact(Skip = "waits on i15: CredentialsType, DialogType and ControlsMultiType keep their content (XmlAnyElement, XmlAnyAttribute), examples/declaration.xml a real declaration")]
+        public void GetStatusLeadsToTheResultsOfTheInstitutionAndTheDistributor()
+        {
+            using (new Licence())
+            {
+                string jobKey = DeclaredJob(out XmlDocument plausibility);
+                transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out XmlDocument ahv);
+                transmitter.GetLastDeclarationId(out string ahvJob);
+                transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "Distributor", out _, out _, out _, out XmlDocument statistic);
+                transmitter.GetLastDeclarationId(out string statisticJob);
+                Assert.Equal((jobKey, jobKey), (ahvJob, statisticJob));
+                Assert.NotNull(ahv.SelectSingleNode("//*[local-name()='AHV-AVS']/*[local-name()='Success']"));
+                Assert.NotNull(statistic.SelectSingleNode("//*[local-name()='Statistic']/*[local-name()='Success']/*[local-name()='AddresseeContext']"));
+            }
+        }
+
+        [Fact(Skip = "waits on i15: CredentialsType, DialogType and ControlsMultiType keep their content (XmlAnyElement, XmlAnyAttribute), examples/declaration.xml a real declaration")]
+        public void DialogsAnswerForTheInstitutionWithTheMessagesReplied()
+        {
+            using (new Licence())
+            {
+                string jobKey = DeclaredJob(out XmlDocument plausibility);
+                transmitter.GetDialog(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out XmlDocument dialog);
+                string messagesFile = Out("reply.xml");
+                File.WriteAllText(messagesFile, "<DialogMessages xmlns='http://brimetra.ch/v5/BrimeTra'><DialogMessage xmlns='http://www.brirelio.ch/schema/common/20200220/Common'/></DialogMessages>");
+                var messages = new XmlDocument();
+                messages.Load(messagesFile);
+                transmitter.ReplyDialog(Declaration(), plausibility, "AHV-AVS", messages, out _, out _, out _, out XmlDocument replied);
+                transmitter.ReplyDialog(Declaration(), plausibility, "AHV-AVS", new[] { new DialogMessageType() }, out _, out _, out _, out XmlDocument repliedAgain);
+                transmitter.GetLastDeclarationId(out string job);
+                Assert.Equal(jobKey, job);
+                Assert.Equal((0, 1, 2), (dialog.GetElementsByTagName("DialogMessage", "*").Count, replied.GetElementsByTagName("DialogMessage", "*").Count,
+                    repliedAgain.GetElementsByTagName("DialogMessage", "*").Count));
+            }
+        }
+
+        [Fact(Skip = "waits on i15: CredentialsType, DialogType and ControlsMultiType keep their content (XmlAnyElement, XmlAnyAttribute), examples/declaration.xml a real declaration")]
+        public void AWrongPasswordIsRefused()
+        {
+            using (new Licence())
+            {
+                DeclaredJob(out XmlDocument plausibility);
+                foreach (XmlNode password in plausibility.SelectNodes("//*[local-name()='Password']")) password.InnerText += "x";
+                var e = Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out _));
+                Assert.Contains("password", e.InnerException.Message);
+            }
+        }
     }
 }
