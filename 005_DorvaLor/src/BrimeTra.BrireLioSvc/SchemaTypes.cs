@@ -77,7 +77,7 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public partial class BVGLPPSalaryType {
     }
 
@@ -184,7 +184,7 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public partial class DeclarationCategoryType {
     }
 
@@ -344,7 +344,7 @@ namespace BrimeTra.BrireLioSvc {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public partial class FAKCAFTotalsType {
     }
 
@@ -454,15 +454,15 @@ namespace BrimeTra.BrireLioSvc {
     public enum ItemChoiceType4 {
         MarketValueAtEndOfPeriod,
         MarketValueFormula,
-        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:CompletionReleaseIsMissing")]
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer:CompletionReleaseIsMissing")]
         CompletionReleaseIsMissing,
-        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Error")]
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer:Error")]
         Error,
-        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:NotSupported")]
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer:NotSupported")]
         NotSupported,
-        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Processing")]
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer:Processing")]
         Processing,
-        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclarationContainer:Success")]
+        [System.Xml.Serialization.XmlEnumAttribute("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer:Success")]
         Success,
     }
 

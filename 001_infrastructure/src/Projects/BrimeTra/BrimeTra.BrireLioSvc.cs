@@ -8,7 +8,7 @@ namespace BrimeTra.BrireLioSvc
     using System.Xml.Serialization;
 
     [Serializable, GeneratedCode("System.Xml", "2.0.50727.4927"),
-     XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclarationContainer")]
+     XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
     public enum FaultCodeType
     {
         // Fields
@@ -18,7 +18,7 @@ namespace BrimeTra.BrireLioSvc
     }
 
     [Serializable, GeneratedCode("System.Xml", "2.0.50727.4927"),
-     XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
+     XmlType(Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public enum CantonType
     {
         AG = 0,
@@ -54,7 +54,7 @@ namespace BrimeTra.BrireLioSvc
     public delegate void DeclareSalaryDeferredCompletedEventHandler(object sender, DeclareSalaryDeferredCompletedEventArgs e);
 
     [Serializable, XmlType(
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration"),
+        Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration"),
      GeneratedCode("System.Xml", "2.0.50727.4927")]
     public enum EmploymentContractType
     {
@@ -67,7 +67,7 @@ namespace BrimeTra.BrireLioSvc
     }
 
     [Serializable, XmlType(
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration"),
+        Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration"),
      GeneratedCode("System.Xml", "2.0.50727.4927")]
     public enum FamilyStatusType
     {
@@ -96,19 +96,19 @@ namespace BrimeTra.BrireLioSvc
     public delegate void GetStatusFromSynchronizeContractDeferredCompletedEventHandler(object sender, GetStatusFromSynchronizeContractDeferredCompletedEventArgs e);
 
     [Serializable, XmlType(IncludeInSchema = false,
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclarationContainer"),
+        Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer"),
      GeneratedCode("System.Xml", "2.0.50727.4927")]
     public enum ItemChoiceType
     {
         ExpectMoreParts = 0,
         LastPart = 1,
-        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:WorkOrCompensatoryAndAnnuity")] WorkOrCompensatoryAndAnnuity = 2,
-        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:Annuity")] Annuity = 3,
-        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:WorkOrCompensatory")] WorkOrCompensatory = 4
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:WorkOrCompensatoryAndAnnuity")] WorkOrCompensatoryAndAnnuity = 2,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:Annuity")] Annuity = 3,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:WorkOrCompensatory")] WorkOrCompensatory = 4
     }
 
     [Serializable, XmlType(IncludeInSchema = false,
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration"),
+        Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration"),
      GeneratedCode("System.Xml", "2.0.50727.4927")]
     public enum ItemChoiceType1
     {
@@ -116,13 +116,13 @@ namespace BrimeTra.BrireLioSvc
         [XmlEnum("SV-AS-AHV-AVS-Number")] SVASAHVAVSNumber = 1,
         [XmlEnum("SV-AS-Number")] SVASNumber = 2,
         unknown = 3,
-        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:CategoryPredefined")] CategoryPredefined = 4,
-        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:TaxAtSourceCode")] TaxAtSourceCode = 5,
-        [XmlEnum("http://www.brirelio.ch/schema/sd/20130514/SalaryDeclaration:CategoryOpen")] CategoryOpen = 6
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:CategoryPredefined")] CategoryPredefined = 4,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:TaxAtSourceCode")] TaxAtSourceCode = 5,
+        [XmlEnum("http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration:CategoryOpen")] CategoryOpen = 6
     }
 
     [Serializable, XmlType(IncludeInSchema = false,
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclarationContainer"),
+        Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer"),
      GeneratedCode("System.Xml", "2.0.50727.4927")]
     public enum ItemChoiceType2
     {
@@ -134,7 +134,7 @@ namespace BrimeTra.BrireLioSvc
     }
 
     [Serializable, XmlType(IncludeInSchema = false,
-        Namespace = "http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration"),
+        Namespace = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration"),
      GeneratedCode("System.Xml", "2.0.50727.4927")]
     public enum ItemsChoiceType
     {

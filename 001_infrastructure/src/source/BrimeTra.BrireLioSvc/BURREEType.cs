@@ -6,7 +6,7 @@ namespace BrimeTra.BrireLioSvc
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.4927")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(TypeName="BUR-REEType", Namespace="http://www.brirelio.ch/schema/sd/20090803/SalaryDeclaration")]
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="BUR-REEType", Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
     public class BURREEType {
         
         private string bURREENumberField;
