@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
+using System.Xml.Linq;
 using BrimeTra.BrireLioSvc;
 using Xunit;
 
@@ -79,6 +81,45 @@ namespace BrimeTra.Tests
                 transmitter.SetEncryption(true);
                 transmitter.CheckInteroperabilityWithStringOperands("test 1.0", "id", "999000000000.00", "0.5", out string stringSum, out string stringDifference, ref text, out _, 1033);
                 Assert.Equal(("999000000000.50", "998999999999.50"), (stringSum, stringDifference));
+            }
+        }
+
+        /// <summary>An element as written, less its namespace declarations and the whitespace between elements.</summary>
+        private static XElement AsWritten(XElement e)
+        {
+            return new XElement(e.Name, e.Attributes().Where(a => !a.IsNamespaceDeclaration),
+                e.Nodes().Select(n => n is XElement c ? AsWritten(c) : n is XText t && t.Value.Trim().Length > 0 ? (object)t.Value : null));
+        }
+
+        private static string[] Elements(XmlDocument document, string name)
+        {
+            XNamespace sd = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration", sdc = "http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer";
+            return XDocument.Parse(document.OuterXml).Descendants().Where(e => e.Name == sd + name || e.Name == sdc + name).Select(e => AsWritten(e).ToString()).ToArray();
+        }
+
+        [Fact]
+        public void DeclareSalarySendsTheWholeDeclaration()
+        {
+            using (new Licence())
+            {
+                transmitter.DeclareSalary(Declaration(), out _, out XmlDocument messageSent, out _, out string jobKey, out _);
+                Assert.NotEmpty(jobKey);
+                Assert.Equal(2, Elements(Declaration(), "Person").Length);
+                Assert.Equal(Elements(Declaration(), "Person"), Elements(messageSent, "Person"));
+                Assert.Equal(Elements(Declaration(), "AHV-AVS-Salary"), Elements(messageSent, "AHV-AVS-Salary"));
+                Assert.Equal(Elements(Declaration(), "Job"), Elements(messageSent, "Job"));
+            }
+        }
+
+        [Fact]
+        public void DeclareSalaryLocalMarksTheUserAgentName()
+        {
+            using (new Licence())
+            {
+                transmitter.DeclareSalaryLocal(Declaration(), out _, out _, out XmlDocument messageCreated, out _);
+                var name = new XmlNamespaceManager(messageCreated.NameTable);
+                name.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
+                Assert.Equal("Example payroll BrimeTra transmitter 5 (local)", messageCreated.SelectSingleNode("//cm:UserAgent/cm:Name", name).InnerText);
             }
         }
 
