@@ -232,7 +232,7 @@ namespace BrimeTra.Tests
             return jobKey;
         }
 
-        [Fact(Skip = "waits on i15: CredentialsType, DialogType and ControlsMultiType keep their content (XmlAnyElement, XmlAnyAttribute), examples/declaration.xml a real declaration")]
+        [Fact]
         public void GetStatusLeadsToTheResultsOfTheInstitutionAndTheDistributor()
         {
             using (new Licence())
@@ -248,7 +248,7 @@ namespace BrimeTra.Tests
             }
         }
 
-        [Fact(Skip = "waits on i15: CredentialsType, DialogType and ControlsMultiType keep their content (XmlAnyElement, XmlAnyAttribute), examples/declaration.xml a real declaration")]
+        [Fact]
         public void DialogsAnswerForTheInstitutionWithTheMessagesReplied()
         {
             using (new Licence())
@@ -268,7 +268,7 @@ namespace BrimeTra.Tests
             }
         }
 
-        [Fact(Skip = "waits on i15: CredentialsType, DialogType and ControlsMultiType keep their content (XmlAnyElement, XmlAnyAttribute), examples/declaration.xml a real declaration")]
+        [Fact]
         public void AWrongPasswordIsRefused()
         {
             using (new Licence())
