@@ -42,6 +42,7 @@ namespace BrimeTra.Tests
         {
             Add(StoreName.Root, new X509Certificate2(File("root.cer")));
             Add(StoreName.TrustedPeople, new X509Certificate2(File("receiver.cer")));
+            Add(StoreName.My, new X509Certificate2(File("receiver.cer")));
             Run("certmgr", "-add -c -p " + Password + " My " + File("transmitter.pfx"));
         }
 

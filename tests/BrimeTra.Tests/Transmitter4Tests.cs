@@ -143,5 +143,61 @@ namespace BrimeTra.Tests
             Assert.Throws<TransmitterLicenseException>(() => transmitter3.File2StringSynchronizeContractLocal(declarationFile, out _, out _, out _));
             Assert.Throws<ArgumentNullException>(() => transmitter3.File2FileDeclareSalaryLocal(null, Out("r.xml"), Out("m.xml"), out _));
         }
+    
+
+        [Fact]
+        public void CheckInteroperabilityGetsTheSumsSignedAndEncrypted()
+        {
+            using (new Licence())
+            {
+                transmitter.CheckInteroperability("id");
+                string text = "A test text";
+                transmitter.SetEncryption(true);
+                transmitter.CheckInteroperabilityWithOperands("id", 999000000000.00M, 12.5M, out decimal sum, out decimal difference, ref text, out _);
+                Assert.Equal((999000000012.50M, 998999999987.50M, "A test text"), (sum, difference, text));
+            }
+        }
+
+        [Fact]
+        public void DeclareSalaryLeadsToStatusAndTheResultsOfTheInstitutionAndTheDistributor()
+        {
+            using (new Licence())
+            {
+                transmitter.DeclareSalary(Declaration(), out _, out XmlDocument sent, out _, out string jobKey, out _);
+                transmitter.GetLastRequestId(out string request);
+                transmitter.GetLastResponseId(out string response);
+                transmitter.GetLastDeclarationId(out string declaration);
+                Assert.Equal(2, sent.GetElementsByTagName("Person", "*").Count);
+                Assert.Equal(jobKey, declaration);
+                Assert.NotEqual("", request + response);
+                transmitter.GetStatusFromDeclareSalary(Declaration(), jobKey, out _, out _, out _, out XmlDocument plausibility, out bool finished);
+                Assert.True(finished);
+                transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out XmlDocument ahv);
+                transmitter.GetLastDeclarationId(out string ahvJob);
+                transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "Distributor", out _, out _, out _, out XmlDocument statistic);
+                transmitter.GetLastDeclarationId(out string statisticJob);
+                Assert.Equal((jobKey, jobKey), (ahvJob, statisticJob));
+                Assert.NotNull(ahv.SelectSingleNode("//*[local-name()='AHV-AVS']/*[local-name()='Success']"));
+                Assert.NotNull(statistic.SelectSingleNode("//*[local-name()='Statistic']/*[local-name()='Success']"));
+                foreach (XmlNode password in plausibility.SelectNodes("//*[local-name()='Password']")) password.InnerText += "x";
+                var e = Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out _));
+                Assert.Contains("password", e.Message);
+            }
+        }
+
+        [Fact]
+        public void SynchronizeContractLeadsToStatusAndResult()
+        {
+            using (new Licence())
+            {
+                transmitter.SynchronizeContract(Declaration(), out _, out _, out _, out string jobKey, out _);
+                transmitter.GetStatusFromSynchronizeContract(Declaration(), jobKey, out _, out _, out _, out XmlDocument plausibility, out bool finished);
+                Assert.True(finished);
+                transmitter.GetResultFromSynchronizeContract(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out XmlDocument ahv);
+                transmitter.GetLastDeclarationId(out string ahvJob);
+                Assert.Equal(jobKey, ahvJob);
+                Assert.NotNull(ahv.SelectSingleNode("//*[local-name()='AHV-AVS']/*[local-name()='Success']"));
+            }
+        }
     }
 }
