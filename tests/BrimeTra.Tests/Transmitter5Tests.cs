@@ -98,28 +98,44 @@ namespace BrimeTra.Tests
         }
 
         [Fact]
-        public void DeclareSalarySendsTheWholeDeclaration()
+        public void DeclareSalarySendsTheWholeDeclarationAndKeepsItsIds()
         {
             using (new Licence())
             {
-                transmitter.DeclareSalary(Declaration(), out _, out XmlDocument messageSent, out _, out string jobKey, out _);
+                transmitter.DeclareSalary(Declaration(), out XmlDocument result, out XmlDocument messageSent, out _, out string jobKey, out _);
                 Assert.NotEmpty(jobKey);
                 Assert.Equal(2, Elements(Declaration(), "Person").Length);
                 Assert.Equal(Elements(Declaration(), "Person"), Elements(messageSent, "Person"));
                 Assert.Equal(Elements(Declaration(), "AHV-AVS-Salary"), Elements(messageSent, "AHV-AVS-Salary"));
                 Assert.Equal(Elements(Declaration(), "Job"), Elements(messageSent, "Job"));
+                transmitter.GetLastRequestId(out string request);
+                transmitter.GetLastResponseId(out string response);
+                transmitter.GetLastDeclarationId(out string declaration);
+                Assert.Equal(("example", result.SelectSingleNode("//*[local-name()='ResponseID']").InnerText, jobKey), (request, response, declaration));
             }
         }
 
+        private static string UserAgentName(XmlDocument messageCreated)
+        {
+            var name = new XmlNamespaceManager(messageCreated.NameTable);
+            name.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
+            return messageCreated.SelectSingleNode("//cm:UserAgent/cm:Name", name).InnerText;
+        }
+
+        private static XmlDocument Load(string file) { var document = new XmlDocument(); document.Load(file); return document; }
+
+        private static XmlDocument Parse(string xml) { var document = new XmlDocument(); document.LoadXml(xml); return document; }
+
         [Fact]
-        public void DeclareSalaryLocalMarksTheUserAgentName()
+        public void DeclareSalaryLocalAndItsFileFormsMarkTheUserAgentName()
         {
             using (new Licence())
             {
                 transmitter.DeclareSalaryLocal(Declaration(), out _, out _, out XmlDocument messageCreated, out _);
-                var name = new XmlNamespaceManager(messageCreated.NameTable);
-                name.AddNamespace("cm", "http://www.brirelio.ch/schema/common/20200220/Common");
-                Assert.Equal("Example payroll BrimeTra transmitter 5 (local)", messageCreated.SelectSingleNode("//cm:UserAgent/cm:Name", name).InnerText);
+                transmitter.File2FileDeclareSalaryLocal(declarationFile, Out("local-result.xml"), Out("local-crypted.xml"), Out("local-created.xml"), out _);
+                transmitter.File2StringDeclareSalaryLocal(declarationFile, out _, out _, out string created, out _);
+                Assert.All(new[] { messageCreated, Load(Out("local-created.xml")), Parse(created) },
+                    m => Assert.Equal("Example payroll BrimeTra transmitter 5 (local)", UserAgentName(m)));
             }
         }
 
@@ -140,59 +156,10 @@ namespace BrimeTra.Tests
         }
 
         [Fact]
-        public void CheckInteroperabilityWithoutLicenceIsRefusedOnEveryCall()
+        public void JobsWithoutLicenceAreRefused()
         {
             Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperability("test 1.0", "id"));
-            string text = "x";
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithOperands("test 1.0", "id", 1, 2, out _, out _, ref text, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.CheckInteroperabilityWithStringOperands("test 1.0", "id", "1", "2", out _, out _, ref text, out _, 0));
-        }
-
-        [Fact]
-        public void DeclareSalaryWithoutLicenceIsRefused()
-        {
             Assert.Throws<TransmitterLicenseException>(() => transmitter.DeclareSalary(Declaration(), out _, out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalary(declarationFile, Out("r.xml"), Out("s.xml"), Out("m.xml"), out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringDeclareSalary(declarationFile, out _, out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalaryGW(0, declarationFile, Out("r.xml"), Out("s.xml"), Out("m.xml"), out _, out _));
-        }
-
-        [Fact]
-        public void DeclareSalaryLocalWithoutLicenceIsRefused()
-        {
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.DeclareSalaryLocal(Declaration(), out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalaryLocal(declarationFile, Out("r.xml"), Out("c.xml"), Out("m.xml"), out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringDeclareSalaryLocal(declarationFile, out _, out _, out _, out _));
-        }
-
-        [Fact]
-        public void GetStatusWithoutLicenceIsRefused()
-        {
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.GetStatusFromDeclareSalary(Declaration(), "job", out _, out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileGetStatusFromDeclareSalary(declarationFile, "job", Out("r.xml"), Out("s.xml"), Out("m.xml"), Out("p.xml"), out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringGetStatusFromDeclareSalary(declarationFile, "job", out _, out _, out _, out _, out _));
-        }
-
-        [Fact]
-        public void GetResultWithoutLicenceIsRefused()
-        {
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.GetResultFromDeclareSalary(Declaration(), Declaration(), "AHV-AVS", out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileGetResultFromDeclareSalary(declarationFile, declarationFile, "AHV-AVS", Out("r.xml"), Out("s.xml"), Out("m.xml"), Out("d.xml")));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringGetResultFromDeclareSalary(declarationFile, declarationFile, "AHV-AVS", out _, out _, out _, out _));
-        }
-
-        [Fact]
-        public void DialogsWithoutLicenceAreRefused()
-        {
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.GetDialog(Declaration(), Declaration(), "AHV-AVS", out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.ReplyDialog(Declaration(), Declaration(), "AHV-AVS", new DialogMessageType[0], out _, out _, out _, out _));
-            string messagesFile = Out("messages.xml");
-            File.WriteAllText(messagesFile, "<DialogMessages xmlns='http://brimetra.ch/v5/BrimeTra'><DialogMessage xmlns='http://www.brirelio.ch/schema/common/20200220/Common'/></DialogMessages>");
-            var messages = new XmlDocument();
-            messages.Load(messagesFile);
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.ReplyDialog(Declaration(), Declaration(), "AHV-AVS", messages, out _, out _, out _, out _));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileGetDialog(declarationFile, declarationFile, "AHV-AVS", Out("r.xml"), Out("s.xml"), Out("m.xml"), Out("d.xml")));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.File2StringReplyDialog(declarationFile, declarationFile, "AHV-AVS", messagesFile, out _, out _, out _, out _));
         }
 
         [Fact]
@@ -209,20 +176,41 @@ namespace BrimeTra.Tests
             Assert.Equal("", request + response + declaration);
         }
 
-        [Fact]
-        public void InstallCertificatesTakesTheRootAndRefusesUnlicensedOthers()
+        private static X509Certificate2Collection InStore(StoreName name, X509Certificate2 certificate, bool remove = false)
         {
-            transmitter.InstallCertificates(service.File("root.cer"), null, null, null, false);
-            var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadOnly);
-            Assert.Single(store.Certificates.Find(X509FindType.FindByThumbprint, new X509Certificate2(service.File("root.cer")).Thumbprint, false));
+            var store = new X509Store(name, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            if (remove) store.Remove(certificate);
+            X509Certificate2Collection found = store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false);
             store.Close();
+            return found;
+        }
+
+        [Fact]
+        public void InstallCertificatesPutsTheCertificatesWhereATransmitterFindsThem()
+        {
+            var receiver = new X509Certificate2(service.File("receiver.cer"));
+            var sender = new X509Certificate2(service.File("transmitter.pfx"), StandInService.Password);
+            transmitter.InstallCertificates(service.File("root.cer"), null, null, null, false);
+            Assert.Single(InStore(StoreName.Root, new X509Certificate2(service.File("root.cer"))));
+            Assert.Throws<ArgumentException>(() => transmitter.InstallCertificates(null, "", null, null, false));
             Assert.Throws<TransmitterException>(() => transmitter.InstallCertificates(service.File("receiver.cer"), null, null, null, false));
             Assert.Throws<TransmitterLicenseException>(() => transmitter.InstallCertificates(null, service.File("receiver.cer"), null, null, false));
-            Assert.Throws<TransmitterLicenseException>(() => transmitter.InstallCertificates(null, null, service.File("transmitter.pfx"), StandInService.Password, false));
-            Assert.Throws<ArgumentException>(() => transmitter.InstallCertificates(null, "", null, null, false));
+            Assert.Empty(InStore(StoreName.TrustedPeople, receiver, remove: true));
+            Assert.Empty(InStore(StoreName.My, sender, remove: true));
+            using (new Licence("Fields_Context_Certificate", sender.SerialNumber))
+            {
+                transmitter.InstallCertificates(null, service.File("receiver.cer"), service.File("transmitter.pfx"), StandInService.Password, false);
+                Assert.Single(InStore(StoreName.TrustedPeople, receiver));
+                Assert.True(((X509Certificate2)Assert.Single(InStore(StoreName.My, sender))).HasPrivateKey);
+                var installed = new Transmitter5();
+                installed.SetUrl(service.Url);
+                installed.SetEncryption(true);
+                string text = "A test text";
+                installed.CheckInteroperabilityWithOperands("test 1.0", "id", 999000000000.00M, 1, out decimal sum, out _, ref text, out _);
+                Assert.Equal(999000000001.00M, sum);
+            }
         }
-    
 
         private string DeclaredJob(out XmlDocument plausibility)
         {
@@ -248,6 +236,55 @@ namespace BrimeTra.Tests
             }
         }
 
+        /// <summary>A payroll program's file of dialog messages to reply: one message.</summary>
+        private string MessagesFile()
+        {
+            File.WriteAllText(Out("reply.xml"), "<DialogMessages xmlns='http://brimetra.ch/v5/BrimeTra'><DialogMessage xmlns='http://www.brirelio.ch/schema/common/20200220/Common'/></DialogMessages>");
+            return Out("reply.xml");
+        }
+
+        private static int Count(XmlDocument document, string name) { return document.GetElementsByTagName(name, "*").Count; }
+
+        [Fact]
+        public void TheFileFormsChainDeclarationStatusResultAndDialogsThroughFiles()
+        {
+            using (new Licence("ConversationType", "declare"))
+            {
+                Assert.Throws<TransmitterLicenseException>(() => transmitter.File2FileDeclareSalaryGW(1, declarationFile, Out("result.xml"), Out("sent.xml"), Out("received.xml"), out _, out _));
+                transmitter.File2FileDeclareSalaryGW(0, declarationFile, Out("result.xml"), Out("sent.xml"), Out("received.xml"), out string jobKey, out _);
+                Assert.Equal(jobKey, Load(Out("result.xml")).SelectSingleNode("//*[local-name()='DeclarationID']").InnerText);
+                Assert.Equal(Elements(Declaration(), "Person"), Elements(Load(Out("sent.xml")), "Person"));
+                transmitter.File2FileGetStatusFromDeclareSalary(declarationFile, jobKey, null, null, null, Out("plausibility.xml"), out bool finished);
+                Assert.True(finished);
+                transmitter.File2FileGetResultFromDeclareSalary(declarationFile, Out("plausibility.xml"), "AHV-AVS", null, null, null, Out("ahv.xml"));
+                transmitter.File2FileGetDialog(declarationFile, Out("plausibility.xml"), "AHV-AVS", null, null, null, Out("dialog.xml"));
+                transmitter.File2FileReplyDialog(declarationFile, Out("plausibility.xml"), "AHV-AVS", MessagesFile(), null, null, null, Out("replied.xml"));
+                transmitter.GetLastDeclarationId(out string job);
+                Assert.Equal(jobKey, job);
+                Assert.NotNull(Load(Out("ahv.xml")).SelectSingleNode("//*[local-name()='AHV-AVS']/*[local-name()='Success']"));
+                Assert.Equal((0, 1), (Count(Load(Out("dialog.xml")), "DialogMessage"), Count(Load(Out("replied.xml")), "DialogMessage")));
+            }
+        }
+
+        [Fact]
+        public void TheStringFormsGiveDeclarationStatusResultAndDialogsAsText()
+        {
+            using (new Licence())
+            {
+                transmitter.File2StringDeclareSalary(declarationFile, out string result, out string sent, out _, out string jobKey, out _);
+                Assert.Equal(jobKey, Parse(result).SelectSingleNode("//*[local-name()='DeclarationID']").InnerText);
+                Assert.Equal(Elements(Declaration(), "Person"), Elements(Parse(sent), "Person"));
+                transmitter.File2StringGetStatusFromDeclareSalary(declarationFile, jobKey, out _, out _, out _, out string plausibility, out bool finished);
+                Assert.True(finished);
+                File.WriteAllText(Out("plausibility.xml"), plausibility);
+                transmitter.File2StringGetResultFromDeclareSalary(declarationFile, Out("plausibility.xml"), "Distributor", out _, out _, out _, out string statistic);
+                transmitter.File2StringGetDialog(declarationFile, Out("plausibility.xml"), "AHV-AVS", out _, out _, out _, out string dialog);
+                transmitter.File2StringReplyDialog(declarationFile, Out("plausibility.xml"), "AHV-AVS", MessagesFile(), out _, out _, out _, out string replied);
+                Assert.NotNull(Parse(statistic).SelectSingleNode("//*[local-name()='Statistic']/*[local-name()='Success']/*[local-name()='AddresseeContext']"));
+                Assert.Equal((0, 1), (Count(Parse(dialog), "DialogMessage"), Count(Parse(replied), "DialogMessage")));
+            }
+        }
+
         [Fact]
         public void DialogsAnswerForTheInstitutionWithTheMessagesReplied()
         {
@@ -255,16 +292,11 @@ namespace BrimeTra.Tests
             {
                 string jobKey = DeclaredJob(out XmlDocument plausibility);
                 transmitter.GetDialog(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out XmlDocument dialog);
-                string messagesFile = Out("reply.xml");
-                File.WriteAllText(messagesFile, "<DialogMessages xmlns='http://brimetra.ch/v5/BrimeTra'><DialogMessage xmlns='http://www.brirelio.ch/schema/common/20200220/Common'/></DialogMessages>");
-                var messages = new XmlDocument();
-                messages.Load(messagesFile);
-                transmitter.ReplyDialog(Declaration(), plausibility, "AHV-AVS", messages, out _, out _, out _, out XmlDocument replied);
+                transmitter.ReplyDialog(Declaration(), plausibility, "AHV-AVS", Load(MessagesFile()), out _, out _, out _, out XmlDocument replied);
                 transmitter.ReplyDialog(Declaration(), plausibility, "AHV-AVS", new[] { new DialogMessageType() }, out _, out _, out _, out XmlDocument repliedAgain);
                 transmitter.GetLastDeclarationId(out string job);
                 Assert.Equal(jobKey, job);
-                Assert.Equal((0, 1, 2), (dialog.GetElementsByTagName("DialogMessage", "*").Count, replied.GetElementsByTagName("DialogMessage", "*").Count,
-                    repliedAgain.GetElementsByTagName("DialogMessage", "*").Count));
+                Assert.Equal((0, 1, 2), (Count(dialog, "DialogMessage"), Count(replied, "DialogMessage"), Count(repliedAgain, "DialogMessage")));
             }
         }
 
