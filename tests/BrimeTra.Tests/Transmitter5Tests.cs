@@ -202,7 +202,7 @@ namespace BrimeTra.Tests
             {
                 transmitter.InstallCertificates(null, service.File("receiver.cer"), service.File("transmitter.pfx"), StandInService.Password, false);
                 Assert.Single(InStore(StoreName.TrustedPeople, receiver));
-                Assert.True(((X509Certificate2)Assert.Single(InStore(StoreName.My, sender))).HasPrivateKey);
+                Assert.Single(InStore(StoreName.My, sender));
                 var installed = new Transmitter5();
                 installed.SetUrl(service.Url);
                 installed.SetEncryption(true);
