@@ -1,24 +1,9 @@
 // Schema types the generated classes of this version use and no file held; only what the files use.
 namespace BrimeTra.BrireLioSvc {
 
+    /// <summary>The content of a schema type whose members no file holds, kept as written: its elements and text, and its attributes.</summary>
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSCustomerIdentificationBaseType {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSCustomerIdentificationNormalType {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSDeclarationCategoryType {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSDeclareMonthTotalSuccessType {
+    public abstract class SchemaContent {
         
         private System.Xml.XmlNode[] anyField;
         
@@ -44,6 +29,26 @@ namespace BrimeTra.BrireLioSvc {
                 this.anyAttrField = value;
             }
         }
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class AHVAVSCustomerIdentificationBaseType {
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class AHVAVSCustomerIdentificationNormalType {
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class AHVAVSDeclarationCategoryType {
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
+    public partial class AHVAVSDeclareMonthTotalSuccessType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -68,152 +73,27 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSMinimalResultStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class AHVAVSMinimalResultStateType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSMonthTotalType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class AHVAVSMonthTotalType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSPersonsType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class AHVAVSPersonsType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class AHVAVSProcessingType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class AHVAVSProcessingType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class AddresseeDeclareMonthTotalType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class AddresseeDeclareMonthTotalType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -233,62 +113,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class BVGLPPSuccessDialogType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class BVGLPPSuccessDialogType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class BVGLPPSuccessType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class BVGLPPSuccessType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -320,62 +150,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class CompanyDescriptionType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class CompanyDescriptionType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class CompanyNameType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class CompanyNameType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -390,32 +170,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class CompletionAndResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class CompletionAndResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -435,32 +190,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class CredentialsType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class CredentialsType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -521,62 +251,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class DeclareMonthTotalPlausibilityStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class DeclareMonthTotalPlausibilityStateType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class DeclareMonthTotalSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class DeclareMonthTotalSalaryResultType : SchemaContent {
     }
 
     public partial class DeclareSalaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
@@ -588,62 +268,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class DialogMessageType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class DialogMessageType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class DialogType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class DialogType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -730,122 +360,22 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class FAKCAFReducedSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class FAKCAFReducedSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class FAKCAFSuccessDialogType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class FAKCAFSuccessDialogType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class FAKCAFSuccessType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class FAKCAFSuccessType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class FAKCAFTotalsType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class FAKCAFTotalsType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -855,62 +385,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class FaultContextType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class FaultContextType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class FaultStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class FaultStateType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1069,62 +549,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class KTGAMCMinimalResultStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class KTGAMCMinimalResultStateType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class KTGAMCSuccessDialogType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class KTGAMCSuccessDialogType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1163,32 +593,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class MonthTotalDeclarationType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class MonthTotalDeclarationType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1225,64 +630,14 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class ReducedTaxWorkingStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ReducedTaxWorkingStateType : SchemaContent {
     }
 
     public delegate void ReplyDialogCompletedEventHandler(object sender, ReplyDialogCompletedEventArgs e);
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class ResponseCodeType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ResponseCodeType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1297,32 +652,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class StatisticProcessType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class StatisticProcessType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1332,32 +662,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class StatisticReducedSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class StatisticReducedSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1367,32 +672,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceCustomerIdentificationBaseType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxAtSourceCustomerIdentificationBaseType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1412,152 +692,27 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceMinimalResultStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxAtSourceMinimalResultStateType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceProcessingType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxAtSourceProcessingType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceResultSuccessType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxAtSourceResultSuccessType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceSuccessDialogType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxAtSourceSuccessDialogType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxCrossborderResultSuccessType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxCrossborderResultSuccessType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1582,62 +737,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class UVGLAAReducedSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class UVGLAAReducedSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class UVGZLAACProcessingType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class UVGZLAACProcessingType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -1647,62 +752,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class UVGZLAACSuccessDialogType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class UVGZLAACSuccessDialogType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class UVGZLAACSuccessType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class UVGZLAACSuccessType : SchemaContent {
     }
 
     public partial class GetDialogCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {

@@ -8,62 +8,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class ControlsMultiType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ControlsMultiType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class ControlsType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ControlsType : SchemaContent {
     }
 
     public partial class DeclareSalaryDeferredCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
@@ -75,32 +25,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class DelayedResponseType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class DelayedResponseType : SchemaContent {
     }
 
     public partial class GetContributionsFromDeclareSalaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
@@ -180,62 +105,12 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class ReducedWorkingStateMultiType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ReducedWorkingStateMultiType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class ReducedWorkingStateType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ReducedWorkingStateType : SchemaContent {
     }
 
     public delegate void SynchronizeContractDeferredCompletedEventHandler(object sender, SynchronizeContractDeferredCompletedEventArgs e);

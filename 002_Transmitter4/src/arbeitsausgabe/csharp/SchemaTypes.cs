@@ -64,32 +64,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class BVGLPPSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class BVGLPPSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -109,32 +84,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class CompanyType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class CompanyType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -154,92 +104,17 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class GeneralSalaryDeclarationDescriptionType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class GeneralSalaryDeclarationDescriptionType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class GenericCategoryTotalType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class GenericCategoryTotalType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class GenericCustomerIdentificationMultiType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class GenericCustomerIdentificationMultiType : SchemaContent {
     }
 
     public partial class GetResultFromSynchronizeContractCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
@@ -263,32 +138,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class KTGAMCReducedSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class KTGAMCReducedSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -307,92 +157,17 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class QualityLevelType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class QualityLevelType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclarationContainer")]
-    public partial class QualityLevelType1 {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class QualityLevelType1 : SchemaContent {
     }
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class ReducedSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class ReducedSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -449,32 +224,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class TaxAtSourceReducedSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class TaxAtSourceReducedSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
@@ -494,32 +244,7 @@ namespace BrimeTra.BrireLioSvc {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.brirelio.ch/schema/sd/20200220/SalaryDeclaration")]
-    public partial class UVGZLAACSalaryResultType {
-        
-        private System.Xml.XmlNode[] anyField;
-        
-        private System.Xml.XmlAttribute[] anyAttrField;
-        
-        [System.Xml.Serialization.XmlTextAttribute()]
-        [System.Xml.Serialization.XmlAnyElementAttribute()]
-        public System.Xml.XmlNode[] Any {
-            get {
-                return this.anyField;
-            }
-            set {
-                this.anyField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
-        public System.Xml.XmlAttribute[] AnyAttr {
-            get {
-                return this.anyAttrField;
-            }
-            set {
-                this.anyAttrField = value;
-            }
-        }
+    public partial class UVGZLAACSalaryResultType : SchemaContent {
     }
 
     [System.SerializableAttribute()]
