@@ -1,7 +1,8 @@
 // Stand-in for the BrireLio distributor's SOAP service (SalaryDeclarationService), which cannot be had here: a console program
 // serving, on 127.0.0.1, every operation of BrimeTra's SalaryDeclarationService proxy, read and written with the proxy's own
 // schema classes (XmlSerializer) and secured with the WSE 3.0 stand-ins' MutualCertificate10Assertion. Answers are computed
-// from the requests. Usage: BrireLioService.exe <port> <receiver.pfx> <password>
+// from the requests. Usage: BrireLioService.exe <port> <receiver.pfx> <password> [<folder>]: with a folder, each job's request
+// is also written there as the service keeps it (<job key>.xml).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,13 +27,13 @@ namespace BrimeTra.BrireLioService
         private static int Main(string[] args)
         {
             int port;
-            if (args.Length != 3 || !int.TryParse(args[0], out port))
+            if (args.Length < 3 || args.Length > 4 || !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: BrireLioService.exe <port> <receiver.pfx> <password>");
+                Console.Error.WriteLine("usage: BrireLioService.exe <port> <receiver.pfx> <password> [<folder>]");
                 return 2;
             }
             X509Certificate2 receiver = new X509Certificate2(args[1], args[2], X509KeyStorageFlags.Exportable);
-            Service service = new Service(receiver);
+            Service service = new Service(receiver, args.Length == 4 ? args[3] : null);
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -70,7 +71,7 @@ namespace BrimeTra.BrireLioService
 
     internal sealed class Service
     {
-        private readonly string institution;
+        private readonly string institution, folder;
         private readonly Pipeline signing, encrypting, plain = new Pipeline(null, null);
         private readonly Dictionary<XmlQualifiedName, Operation> operations = new Dictionary<XmlQualifiedName, Operation>();
         private readonly Dictionary<string, Job> jobs = new Dictionary<string, Job>();
@@ -79,8 +80,9 @@ namespace BrimeTra.BrireLioService
 
         public int Operations { get { return operations.Count; } }
 
-        public Service(X509Certificate2 receiver)
+        public Service(X509Certificate2 receiver, string folder)
         {
+            this.folder = folder;
             institution = receiver.GetNameInfo(X509NameType.SimpleName, false);
             signing = CreatePipeline(receiver, false);
             encrypting = CreatePipeline(receiver, true);
@@ -195,6 +197,7 @@ namespace BrimeTra.BrireLioService
                 job = new Job { Key = Guid.NewGuid().ToString(), Operation = op.Name, Request = input };
                 jobs[job.Key] = job;
                 output["JobKey"] = job.Key;
+                if (folder != null) op.Save(input, Path.Combine(folder, job.Key + ".xml"));
                 foreach (object v in input.Values) if (v != null && Get(v, "Addressees") != null) AddEntries(job, Get(v, "Addressees"));
                 AddEntry(job, "Distributor", null);
             }
@@ -465,6 +468,13 @@ namespace BrimeTra.BrireLioService
             Dictionary<string, object> result = new Dictionary<string, object>();
             for (int i = 0; i < Inputs.Count; i++) result[Inputs[i]] = values[i];
             return result;
+        }
+
+        /// <summary>Writes a request as it was read (the kept objects, serialized again).</summary>
+        public void Save(Dictionary<string, object> input, string file)
+        {
+            using (XmlWriter w = XmlWriter.Create(file))
+                reader.Serialize(w, Inputs.Select(n => input[n]).ToArray());
         }
 
         public SoapEnvelope Write(Dictionary<string, object> output)

@@ -30,12 +30,16 @@ namespace BrimeTra.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Url = "http://127.0.0.1:" + port + "/";
+            Directory.CreateDirectory(File("jobs"));
             process = Process.Start(new ProcessStartInfo("mono", string.Join(" ", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BrireLioService.exe"),
-                port, Path.Combine(CertificateFolder, "receiver.pfx"), Password)) { UseShellExecute = false, RedirectStandardOutput = true });
+                port, Path.Combine(CertificateFolder, "receiver.pfx"), Password, File("jobs"))) { UseShellExecute = false, RedirectStandardOutput = true });
             process.StandardOutput.ReadLine();
         }
 
         public string File(string name) { return Path.Combine(CertificateFolder, name); }
+
+        /// <summary>A job's request as the service keeps it.</summary>
+        public string Kept(string jobKey) { return File(Path.Combine("jobs", jobKey + ".xml")); }
 
         /// <summary>Puts the run's certificates where a payroll program's installer leaves them (the current user's stores).</summary>
         private void AddToStores()

@@ -108,6 +108,9 @@ namespace BrimeTra.Tests
                 Assert.Equal(Elements(Declaration(), "Person"), Elements(messageSent, "Person"));
                 Assert.Equal(Elements(Declaration(), "AHV-AVS-Salary"), Elements(messageSent, "AHV-AVS-Salary"));
                 Assert.Equal(Elements(Declaration(), "Job"), Elements(messageSent, "Job"));
+                XmlDocument kept = Load(service.Kept(jobKey));
+                Assert.Equal(Elements(Declaration(), "Person"), Elements(kept, "Person"));
+                Assert.Equal(Elements(Declaration(), "AHV-AVS-Salary"), Elements(kept, "AHV-AVS-Salary"));
                 transmitter.GetLastRequestId(out string request);
                 transmitter.GetLastResponseId(out string response);
                 transmitter.GetLastDeclarationId(out string declaration);
