@@ -229,11 +229,13 @@ namespace BrimeTra.Tests
             using (new Licence())
             {
                 string jobKey = DeclaredJob(out XmlDocument plausibility);
-                transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out XmlDocument ahv);
+                transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out XmlDocument ahvSent, out _, out XmlDocument ahv);
                 transmitter.GetLastDeclarationId(out string ahvJob);
                 transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "Distributor", out _, out _, out _, out XmlDocument statistic);
                 transmitter.GetLastDeclarationId(out string statisticJob);
                 Assert.Equal((jobKey, jobKey), (ahvJob, statisticJob));
+                Assert.Equal(new[] { "001", "12345" }, new[] { "AK-CC-BranchNumber", "AK-CC-CustomerNumber" }
+                    .Select(n => ahvSent.SelectSingleNode("//*[local-name()='AHV-AVS-Identification']/*[local-name()='Institution']/*[local-name()='" + n + "']")?.InnerText));
                 Assert.NotNull(ahv.SelectSingleNode("//*[local-name()='AHV-AVS']/*[local-name()='Success']"));
                 Assert.NotNull(statistic.SelectSingleNode("//*[local-name()='Statistic']/*[local-name()='Success']/*[local-name()='AddresseeContext']"));
             }
