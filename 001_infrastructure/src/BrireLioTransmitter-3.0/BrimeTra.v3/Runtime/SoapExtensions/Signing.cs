@@ -237,8 +237,8 @@ using Microsoft.Web.Services3.Security.Utility;
         {
             _outputStream = outputStream;
             _outputFilename = outputFilename;
-            _document = template;
-            _template = doc;
+            _document = doc;
+            _template = template;
 
         }
 
@@ -283,10 +283,10 @@ using Microsoft.Web.Services3.Security.Utility;
             if (msgdoc == null || template == null)
                 return;
 
-            XmlNodeList msgnode = msgdoc.GetElementsByTagName("wsu:Timestamp",
-                "http://schemas.xmlsoap.org/ws/2003/06/secext");
+            XmlNodeList msgnode = msgdoc.GetElementsByTagName("Timestamp",
+                WSSecurityConstants.WsuNamespace);
             XmlNodeList bodynode = msgdoc.GetElementsByTagName("Body",
-                "http://schemas.xmlsoap.org/ws/2003/06/secext");
+                msgdoc.DocumentElement.NamespaceURI);
 
             if (msgnode != null)
             {
