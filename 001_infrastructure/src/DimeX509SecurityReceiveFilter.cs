@@ -47,6 +47,7 @@ internal sealed class X509ReceiveFilter : ReceiveSecurityFilter
         ns.AddNamespace(SoapWsUtility.WSSE_Constants.Prefix_2004_01, SoapWsUtility.WSSE_Constants.NamespaceURI_2004_01);
         ns.AddNamespace(SoapWsUtility.WSSE_Constants.Prefix_2003_06, SoapWsUtility.WSSE_Constants.NamespaceURI_2003_06);
         ns.AddNamespace(SoapWsUtility.WSSE_Constants.Prefix_2002_07, SoapWsUtility.WSSE_Constants.NamespaceURI_2002_07);
+        ns.AddNamespace("xenc", "http://www.w3.org/2001/04/xmlenc#");
 
         // Get the ref list and the encrypted key
         System.Xml.XmlNodeList refList = envelope.SelectNodes("//xenc:EncryptedKey/xenc:ReferenceList", ns);
@@ -92,7 +93,7 @@ internal sealed class X509ReceiveFilter : ReceiveSecurityFilter
     public override void ValidateMessageSecurity(SoapEnvelope envelope, Security security)
     {
         // Skip verification on faults.
-        if (envelope.GetElementsByTagName("Fault", SoapWsUtility.WSU_Constants.NamespaceURI_SOAP).Count > 0)
+        if (envelope.Fault != null)
             return;
 
         // Test for an encrypted symmetric key

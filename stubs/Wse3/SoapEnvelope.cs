@@ -52,6 +52,8 @@ namespace Microsoft.Web.Services3
         public XmlElement Envelope { get { return DocumentElement; } }
         public XmlElement Header { get { return Child("Header"); } }
         public XmlElement Body { get { return Child("Body"); } }
+        /// <summary>The Fault element the Body holds when the message is a SOAP fault; null otherwise.</summary>
+        public XmlElement Fault { get { return Body == null ? null : Body.SelectSingleNode("*[local-name()='Fault' and namespace-uri()='" + Envelope.NamespaceURI + "']") as XmlElement; } }
 
         public XmlElement CreateHeader()
         {
