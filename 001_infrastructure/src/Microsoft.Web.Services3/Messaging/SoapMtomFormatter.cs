@@ -15,8 +15,8 @@ namespace Microsoft.Web.Services3.Messaging
 			string start = ContentIdHelper.GenerateContentID(0);
 			string contentType = envelope.Context.ContentType;
 			string uri = ContentIdHelper.CreateMtomContentType(boundary, start, contentType);
-			string s = string.Format(System.Globalization.CultureInfo.InvariantCulture, "--{0}\r\n", new object[0]);
-			string s2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "Content-Type {0}\r\n", new object[]
+			string s = string.Format(System.Globalization.CultureInfo.InvariantCulture, "MIME-Version: {0}\r\n", new object[] { "1.0" });
+			string s2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "Content-Type: {0}\r\n", new object[]
 			{
 				uri
 			});
