@@ -12,6 +12,8 @@ internal sealed class SchemaValidationAssertion : PolicyAssertion
 {
     private static XmlSchemaSet schemaSet;
 
+    private XmlSchemaSet instanceSchemaSet;
+
     public SchemaValidationAssertion()
     {
         if (schemaSet == null || !SchemaValidationAssertion.staticInit)
@@ -39,12 +41,13 @@ internal sealed class SchemaValidationAssertion : PolicyAssertion
             if (schemaSet.Count > 0)
                 schemaSet.Compile();
         }
+        instanceSchemaSet = schemaSet;
     }
 
     public SchemaValidationAssertion(string schemaPath)
     {
         SchemaValidationAssertion.staticInit = false;
-        schemaSet = new XmlSchemaSet();
+        instanceSchemaSet = new XmlSchemaSet();
         if (schemaPath == null)
             throw new ArgumentNullException(StringDecoder.GetString(1540019351));
 
@@ -54,11 +57,11 @@ internal sealed class SchemaValidationAssertion : PolicyAssertion
             foreach (string cfgFile in Directory.GetFiles(schemaPath, StringDecoder.GetString(1540019320)))
             {
                 using (FileStream schemaStream = new FileStream(cfgFile, FileMode.Open, FileAccess.Read))
-                    schemaSet.Add(XmlSchema.Read(XmlReader.Create(schemaStream), null));
+                    instanceSchemaSet.Add(XmlSchema.Read(XmlReader.Create(schemaStream), null));
             }
 
-            if (schemaSet.Count > 0)
-                schemaSet.Compile();
+            if (instanceSchemaSet.Count > 0)
+                instanceSchemaSet.Compile();
         }
         else
             throw new IOException(string.Format(CultureInfo.CurrentCulture, StringDecoder.GetString(1540008051), schemaPath));
@@ -74,12 +77,12 @@ internal sealed class SchemaValidationAssertion : PolicyAssertion
 
     public override SoapFilter CreateClientInputFilter(FilterCreationContext context)
     {
-        return new SchemaValidationFilter(schemaSet);
+        return new SchemaValidationFilter(instanceSchemaSet);
     }
 
     public override SoapFilter CreateClientOutputFilter(FilterCreationContext context)
     {
-        return new SchemaValidationFilter(schemaSet);
+        return new SchemaValidationFilter(instanceSchemaSet);
     }
 
     public override SoapFilter CreateServiceOutputFilter(FilterCreationContext context)
