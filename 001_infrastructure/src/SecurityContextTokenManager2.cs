@@ -271,17 +271,20 @@ namespace Microsoft.Web.Services3.Security.Tokens
                     EncryptedKey encryptedKey = null;
                     EncryptedData encryptedData;
 
-                    if ((encodedTokenInfo.FirstChild.NextSibling == null) ||
-                        (encodedTokenInfo.FirstChild.NextSibling.FirstChild == null))
+                    bool hasEncryptedKey = encodedTokenInfo.FirstChild.LocalName == "EncryptedKey" && encodedTokenInfo.FirstChild.NamespaceURI == Microsoft.Web.Services3.Security.Xml.XsdNames.NamespaceURI;
+                    XmlNode tokenInfoNode = hasEncryptedKey ? encodedTokenInfo.FirstChild.NextSibling : encodedTokenInfo.FirstChild;
+
+                    if ((tokenInfoNode == null) ||
+                        (tokenInfoNode.FirstChild == null))
                         throw new SecurityFormatException(LocalizedStrings.GetString("UnexpectedTokenInfoFormat"));
 
-                    if (encodedTokenInfo.FirstChild.LocalName == "EncryptedKey" && encodedTokenInfo.FirstChild.NamespaceURI == Microsoft.Web.Services3.Security.Xml.XsdNames.NamespaceURI)
+                    if (hasEncryptedKey)
                     {
                         encryptedKey = new EncryptedKey(encodedTokenInfo.FirstChild as XmlElement);
-                        encryptedData = new EncryptedData(encodedTokenInfo.FirstChild.NextSibling.FirstChild as XmlElement, encryptedKey);
+                        encryptedData = new EncryptedData(tokenInfoNode.FirstChild as XmlElement, encryptedKey);
                     }
                     else
-                        encryptedData = new EncryptedData(encodedTokenInfo.FirstChild.NextSibling.FirstChild as XmlElement);
+                        encryptedData = new EncryptedData(tokenInfoNode.FirstChild as XmlElement);
 
                     encryptedData.Decrypt();
 
