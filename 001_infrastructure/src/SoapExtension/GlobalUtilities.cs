@@ -587,8 +587,15 @@ internal sealed class SecurityXmlHelper
             path.Length <= maxPathLength && 
             path.EndsWith(Convert.ToString(System.IO.Path.DirectorySeparatorChar, CultureInfo.InvariantCulture), StringComparison.Ordinal))
         {
-            System.IO.DriveInfo drive = new System.IO.DriveInfo(path);
-            return (drive.DriveType == System.IO.DriveType.Fixed);
+            try
+            {
+                System.IO.DriveInfo drive = new System.IO.DriveInfo(path);
+                return (drive.DriveType == System.IO.DriveType.Fixed);
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
         }
         return false;
     }
