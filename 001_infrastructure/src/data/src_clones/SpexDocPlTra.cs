@@ -56,7 +56,7 @@ namespace Microsoft.Web.Services3.Messaging.Configuration
 
 		internal string GetHostAttribute()
 		{
-			return (string)this[this.blackList];
+			return (string)this[this.addressFilterMode];
 		}
 
 		internal string GetHostValue()
