@@ -77,7 +77,7 @@ namespace Microsoft.Web.Services3.Security.Configuration
 		{
 			switch (type)
 			{
-				case WSSecurity.ns_prefix: return typeof(X509SecurityTokenManager).ToString();
+				case "X509": return typeof(X509SecurityTokenManager).ToString();
 				case "Kerberos": return typeof(KerberosTokenManager).ToString();
 				default: return null;
 			}
