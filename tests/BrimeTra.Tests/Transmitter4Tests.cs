@@ -186,6 +186,10 @@ namespace BrimeTra.Tests
                 Assert.Equal((jobKey, jobKey), (ahvJob, statisticJob));
                 Assert.NotNull(Success(ahv, "AHV-AVS"));
                 Assert.NotNull(Success(statistic, "Statistic"));
+                XmlDocument twoInstitutions = Declaration();
+                XmlElement institution = (XmlElement)twoInstitutions.SelectSingleNode("//*[local-name()='Institutions']/*");
+                ((XmlElement)institution.ParentNode.InsertBefore(institution.Clone(), institution)).SetAttribute("institutionID", "#AHV0");
+                Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(twoInstitutions, plausibility, "AHV-AVS#AHV0", out _, out _, out _, out _));
                 foreach (XmlNode password in plausibility.SelectNodes("//*[local-name()='Password']")) password.InnerText += "x";
                 var e = Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out _));
                 Assert.Contains("password", e.Message);

@@ -1041,6 +1041,7 @@ namespace BrimeTra
             for (int i = 0; i < institutions.Count; i++)
             {
                 XmlNode institution = institutions.Item(i);
+                int previousIndex = selectedIndex;
                 string domainName = institution.Name;
                 if (domainName.Contains(":"))
                 {
@@ -1190,6 +1191,10 @@ namespace BrimeTra
                     identifications[count].Item.Key = key;
                     identifications[count].Item.Password = password;
                     count = count + 1;
+                }
+                else if (selectedIndex == count)
+                {
+                    selectedIndex = previousIndex;
                 }
             }
             return identifications;
@@ -3283,8 +3288,8 @@ namespace BrimeTra
 				store.Close();
 
 				// now save receiver certificate in registry
-				RegistryKey settingsKey = Registry.CurrentUser;
-				settingsKey = settingsKey.CreateSubKey(GetUserRegistryPath());
+				RegistryKey settingsKey = loc == StoreLocation.LocalMachine ? Registry.LocalMachine : Registry.CurrentUser;
+				settingsKey = settingsKey.CreateSubKey(loc == StoreLocation.LocalMachine ? GetRegistryPath() : GetUserRegistryPath());
 				if (settingsKey != null)
 				{
 					if (receiverCert.Thumbprint != null)
@@ -3306,7 +3311,7 @@ namespace BrimeTra
 				bool isTransmitterCertificate = false;
 				X509Certificate2 transmitterCert =
 					new X509Certificate2(transmitterCertificatePathName, password,
-										 X509KeyStorageFlags.PersistKeySet);
+										 X509KeyStorageFlags.PersistKeySet | (loc == StoreLocation.LocalMachine ? X509KeyStorageFlags.MachineKeySet : X509KeyStorageFlags.DefaultKeySet));
 
 				if (transmitterCert.IssuerName.Name.Contains("CN=Brirelio")
                     && X509Util.SupportsDigitalSignature(transmitterCert) 
@@ -3370,8 +3375,8 @@ namespace BrimeTra
 				store.Close();
 
 				// now save transmitter certificate in registry
-				RegistryKey settingsKey = Registry.CurrentUser;
-				settingsKey = settingsKey.CreateSubKey(GetUserRegistryPath());
+				RegistryKey settingsKey = loc == StoreLocation.LocalMachine ? Registry.LocalMachine : Registry.CurrentUser;
+				settingsKey = settingsKey.CreateSubKey(loc == StoreLocation.LocalMachine ? GetRegistryPath() : GetUserRegistryPath());
 				if (settingsKey != null)
 				{
 					if (transmitterCert.Thumbprint != null)
