@@ -45,7 +45,7 @@ namespace Microsoft.Web.Services3
 		{
 			get
 			{
-				return "http://www.w3.org/2003/05/soap-envelope";
+				return "http://www.w3.org/2003/05/soap-rpc";
 			}
 		}
 
