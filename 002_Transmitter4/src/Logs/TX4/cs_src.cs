@@ -12,6 +12,7 @@ internal sealed class InvariantDecimalFilter : Microsoft.Web.Services3.SoapFilte
     {
         XmlNamespaceManager namespaceManager = new XmlNamespaceManager(envelope.NameTable);
         namespaceManager.AddNamespace("ns251", "urn:TellerXmlTax250");
+        namespaceManager.AddNamespace("SOAP-ENV", envelope.CurrentSoap.NamespaceURI);
         
         CorrectDecimalOutput(@"/SOAP-ENV:Envelope/SOAP-ENV:Body/ns251:processTelegramRequest/
         ns251:correctionRequests/
@@ -316,14 +317,6 @@ internal sealed class ServerMethodInvoker : Microsoft.Web.Services3.Messaging.So
                 rpc, this.serverType.ServiceNamespace, this.serverType.ServiceDefaultIsEncoded, response.CurrentSoap.NamespaceURI);
 
             writer.Close();
-
-            foreach (System.Xml.XmlNode header in response.Envelope.ChildNodes)
-            {
-                if (header is System.Xml.XmlElement && response.CurrentSoap.IsHeaderElement(header as System.Xml.XmlElement))
-                {
-                    response.RemoveHeader(header as System.Xml.XmlElement);
-                }
-            }
         }
         
         response.CreateBody().AppendChild(response.CurrentSoap.GetFaultXml(response, e,
@@ -427,14 +420,6 @@ internal sealed class ServerMethodInvoker : Microsoft.Web.Services3.Messaging.So
             System.Web.Services.Protocols.SoapHeaderHandling.WriteHeaders(writer, sm.OutHeaderSerializer, outHeaders, sm.OutHeaderMappings, System.Web.Services.Protocols.SoapHeaderDirection.Out | System.Web.Services.Protocols.SoapHeaderDirection.Fault, rpc, this.serverType.ServiceNamespace, this.serverType.ServiceDefaultIsEncoded, response.CurrentSoap.NamespaceURI);
             
             writer.Close();
-
-            foreach (System.Xml.XmlNode header in response.Envelope.ChildNodes)
-            {
-                if (header is System.Xml.XmlElement && response.CurrentSoap.IsHeaderElement(header as System.Xml.XmlElement))
-                {
-                    response.RemoveHeader(header as System.Xml.XmlElement);
-                }
-            }
         }
     }
 
