@@ -37,11 +37,12 @@ internal sealed class CertificateLocator
 
         X509Certificate2 found = null;
         string cacheKey = string.Format(CultureInfo.InvariantCulture, StringDecryptor.ResolveString(1891799564), new object[] { issuerName, serialNumber });
-        if (issuerSerialCache.ContainsKey(cacheKey))
+        lock (issuerSerialCache)
         {
-            found = issuerSerialCache[cacheKey];
+            issuerSerialCache.TryGetValue(cacheKey, out found);
         }
-        else
+
+        if (found == null)
         {
             X509Store store = new X509Store(storeName, WebServicesConfiguration.SecurityConfiguration.StoreLocation);
             store.Open(OpenFlags.ReadOnly);
