@@ -49,7 +49,7 @@ internal sealed class ReportArchiver
 			}
 			string reportName = ReportArchiver.BuildReportName(request, kind, timestamp, response,
 				StringDecryptor.ResolveString(1891796506), error);
-			if (result == null && response == null)
+			if (result == null && response == null && request == null && signedRequest == null && reply == null && error == null)
 			{
 				return;
 			}
@@ -260,7 +260,7 @@ internal sealed class ReportArchiver
 
 	private static void WriteExceptionElement(XmlWriter writer, Exception error)
 	{
-		writer.WriteStartElement(error.GetType().FullName);
+		writer.WriteStartElement(XmlConvert.EncodeLocalName(error.GetType().FullName));
 		writer.WriteStartElement(StringDecryptor.ResolveString(1891797010));
 		writer.WriteString(error.Message);
 		writer.WriteEndElement();
