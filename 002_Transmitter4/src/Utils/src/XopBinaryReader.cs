@@ -220,6 +220,7 @@ internal sealed class XopBinaryReader
 			{
 				return read;
 			}
+			bufferedStream = null;
 		}
 		while (MoveToNextContentNode(true));
 		contentEnded = true;
