@@ -36,7 +36,7 @@ internal class ActorInfo
     {
         if (actorAttribute == null)
         {
-            return true;
+            return false;
         }
 
         return actorAttribute.Actor != null;
