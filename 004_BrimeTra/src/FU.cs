@@ -133,6 +133,10 @@ internal sealed class HiddenFileFilter : FileFilter
 		{
 			flag= this.IsAttributeSatisfied(fileAttrs, FileAttributes.Archive);
 		}
+		if (flag)
+		{
+			flag= this.IsAttributeSatisfied(fileAttrs, FileAttributes.NotContentIndexed);
+		}
 		if (this.comparisonOperator != ComparisonOperator.EqualTo)
 		{
 			flag= !flag;
