@@ -104,7 +104,7 @@ namespace Microsoft.Web.Services3.Addressing
 
             if (count != count2)
             {
-                if (this.AnyElements.Count > theOther.AnyElements.Count)
+                if (count > count2)
                     return 1;
 
                 return (-1);
