@@ -27,7 +27,7 @@ namespace Microsoft.Web.Services3.Messaging.Configuration
 
         internal string GetSecondRawValue()
         {
-            return (string) base[this.name];
+            return (string) base[this.schema];
         }
 
         internal string GetFirstValue()
