@@ -208,10 +208,12 @@ internal sealed partial class NamespaceSafeXmlWriter : XmlTextWriter {
     /// </summary>
     public override void WriteStartElement (string prefix, string localName, string ns) {
         if (ns == null) {
-            throw new ArgumentNullException ("ns");
+            base.WriteStartElement (prefix, localName, ns);
+            return;
         }
         if (prefix == null) {
-            throw new ArgumentNullException ("prefix");
+            base.WriteStartElement (prefix, localName, ns);
+            return;
         }
         if (ns.Length == 0 && prefix.Length != 0) {
             prefix = string.Empty;
@@ -225,10 +227,12 @@ internal sealed partial class NamespaceSafeXmlWriter : XmlTextWriter {
     /// </summary>
     public override void WriteStartAttribute (string prefix, string localName, string ns) {
         if (ns == null) {
-            throw new ArgumentNullException ("ns");
+            base.WriteStartAttribute (prefix, localName, ns);
+            return;
         }
         if (prefix == null) {
-            throw new ArgumentNullException ("prefix");
+            base.WriteStartAttribute (prefix, localName, ns);
+            return;
         }
         if (ns.Length == 0 && prefix.Length != 0) {
             prefix = string.Empty;
