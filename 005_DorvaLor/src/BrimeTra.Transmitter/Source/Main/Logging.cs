@@ -76,7 +76,7 @@ internal sealed class ReportWriter
 			lDate = _formatDocument( aRequestDoc, aLoggingType, aNow, aResultMESDoc, StringDecryptor.GetString( -1958930033 ), aException );
 
 			// If have stuff to log
-			if ( aResultDoc != null || aResultMESDoc != null )
+			if ( aResultDoc != null || aResultMESDoc != null || aRequestDoc != null || aResponseDoc != null || aMESRequestDoc != null || aException != null )
 			{
 				lIsToZip = lDefaultLogging != 0;
 
@@ -310,7 +310,7 @@ internal sealed class ReportWriter
 
 	private static void _writeExceptionToDoc( XmlWriter aWriter, Exception aException )
 	{
-		aWriter.WriteStartElement( aException.GetType().FullName );
+		aWriter.WriteStartElement( XmlConvert.EncodeLocalName( aException.GetType().FullName ) );
 		aWriter.WriteStartElement( "Message" );
 
 		aWriter.WriteString( aException.Message );
