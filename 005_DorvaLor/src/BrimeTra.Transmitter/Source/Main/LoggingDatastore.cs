@@ -60,7 +60,7 @@ abstract class ReportFileBase
 			}
 			else
 			{
-				lMemoryStream = mEmptyStream;
+				lMemoryStream = new MemoryStream( new byte[0], 0, 0, false, false );
 			}
 		}
 		finally
