@@ -14,7 +14,7 @@ internal sealed class PlainOutputFilter : Microsoft.Web.Services3.SoapFilter
         System.Xml.XmlNode xmlNode = root.SelectSingleNode(xpath, namespaceManager);
         if (xmlNode != null)
         {
-            xmlNode.InnerText = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-ddTHH:mm:ss.fffZ}", decimal.Parse(xmlNode.InnerText, System.Globalization.CultureInfo.InvariantCulture));
+            xmlNode.InnerText = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-ddTHH:mm:ss.fffZ}", System.Xml.XmlConvert.ToDateTime(xmlNode.InnerText, System.Xml.XmlDateTimeSerializationMode.Utc));
         }
     }
 }
