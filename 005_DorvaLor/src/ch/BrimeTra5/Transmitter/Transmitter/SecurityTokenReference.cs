@@ -245,6 +245,7 @@ namespace Microsoft.Web.Services3.Security {
                 throw new ArgumentNullException(StringDecryptor.GetString(-1958916321));
             }
             anyAttributes = null;
+            id = null;
 
             for (int scan = 0; scan < element.Attributes.Count; scan++) {
                 XmlAttribute attr = element.Attributes[scan];
@@ -270,7 +271,6 @@ namespace Microsoft.Web.Services3.Security {
             // Reset state
             anyElements     = null;
             embedded        = null;
-            id              = null;
             keyIdentifier   = null;
             options         = SerializationOptions.Unknown;
             reference       = string.Empty;
