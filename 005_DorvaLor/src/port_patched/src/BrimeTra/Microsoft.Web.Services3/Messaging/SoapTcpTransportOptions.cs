@@ -26,6 +26,9 @@ namespace Microsoft.Web.Services3.Messaging
 		public object Clone()
 		{
 			SoapTcpTransportOptions options = new SoapTcpTransportOptions();
+			options.DefaultAllow = defaultAllow;
+			options.HostsAllow.AddRange(hostsA);
+			options.HostsDeny.AddRange(hostsD);
 			options.DefaultPort = defaultPort;
 			options.ExclusiveAddressUse = exclusiveAddressUse;
 			options.NoDelay = noDelay;
