@@ -960,6 +960,8 @@ namespace BrimeTra
                         }
                         count = count + 1;
                     }
+                    else if (index == count)
+                        index = -1;
                 }
             }
             return identifications;

@@ -238,6 +238,10 @@ namespace BrimeTra.Tests
                     .Select(n => ahvSent.SelectSingleNode("//*[local-name()='AHV-AVS-Identification']/*[local-name()='Institution']/*[local-name()='" + n + "']")?.InnerText));
                 Assert.NotNull(ahv.SelectSingleNode("//*[local-name()='AHV-AVS']/*[local-name()='Success']"));
                 Assert.NotNull(statistic.SelectSingleNode("//*[local-name()='Statistic']/*[local-name()='Success']/*[local-name()='AddresseeContext']"));
+                XmlDocument twoInstitutions = Declaration();
+                XmlElement institution = (XmlElement)twoInstitutions.SelectSingleNode("//*[local-name()='Institutions']/*");
+                ((XmlElement)institution.ParentNode.InsertBefore(institution.Clone(), institution)).SetAttribute("institutionID", "#AHV0");
+                Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(twoInstitutions, plausibility, "AHV-AVS#AHV0", out _, out _, out _, out _));
             }
         }
 
