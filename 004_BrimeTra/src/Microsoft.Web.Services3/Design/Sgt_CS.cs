@@ -344,8 +344,12 @@ internal sealed class SecurityXmlHelper {
     }
     internal static bool IsLocalFixedDrivePath(string path) {
         if (path != null && path.Length <= MaxPathLength && path.EndsWith(System.Convert.ToString(System.IO.Path.DirectorySeparatorChar, System.Globalization.CultureInfo.InvariantCulture), System.StringComparison.Ordinal)) {
-            System.IO.DriveInfo drive = new System.IO.DriveInfo(path);
-            return drive.DriveType == System.IO.DriveType.Fixed;
+            try {
+                System.IO.DriveInfo drive = new System.IO.DriveInfo(path);
+                return drive.DriveType == System.IO.DriveType.Fixed;
+            } catch (System.ArgumentException) {
+                return false;
+            }
         }
         return false;
     }
