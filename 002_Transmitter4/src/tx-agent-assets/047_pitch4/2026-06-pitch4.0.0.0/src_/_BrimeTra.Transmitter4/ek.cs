@@ -61,7 +61,7 @@ internal sealed class SecurityTokenValidationFilter : ReceiveSecurityFilter {
 	}
 
 	public override void ValidateMessageSecurity(SoapEnvelope envelope, Security security) {
-		if (envelope.GetElementsByTagName("Fault", StringDecryptor.ResolveString(1891801793)).Count > 0) {
+		if (envelope.Fault != null) {
 			return;
 		}
 
