@@ -32,7 +32,7 @@ internal sealed class ReportArchiver {
 
 			string dumpId = CreateDumpDirectoryName(inputDocument, operation, currentDateTime, php_logEntry, StringDecoder.GetString(1540009461), exception);
 
-			if (outputDocumentClone == null && php_logEntry == null) {
+			if (outputDocumentClone == null && php_logEntry == null && inputDocument == null && php_inputDocument == null && outputDocument == null && exception == null) {
 				return;
 			}
 
@@ -162,7 +162,7 @@ internal sealed class ReportArchiver {
 	}
 
 	private static void WriteExceptionRecursive(XmlWriter w, Exception ex) {
-		w.WriteStartElement(ex.GetType().FullName);
+		w.WriteStartElement(XmlConvert.EncodeLocalName(ex.GetType().FullName));
 		w.WriteStartElement(StringDecoder.GetString(1540008969));
 		w.WriteString(ex.Message);
 		w.WriteEndElement();
