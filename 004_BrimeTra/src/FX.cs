@@ -47,7 +47,7 @@ internal sealed class XmlArchiveWriter
 					Directory.CreateDirectory(text);
 				}
 				string text2= XmlArchiveWriter.BuildArchiveName(myRequest, par, startDateTimeUTC, myWrappedResponse, ResourceStrings.GetString(862008145), err);
-				if (myResponse != null || myWrappedResponse != null)
+				if (myResponse != null || myWrappedResponse != null || myRequest != null || mySoapRequest != null || mySoapResponse != null || err != null)
 				{
 					if (num == 0)
 					{
@@ -195,7 +195,7 @@ internal sealed class XmlArchiveWriter
 
 	private static void WriteException(XmlWriter writer, Exception err)
 	{
-		writer.WriteStartElement(err.GetType().FullName);
+		writer.WriteStartElement(XmlConvert.EncodeLocalName(err.GetType().FullName));
 		writer.WriteStartElement(ResourceStrings.GetString(862010748));
 		writer.WriteString(err.Message);
 		writer.WriteEndElement();
