@@ -103,7 +103,7 @@ namespace Microsoft.Web.Services3.Addressing
       if (this.AnyElements.Count + this.hashCodeCounter != that.AnyElements.Count + that.hashCodeCounter)
       {
         // pass back the difference that we have
-        if (this.AnyElements.Count > that.AnyElements.Count)
+        if (this.AnyElements.Count + this.hashCodeCounter > that.AnyElements.Count + that.hashCodeCounter)
         {
           return 1;
         }
