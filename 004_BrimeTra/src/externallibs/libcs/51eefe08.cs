@@ -26,7 +26,7 @@ internal abstract class BufferedContent {
         try {
             buffered = StreamHelper.ReadToMemory(Stream);
             if (buffered.Length == 0L) {
-                buffered = emptyStream;
+                buffered = new System.IO.MemoryStream(new byte[0], 0, 0, false, false);
             } else {
                 buffered = new System.IO.MemoryStream(buffered.GetBuffer(), 0, (int)buffered.Length, false);
             }
