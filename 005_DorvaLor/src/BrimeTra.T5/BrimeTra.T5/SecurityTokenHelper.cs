@@ -687,7 +687,7 @@ internal sealed class UriHelper {
     //
     internal static Uri StripQuery (Uri uri) {
         if (uri.Query.Length != 0) {
-            return new Uri(uri.ToString ().Replace (uri.Query, string.Empty));
+            return new Uri(uri.AbsoluteUri.Replace (uri.Query, string.Empty));
         }
         return uri;
     }
