@@ -8,13 +8,13 @@ using Microsoft.Web.Services3.Security.Tokens;
 internal sealed class SecurityTokenValidationFilter : ReceiveSecurityFilter {
 	private bool hasEncryptedKeyToken;
 	private readonly bool mustValidateBody;
-	private readonly bool mustBeSigned;
+	private readonly bool mustBeEncrypted;
 	private readonly X509SecurityToken transmitterCertificate;
 
-	public SecurityTokenValidationFilter(string mustUnderstandRole, bool expectFaults, X509SecurityToken transmitterCertificate, bool mustValidateBody, bool mustBeSigned)
+	public SecurityTokenValidationFilter(string mustUnderstandRole, bool expectFaults, X509SecurityToken transmitterCertificate, bool mustValidateBody, bool mustBeEncrypted)
 		: base(mustUnderstandRole, expectFaults) {
 		this.transmitterCertificate = transmitterCertificate;
-		this.mustBeSigned = mustBeSigned;
+		this.mustBeEncrypted = mustBeEncrypted;
 		this.mustValidateBody = mustValidateBody;
 	}
 
@@ -65,7 +65,7 @@ internal sealed class SecurityTokenValidationFilter : ReceiveSecurityFilter {
 			return;
 		}
 
-		if (this.mustBeSigned && !this.hasEncryptedKeyToken) {
+		if (this.mustBeEncrypted && !this.hasEncryptedKeyToken) {
 			throw new ResponseProcessingException("Response failed to contain a required signature.", null, envelope);
 		}
 
