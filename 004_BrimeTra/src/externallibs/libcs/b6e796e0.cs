@@ -50,7 +50,7 @@ internal sealed class AttributeBuffer {
         }
         return null;
     }
-    public string GetValueAt(int index) {
+    public string GetPrefixAt(int index) {
         if (index < 0 || index >= count) {
             throw new System.ArgumentOutOfRangeException(ResourceStrings.GetString(862037684));
         }

@@ -178,7 +178,7 @@ sealed class XmlTreeWriter : XmlVisitorBase
       }
       namespaceWriter.bjc(node.Prefix, true, this);
       for (int i = 0; i < attributes.GetCount(); i++) {
-          string prefix = attributes.GetValueAt(i);
+          string prefix = attributes.GetPrefixAt(i);
           if(prefix.Length > 0)
               namespaceWriter.bjc(prefix, true, this);
       }

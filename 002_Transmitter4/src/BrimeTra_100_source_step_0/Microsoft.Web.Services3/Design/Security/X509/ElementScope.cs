@@ -30,7 +30,7 @@ internal sealed class ElementScope
 
     public string GetPrefix(int index)
     {
-        return attributes.GetValueAt(index);
+        return attributes.GetPrefixAt(index);
     }
 
     public void Sort()
