@@ -2,7 +2,7 @@ using Microsoft.Web.Services3.Design;
 
 internal static class ProtectionOrderChecks
 {
-	public static bool IsSignBeforeEncrypt(MessageProtectionOrder order)
+	public static bool IsValidProtectionOrder(MessageProtectionOrder order)
 	{
 		switch (order)
 		{
