@@ -1,6 +1,6 @@
 // Stands in for WSE 3.0 (Microsoft.Web.Services3.Messaging.Framing): the DIME records WSE frames soap.tcp messages in
 // (12-byte header: version 1, begin/end/chunk flags, type format, options/id/type/data lengths; each field padded to 4 bytes).
-// FramingReader is 001_infrastructure/src/data/src_clones/Special.cs.
+// FramingReader is src/Microsoft.Web.Services3/Messaging/Framing/FramingReader.Transmitter3.cs.
 using System;
 using System.IO;
 using System.Text;
