@@ -68,7 +68,7 @@ internal sealed class PrefixedByteStream : StreamWrapperBase
 	{
 		if (ReadSpecial(buffer, offset, count, out int rc))
 		{
-			return new _AsyncResult<int>(rc, callback, state);
+			return new CompletedAsyncResult<int>(rc, callback, state);
 		}
 
 		return base.BeginRead(buffer, offset, count, callback, state);
@@ -76,7 +76,7 @@ internal sealed class PrefixedByteStream : StreamWrapperBase
 
 	public override int EndRead(IAsyncResult asyncResult)
 	{
-		if (asyncResult is _AsyncResult<int> result) return _AsyncResult<int>.End(result);
+		if (asyncResult is CompletedAsyncResult<int> result) return CompletedAsyncResult<int>.End(result);
 		return base.EndRead(asyncResult);
 	}
 }

@@ -44,13 +44,13 @@ internal sealed class PrependedByteStream : StreamWrapperBase {
     public override System.IAsyncResult BeginRead(byte[] buffer, int offset, int count, System.AsyncCallback callback, object state) {
         int read;
         if (TryReadPrefix(buffer, offset, count, out read)) {
-            return new _AsyncResult<int>(read, callback, state);
+            return new CompletedAsyncResult<int>(read, callback, state);
         }
         return base.BeginRead(buffer, offset, count, callback, state);
     }
     public override int EndRead(System.IAsyncResult asyncResult) {
-        if (asyncResult is _AsyncResult<int>) {
-            return _AsyncResult<int>.End(asyncResult);
+        if (asyncResult is CompletedAsyncResult<int>) {
+            return CompletedAsyncResult<int>.End(asyncResult);
         }
         return base.EndRead(asyncResult);
     }

@@ -81,7 +81,7 @@ internal sealed class PushbackStream: StreamWrapperBase
         System.Int32 s;
         if (TryReadPushedBack(buffer, offset, count, out s))
         {
-            return new _AsyncResult<System.Int32>(s, callback, state);
+            return new CompletedAsyncResult<System.Int32>(s, callback, state);
         }
 
         return base.BeginRead(buffer, offset, count, callback, state);
@@ -89,9 +89,9 @@ internal sealed class PushbackStream: StreamWrapperBase
 
     public override System.Int32 EndRead(System.IAsyncResult asyncResult)
     {
-        if (asyncResult is _AsyncResult<System.Int32>) 
+        if (asyncResult is CompletedAsyncResult<System.Int32>) 
         {
-            return _AsyncResult<System.Int32>.End(asyncResult);
+            return CompletedAsyncResult<System.Int32>.End(asyncResult);
         }
 
         return base.EndRead(asyncResult);

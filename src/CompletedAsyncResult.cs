@@ -1,11 +1,11 @@
 using System;
 
 // An asynchronous call that completed synchronously with its result at hand.
-internal sealed class _AsyncResult<T0> : Microsoft.Web.Services3.AsyncResult
+internal sealed class CompletedAsyncResult<T0> : Microsoft.Web.Services3.AsyncResult
 {
 	private readonly T0 _result;
 
-	public _AsyncResult(T0 result, AsyncCallback callback, object state) : base(callback, state)
+	public CompletedAsyncResult(T0 result, AsyncCallback callback, object state) : base(callback, state)
 	{
 		_result = result;
 		Complete(true);
@@ -14,7 +14,7 @@ internal sealed class _AsyncResult<T0> : Microsoft.Web.Services3.AsyncResult
 	public static T0 End(IAsyncResult asyncResult)
 	{
 		if (asyncResult == null) throw new ArgumentNullException(nameof(asyncResult));
-		_AsyncResult<T0> result = asyncResult as _AsyncResult<T0>;
+		CompletedAsyncResult<T0> result = asyncResult as CompletedAsyncResult<T0>;
 		if (result == null) throw new ArgumentException("The IAsyncResult was not returned by this class.", nameof(asyncResult));
 		Microsoft.Web.Services3.AsyncResult.End(result);
 		return result._result;
