@@ -49,7 +49,7 @@ sealed class NamedEntryCollection : ICollection
       if (value == null || value.pi() == ResourceStrings.GetString(862033231))
           SetKnown(ResourceStrings.GetString(862033231), value);
       else
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -66,7 +66,7 @@ sealed class NamedEntryCollection : ICollection
       if (value == null || value.pi() == ResourceStrings.GetString(862033063))
           SetKnown(ResourceStrings.GetString(862033063), value);
       else
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -83,7 +83,7 @@ sealed class NamedEntryCollection : ICollection
       if (value == null || value.pi() == ResourceStrings.GetString(862033037))
           SetKnown(ResourceStrings.GetString(862033037), value);
       else
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -100,7 +100,7 @@ sealed class NamedEntryCollection : ICollection
       if (value == null || value.pi() == ResourceStrings.GetString(862033133))
           SetKnown(ResourceStrings.GetString(862033133), value);
       else
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -117,7 +117,7 @@ sealed class NamedEntryCollection : ICollection
       if (value == null || value.pi() == ResourceStrings.GetString(862030993))
           SetKnown(ResourceStrings.GetString(862030993), value);
       else
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //---------------------------------------------------------------------
@@ -134,7 +134,7 @@ sealed class NamedEntryCollection : ICollection
       if (value == null || value.pi() == ResourceStrings.GetString(862033148))
           SetKnown(ResourceStrings.GetString(862033148), value);
       else
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862033237)), ResourceStrings.GetString(862036046));
   }
 
   //-------------------------------------------------------------------
@@ -193,7 +193,7 @@ sealed class NamedEntryCollection : ICollection
               ++modificationFlag;
               return;
           }
-          throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033806)));
+          throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033806)));
       }
 
       ArrayList list = newdclns[nsDecl.pi()] as ArrayList;
@@ -308,7 +308,7 @@ sealed class NamedEntryCollection : ICollection
   //---------------------------------------------------------------------
   {
       if (!IsKnownKey(key))
-          throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033792)));
+          throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033792)));
       return (HeaderEntry)newdclns[key];
   }
 
@@ -317,7 +317,7 @@ sealed class NamedEntryCollection : ICollection
   //---------------------------------------------------------------------
   {
       if (!IsKnownKey(key))
-          throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033792)));
+          throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033792)));
       if (value == null) {
           newdclns.Remove(key);
       }
@@ -390,9 +390,9 @@ sealed class NamedEntryCollection : ICollection
       if (array == null)
           throw new ArgumentNullException(ResourceStrings.GetString(862033097));
       if (index < 0 || index >= array.Length)
-          throw new ArgumentOutOfRangeException(ResourceStrings.GetString(862037684), MessageFormatter.bku(ResourceStrings.GetString(862033117)));
+          throw new ArgumentOutOfRangeException(ResourceStrings.GetString(862037684), MessageFormatter.Format(ResourceStrings.GetString(862033117)));
       if (array.Length - index < Count)
-          throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862032943)), ResourceStrings.GetString(862033097));
+          throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862032943)), ResourceStrings.GetString(862033097));
 
       foreach (Object entry in this)
           array.SetValue(entry, index++);
@@ -443,7 +443,7 @@ sealed class NamedEntryCollection : ICollection
       {
           get {
               if (cachedModificationFlag != nsh.modificationFlag)
-                  throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862033277)));
+                  throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862033277)));
               if (pos < 0)
                   return dummy;
               return iteratorlist[pos];

@@ -53,7 +53,7 @@ namespace Microsoft.Web.Services3.Addressing
         				AddressingFault.InvalidHeaderCode,
 						new AddressingFormatException(AddressingFormatException.InvalidReferenceParameters)));
                     
-				throw new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862037951)));
+				throw new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862037951)));
 			}
 		}
 

@@ -57,7 +57,7 @@ namespace Microsoft.Web.Services3.Addressing
         				AddressingFault.InvalidHeaderCode,
 						new AddressingFormatException(AddressingFormatException.InvalidReferenceProperties)));
                     
-				throw (new InvalidOperationException(MessageFormatter.bku(ResourceStrings.GetString(862037932))));
+				throw (new InvalidOperationException(MessageFormatter.Format(ResourceStrings.GetString(862037932))));
 			}
 		}
 	
@@ -95,7 +95,7 @@ namespace Microsoft.Web.Services3.Addressing
 		{
 			if (obj == null) return 1;
 			if (!(obj is ReferenceProperties))
-				throw new ArgumentException(MessageFormatter.bku(ResourceStrings.GetString(862036411)));
+				throw new ArgumentException(MessageFormatter.Format(ResourceStrings.GetString(862036411)));
 
 			var theOther = (ReferenceProperties)obj;
 
