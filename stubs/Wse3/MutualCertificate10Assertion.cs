@@ -87,7 +87,7 @@ namespace Microsoft.Web.Services3.Design
 
         private static bool IsFault(SoapEnvelope envelope)
         {
-            return envelope.Body != null && envelope.Body.SelectSingleNode("*[local-name()='Fault' and namespace-uri()='" + SoapWsUtility.WSU_Constants.NamespaceURI_SOAP + "']") != null;
+            return envelope.Fault != null;
         }
 
         private sealed class ClientOutputFilter : SendSecurityFilter
