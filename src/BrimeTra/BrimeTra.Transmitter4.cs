@@ -1188,8 +1188,11 @@ namespace BrimeTra
                             break;
                     }
 
-                    identifications[count].Item.Key = key;
-                    identifications[count].Item.Password = password;
+                    if (identifications[count].Item != null)
+                    {
+                        identifications[count].Item.Key = key;
+                        identifications[count].Item.Password = password;
+                    }
                     count = count + 1;
                 }
                 else if (selectedIndex == count)

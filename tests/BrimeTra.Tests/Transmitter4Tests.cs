@@ -190,6 +190,15 @@ namespace BrimeTra.Tests
                 XmlElement institution = (XmlElement)twoInstitutions.SelectSingleNode("//*[local-name()='Institutions']/*");
                 ((XmlElement)institution.ParentNode.InsertBefore(institution.Clone(), institution)).SetAttribute("institutionID", "#AHV0");
                 Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(twoInstitutions, plausibility, "AHV-AVS#AHV0", out _, out _, out _, out _));
+                XmlDocument crossborder = Declaration();
+                XmlNode institutions = crossborder.SelectSingleNode("//*[local-name()='Institutions']");
+                ((XmlElement)institutions.PrependChild(crossborder.CreateElement("sd", "TaxCrossborder", institutions.NamespaceURI))).SetAttribute("institutionID", "#TC1");
+                XmlElement entry = (XmlElement)plausibility.DocumentElement.AppendChild(plausibility.CreateElement("sdst", "TaxCrossborder", DistributorKey(plausibility).NamespaceURI));
+                entry.SetAttribute("institutionIDRef", "#TC1");
+                entry.AppendChild(plausibility.CreateElement("sdst", "Key", entry.NamespaceURI)).InnerText = "key";
+                entry.AppendChild(plausibility.CreateElement("sdst", "Password", entry.NamespaceURI)).InnerText = "password";
+                transmitter.GetResultFromDeclareSalary(crossborder, plausibility, "AHV-AVS", out _, out _, out _, out ahv);
+                Assert.NotNull(Success(ahv, "AHV-AVS"));
                 foreach (XmlNode password in plausibility.SelectNodes("//*[local-name()='Password']")) password.InnerText += "x";
                 var e = Assert.Throws<TransmitterException>(() => transmitter.GetResultFromDeclareSalary(Declaration(), plausibility, "AHV-AVS", out _, out _, out _, out _));
                 Assert.Contains("password", e.Message);
