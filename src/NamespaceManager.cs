@@ -183,8 +183,7 @@ sealed class NamespaceManager
             NamespaceDeclaration entry = _entryDeclarations[i];
             if (entry == null)
             {
-                if (!lenient)
-                    inCurrentScope = false;
+                inCurrentScope = false;
             }
             else if (entry.GetPrefix() == prefix)
             {

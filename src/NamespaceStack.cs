@@ -153,10 +153,7 @@ internal sealed class NamespaceStack
             NamespaceEntry entry = entries[index];
             if (entry == null)
             {
-                if (!inclusive)
-                {
-                    inCurrentScope = false;
-                }
+                inCurrentScope = false;
             }
             else if (entry.GetPrefix() == prefix)
             {
